@@ -1,0 +1,68 @@
+using System;
+using System.Xml;
+
+
+namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
+{
+    public class Command
+    {
+        public String name;
+        public String value;
+        public String from;
+        public String to;
+
+        public Command(String name, String value)
+        {
+            this.name = name;
+            this.value = value;
+        }
+
+        public Command(XmlDocument xml)
+        {
+            parseXML(xml);
+        }
+
+        public Command()
+        {
+
+        }
+
+        public override string ToString()
+        {
+            return "name:" + name + ", value:" + value + ", from:" + from + ", to:" + to;
+        }
+
+        public String toXMLString()
+        {
+
+            String commandXml = "<command name=\"" + name + "\" value=\"" + value + "\" />";
+
+            return commandXml;
+        }
+
+        public XmlDocument toXML()
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml(toXMLString());
+            return xml;
+        }
+
+        public void parseXML(XmlDocument xml)
+        {
+            try
+            {
+                name = xml.DocumentElement.Attributes["name"].Value;
+                value = xml.DocumentElement.Attributes["value"].Value;
+                from = xml.DocumentElement.Attributes["from"].Value;
+                to = xml.DocumentElement.Attributes["to"].Value;
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+
+
+    }
+}
