@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using DalvoDex.overlay.realive;
 using DalvoDex.overlay.utils;
 
 namespace DalvoDex.overlay.data

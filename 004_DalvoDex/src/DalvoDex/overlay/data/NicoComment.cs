@@ -2,7 +2,6 @@ using System;
 
 namespace DalvoDex.overlay.data
 {
-    using TCLib;
     using System.Windows.Forms;
     using DalvoDex.overlay.NicoLiveAPI;
 

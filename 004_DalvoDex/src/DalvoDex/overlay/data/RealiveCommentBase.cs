@@ -132,13 +132,13 @@ namespace DalvoDex.overlay.data
 				case CommentSizeMode.normal:
 					// Bold, in points, with character set 128, which is the GDI Shift-JIS set for
 					// Japanese text.
-					this.Font = new Font(this.optionInfo.normalFont, this.optionInfo.normalSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+					this.Font = new Font(this.optionInfo.normalFont, (float)this.optionInfo.normalSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
 					break;
 				case CommentSizeMode.big:
-					this.Font = new Font(this.optionInfo.largeFont, this.optionInfo.largeSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+					this.Font = new Font(this.optionInfo.largeFont, (float)this.optionInfo.largeSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
 					break;
 				case CommentSizeMode.small:
-					this.Font = new Font(this.optionInfo.smallFont, this.optionInfo.smallSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
+					this.Font = new Font(this.optionInfo.smallFont, (float)this.optionInfo.smallSize, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
 					break;
 			}
 		}

@@ -1,6 +1,5 @@
 using System;
 using DalvoDex;
-using DalvoDex.overlay.window;
 using DalvoDex.overlay.utils;
 
 namespace DalvoDex.overlay.message

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DalvoDex.overlay.data;
-using DalvoDex.overlay.logic;
 using Quarivex.lib.lib2ch;
 using System.Windows.Forms;
 using System.Windows;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using DalvoDex.overlay.logic;
 
 namespace DalvoDex.overlay.utils
 {
