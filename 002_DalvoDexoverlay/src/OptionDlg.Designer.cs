@@ -71,10 +71,12 @@ namespace DalvoDex.overlay {
             this.label20 = new System.Windows.Forms.Label();
             this.chkExceptAACond = new System.Windows.Forms.CheckBox();
             this.tabPage3 = new System.Windows.Forms.TabPage();
-            this.option2chnet = new DalvoDex.overlay.control.Option2chControl();
+            this.tabControl2 = new System.Windows.Forms.TabControl();
             this.tabPage4 = new System.Windows.Forms.TabPage();
-            this.option2chsc = new DalvoDex.overlay.control.Option2chControl();
+            this.option2chnet = new DalvoDex.overlay.control.Option2chControl();
             this.tabPage5 = new System.Windows.Forms.TabPage();
+            this.option2chsc = new DalvoDex.overlay.control.Option2chControl();
+            this.tabPage12 = new System.Windows.Forms.TabPage();
             this.optionOpen2ch = new DalvoDex.overlay.control.Option2chControl();
             this.tabPage6 = new System.Windows.Forms.TabPage();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
@@ -182,8 +184,10 @@ namespace DalvoDex.overlay {
             this.groupBox6.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numAACharCount)).BeginInit();
             this.tabPage3.SuspendLayout();
+            this.tabControl2.SuspendLayout();
             this.tabPage4.SuspendLayout();
             this.tabPage5.SuspendLayout();
+            this.tabPage12.SuspendLayout();
             this.tabPage6.SuspendLayout();
             this.groupBox7.SuspendLayout();
             this.groupBox8.SuspendLayout();
@@ -215,7 +219,7 @@ namespace DalvoDex.overlay {
             // btnOk
             // 
             this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOk.Location = new System.Drawing.Point(150, 468);
+            this.btnOk.Location = new System.Drawing.Point(150, 478);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(109, 28);
             this.btnOk.TabIndex = 1;
@@ -226,7 +230,7 @@ namespace DalvoDex.overlay {
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(320, 468);
+            this.btnCancel.Location = new System.Drawing.Point(320, 478);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(109, 28);
             this.btnCancel.TabIndex = 2;
@@ -238,8 +242,6 @@ namespace DalvoDex.overlay {
             this.tabControl1.Controls.Add(this.tabPage1);
             this.tabControl1.Controls.Add(this.tabPage2);
             this.tabControl1.Controls.Add(this.tabPage3);
-            this.tabControl1.Controls.Add(this.tabPage4);
-            this.tabControl1.Controls.Add(this.tabPage5);
             this.tabControl1.Controls.Add(this.tabPage6);
             this.tabControl1.Controls.Add(this.tabPage7);
             this.tabControl1.Controls.Add(this.tabPage8);
@@ -247,20 +249,19 @@ namespace DalvoDex.overlay {
             this.tabControl1.Controls.Add(this.tabPage10);
             this.tabControl1.Controls.Add(this.tabPage11);
             this.tabControl1.Location = new System.Drawing.Point(12, 12);
-            this.tabControl1.Multiline = true;
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(556, 450);
+            this.tabControl1.Size = new System.Drawing.Size(556, 460);
             this.tabControl1.TabIndex = 0;
             // 
             // tabPage1
             // 
             this.tabPage1.Controls.Add(this.groupBox2);
             this.tabPage1.Controls.Add(this.groupBox3);
-            this.tabPage1.Location = new System.Drawing.Point(4, 40);
+            this.tabPage1.Location = new System.Drawing.Point(4, 22);
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(548, 406);
+            this.tabPage1.Size = new System.Drawing.Size(548, 434);
             this.tabPage1.TabIndex = 0;
             this.tabPage1.Text = "表示設定";
             this.tabPage1.UseVisualStyleBackColor = true;
@@ -561,10 +562,10 @@ namespace DalvoDex.overlay {
             this.tabPage2.Controls.Add(this.groupBox4);
             this.tabPage2.Controls.Add(this.groupBox5);
             this.tabPage2.Controls.Add(this.groupBox6);
-            this.tabPage2.Location = new System.Drawing.Point(4, 40);
+            this.tabPage2.Location = new System.Drawing.Point(4, 22);
             this.tabPage2.Name = "tabPage2";
             this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage2.Size = new System.Drawing.Size(548, 406);
+            this.tabPage2.Size = new System.Drawing.Size(548, 434);
             this.tabPage2.TabIndex = 1;
             this.tabPage2.Text = "実況設定";
             this.tabPage2.UseVisualStyleBackColor = true;
@@ -794,56 +795,77 @@ namespace DalvoDex.overlay {
             // 
             // tabPage3
             // 
-            this.tabPage3.Controls.Add(this.option2chnet);
-            this.tabPage3.Location = new System.Drawing.Point(4, 40);
+            this.tabPage3.Controls.Add(this.tabControl2);
+            this.tabPage3.Location = new System.Drawing.Point(4, 22);
             this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage3.Size = new System.Drawing.Size(548, 406);
+            this.tabPage3.Size = new System.Drawing.Size(548, 434);
             this.tabPage3.TabIndex = 2;
-            this.tabPage3.Text = "2ch.net";
+            this.tabPage3.Text = "2ch";
             this.tabPage3.UseVisualStyleBackColor = true;
             // 
-            // option2chnet
+            // tabControl2
             // 
-            this.option2chnet.Location = new System.Drawing.Point(3, 3);
-            this.option2chnet.Name = "option2chnet";
-            this.option2chnet.Size = new System.Drawing.Size(538, 378);
-            this.option2chnet.TabIndex = 0;
+            this.tabControl2.Controls.Add(this.tabPage4);
+            this.tabControl2.Controls.Add(this.tabPage5);
+            this.tabControl2.Controls.Add(this.tabPage12);
+            this.tabControl2.Location = new System.Drawing.Point(0, 3);
+            this.tabControl2.Name = "tabControl2";
+            this.tabControl2.SelectedIndex = 0;
+            this.tabControl2.Size = new System.Drawing.Size(548, 428);
+            this.tabControl2.TabIndex = 0;
             // 
             // tabPage4
             // 
-            this.tabPage4.Controls.Add(this.option2chsc);
-            this.tabPage4.Location = new System.Drawing.Point(4, 40);
+            this.tabPage4.Controls.Add(this.option2chnet);
+            this.tabPage4.Location = new System.Drawing.Point(4, 22);
             this.tabPage4.Name = "tabPage4";
-            this.tabPage4.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage4.Size = new System.Drawing.Size(548, 406);
-            this.tabPage4.TabIndex = 3;
-            this.tabPage4.Text = "2ch.sc";
+            this.tabPage4.Size = new System.Drawing.Size(540, 402);
+            this.tabPage4.TabIndex = 0;
+            this.tabPage4.Text = "2ch.net";
             this.tabPage4.UseVisualStyleBackColor = true;
             // 
-            // option2chsc
+            // option2chnet
             // 
-            this.option2chsc.Location = new System.Drawing.Point(3, 3);
-            this.option2chsc.Name = "option2chsc";
-            this.option2chsc.Size = new System.Drawing.Size(538, 378);
-            this.option2chsc.TabIndex = 0;
+            this.option2chnet.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.option2chnet.Location = new System.Drawing.Point(0, 0);
+            this.option2chnet.Name = "option2chnet";
+            this.option2chnet.Size = new System.Drawing.Size(540, 402);
+            this.option2chnet.TabIndex = 0;
             // 
             // tabPage5
             // 
-            this.tabPage5.Controls.Add(this.optionOpen2ch);
-            this.tabPage5.Location = new System.Drawing.Point(4, 40);
+            this.tabPage5.Controls.Add(this.option2chsc);
+            this.tabPage5.Location = new System.Drawing.Point(4, 22);
             this.tabPage5.Name = "tabPage5";
-            this.tabPage5.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage5.Size = new System.Drawing.Size(548, 406);
-            this.tabPage5.TabIndex = 4;
-            this.tabPage5.Text = "おーぷん2ch";
+            this.tabPage5.Size = new System.Drawing.Size(540, 402);
+            this.tabPage5.TabIndex = 1;
+            this.tabPage5.Text = "2ch.sc";
             this.tabPage5.UseVisualStyleBackColor = true;
+            // 
+            // option2chsc
+            // 
+            this.option2chsc.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.option2chsc.Location = new System.Drawing.Point(0, 0);
+            this.option2chsc.Name = "option2chsc";
+            this.option2chsc.Size = new System.Drawing.Size(540, 402);
+            this.option2chsc.TabIndex = 0;
+            // 
+            // tabPage12
+            // 
+            this.tabPage12.Controls.Add(this.optionOpen2ch);
+            this.tabPage12.Location = new System.Drawing.Point(4, 22);
+            this.tabPage12.Name = "tabPage12";
+            this.tabPage12.Size = new System.Drawing.Size(540, 402);
+            this.tabPage12.TabIndex = 2;
+            this.tabPage12.Text = "おーぷん2ch";
+            this.tabPage12.UseVisualStyleBackColor = true;
             // 
             // optionOpen2ch
             // 
-            this.optionOpen2ch.Location = new System.Drawing.Point(3, 3);
+            this.optionOpen2ch.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.optionOpen2ch.Location = new System.Drawing.Point(0, 0);
             this.optionOpen2ch.Name = "optionOpen2ch";
-            this.optionOpen2ch.Size = new System.Drawing.Size(538, 378);
+            this.optionOpen2ch.Size = new System.Drawing.Size(540, 402);
             this.optionOpen2ch.TabIndex = 0;
             // 
             // tabPage6
@@ -851,10 +873,10 @@ namespace DalvoDex.overlay {
             this.tabPage6.Controls.Add(this.groupBox7);
             this.tabPage6.Controls.Add(this.groupBox8);
             this.tabPage6.Controls.Add(this.groupBox9);
-            this.tabPage6.Location = new System.Drawing.Point(4, 40);
+            this.tabPage6.Location = new System.Drawing.Point(4, 22);
             this.tabPage6.Name = "tabPage6";
             this.tabPage6.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage6.Size = new System.Drawing.Size(548, 406);
+            this.tabPage6.Size = new System.Drawing.Size(548, 434);
             this.tabPage6.TabIndex = 5;
             this.tabPage6.Text = "Twitter";
             this.tabPage6.UseVisualStyleBackColor = true;
@@ -1085,10 +1107,10 @@ namespace DalvoDex.overlay {
             // tabPage7
             // 
             this.tabPage7.Controls.Add(this.groupBox10);
-            this.tabPage7.Location = new System.Drawing.Point(4, 40);
+            this.tabPage7.Location = new System.Drawing.Point(4, 22);
             this.tabPage7.Name = "tabPage7";
             this.tabPage7.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage7.Size = new System.Drawing.Size(548, 406);
+            this.tabPage7.Size = new System.Drawing.Size(548, 434);
             this.tabPage7.TabIndex = 6;
             this.tabPage7.Text = "ニコニコ";
             this.tabPage7.UseVisualStyleBackColor = true;
@@ -1146,10 +1168,10 @@ namespace DalvoDex.overlay {
             this.tabPage8.Controls.Add(this.btnNGEdit);
             this.tabPage8.Controls.Add(this.btnNGAdd);
             this.tabPage8.Controls.Add(this.lstNGList);
-            this.tabPage8.Location = new System.Drawing.Point(4, 40);
+            this.tabPage8.Location = new System.Drawing.Point(4, 22);
             this.tabPage8.Name = "tabPage8";
             this.tabPage8.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage8.Size = new System.Drawing.Size(548, 406);
+            this.tabPage8.Size = new System.Drawing.Size(548, 434);
             this.tabPage8.TabIndex = 7;
             this.tabPage8.Text = "NG設定";
             this.tabPage8.UseVisualStyleBackColor = true;
@@ -1228,10 +1250,10 @@ namespace DalvoDex.overlay {
             this.tabPage9.Controls.Add(this.label37);
             this.tabPage9.Controls.Add(this.label38);
             this.tabPage9.Controls.Add(this.groupGraph);
-            this.tabPage9.Location = new System.Drawing.Point(4, 40);
+            this.tabPage9.Location = new System.Drawing.Point(4, 22);
             this.tabPage9.Name = "tabPage9";
             this.tabPage9.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage9.Size = new System.Drawing.Size(548, 406);
+            this.tabPage9.Size = new System.Drawing.Size(548, 434);
             this.tabPage9.TabIndex = 8;
             this.tabPage9.Text = "グラフビュー";
             this.tabPage9.UseVisualStyleBackColor = true;
@@ -1499,10 +1521,10 @@ namespace DalvoDex.overlay {
             this.tabPage10.Controls.Add(this.groupBox14);
             this.tabPage10.Controls.Add(this.groupBox15);
             this.tabPage10.Controls.Add(this.groupBox16);
-            this.tabPage10.Location = new System.Drawing.Point(4, 40);
+            this.tabPage10.Location = new System.Drawing.Point(4, 22);
             this.tabPage10.Name = "tabPage10";
             this.tabPage10.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage10.Size = new System.Drawing.Size(548, 406);
+            this.tabPage10.Size = new System.Drawing.Size(548, 434);
             this.tabPage10.TabIndex = 9;
             this.tabPage10.Text = "ペナルティアウト";
             this.tabPage10.UseVisualStyleBackColor = true;
@@ -1841,10 +1863,10 @@ namespace DalvoDex.overlay {
             this.tabPage11.Controls.Add(this.txtShareCode);
             this.tabPage11.Controls.Add(this.lblShareStatus);
             this.tabPage11.Controls.Add(this.label53);
-            this.tabPage11.Location = new System.Drawing.Point(4, 40);
+            this.tabPage11.Location = new System.Drawing.Point(4, 22);
             this.tabPage11.Name = "tabPage11";
             this.tabPage11.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage11.Size = new System.Drawing.Size(548, 406);
+            this.tabPage11.Size = new System.Drawing.Size(548, 434);
             this.tabPage11.TabIndex = 10;
             this.tabPage11.Text = "シェアウェア";
             this.tabPage11.UseVisualStyleBackColor = true;
@@ -1886,7 +1908,7 @@ namespace DalvoDex.overlay {
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(580, 508);
+            this.ClientSize = new System.Drawing.Size(580, 518);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.tabControl1);
@@ -1921,8 +1943,10 @@ namespace DalvoDex.overlay {
             this.groupBox6.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numAACharCount)).EndInit();
             this.tabPage3.ResumeLayout(false);
+            this.tabControl2.ResumeLayout(false);
             this.tabPage4.ResumeLayout(false);
             this.tabPage5.ResumeLayout(false);
+            this.tabPage12.ResumeLayout(false);
             this.tabPage6.ResumeLayout(false);
             this.groupBox7.ResumeLayout(false);
             this.groupBox7.PerformLayout();
@@ -2011,10 +2035,12 @@ namespace DalvoDex.overlay {
         private System.Windows.Forms.Label label20;
         private System.Windows.Forms.CheckBox chkExceptAACond;
         private System.Windows.Forms.TabPage tabPage3;
-        private DalvoDex.overlay.control.Option2chControl option2chnet;
+        private System.Windows.Forms.TabControl tabControl2;
         private System.Windows.Forms.TabPage tabPage4;
-        private DalvoDex.overlay.control.Option2chControl option2chsc;
+        private DalvoDex.overlay.control.Option2chControl option2chnet;
         private System.Windows.Forms.TabPage tabPage5;
+        private DalvoDex.overlay.control.Option2chControl option2chsc;
+        private System.Windows.Forms.TabPage tabPage12;
         private DalvoDex.overlay.control.Option2chControl optionOpen2ch;
         private System.Windows.Forms.TabPage tabPage6;
         private System.Windows.Forms.GroupBox groupBox7;

@@ -71,7 +71,7 @@ namespace DalvoDex.overlay
                 DialogResult = DialogResult.None;
                 return;
             }
-            if (!validate2ch(tabPage3, option2chnet) || !validate2ch(tabPage4, option2chsc) || !validate2ch(tabPage5, optionOpen2ch))
+            if (!validate2ch(tabPage4, option2chnet) || !validate2ch(tabPage5, option2chsc) || !validate2ch(tabPage12, optionOpen2ch))
             {
                 DialogResult = DialogResult.None;
                 return;
@@ -158,7 +158,8 @@ namespace DalvoDex.overlay
         private bool validate2ch(TabPage tabPage, DalvoDex.overlay.control.Option2chControl option2chControl)
         {
             if (option2chControl.option2ch == null) return true;
-            tabControl1.SelectedTab = tabPage;
+            tabControl1.SelectedTab = tabPage3;
+            tabControl2.SelectedTab = tabPage;
             return option2chControl.validate();
         }
 
