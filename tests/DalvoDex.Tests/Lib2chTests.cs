@@ -46,7 +46,7 @@ namespace DalvoDex.Tests
             // subject.txt writes "title (count)"; the space before the count stays on the title.
             Assert.Equal("ニュース & 天気 <実況> ", news.threadTitle);
             Assert.True(news.count >= 1);
-            Assert.Contains(threads, t => t.threadTitle == "NHK総合を常に実況し続けるスレ 1");
+            Assert.Equal(2, threads.Count);
         }
 
         [Fact]
