@@ -123,7 +123,9 @@ def getflv(state, req, video):
 def getpostkey(state, req, args):
     acc = account(state, req)
     ch = channel(state, thread=args.get("thread"))
-    if acc is None or ch is None or not args.get("block_no", "").isdigit():
+    # The key is handed only to the player, which sends its own address as Referer.
+    if (acc is None or ch is None or not args.get("block_no", "").isdigit()
+            or "/swfs/" not in req.headers.get("Referer", "")):
         return reply(200, "error_code=1", "text/plain")
     key = secrets.token_hex(12)
     state.data["nico"]["postkeys"][key] = {"thread": ch["thread"], "block": int(args["block_no"]), "user_id": acc["user_id"]}

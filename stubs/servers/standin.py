@@ -140,9 +140,6 @@ class Handler(BaseHTTPRequestHandler):
             host = self.tunnel_host or (self.headers.get("Host", "").rsplit(":", 1)[0])
             path, query = url.path or "/", url.query
         length = int(self.headers.get("Content-Length") or 0)
-        if self.headers.get("Expect", "").lower() == "100-continue" and length:
-            self.send_response_only(100)
-            self.end_headers()
         body = self.rfile.read(length) if length else b""
         req = Request(self.command, scheme, host.lower(), path, query, self.headers, body)
         try:
@@ -151,11 +148,10 @@ class Handler(BaseHTTPRequestHandler):
             import traceback
             traceback.print_exc()
             status, headers, data = reply(500, "stand-in error: %s\n" % e)
-        self.send_response(status[0] if isinstance(status, tuple) else status,
-                           status[1] if isinstance(status, tuple) else None)
+        self.send_response(status)
         for k, v in headers:
             self.send_header(k, v)
-        if status not in (304,) and not any(k.lower() == "content-length" for k, _ in headers):
+        if status != 304:
             self.send_header("Content-Length", str(len(data)))
         self.end_headers()
         if self.command != "HEAD" and status != 304:

@@ -10,7 +10,7 @@ namespace DalvoDex.Tests
     /// <summary>
     /// Starts the stand-in servers (stubs/servers/standin.py) on a free loopback port once for the
     /// tests of the "standin" collection, and points HttpWebRequest at them through http_proxy,
-    /// set in this process before the first request, as the start command does for the programs.
+    /// as the start command does for the programs.
     /// </summary>
     public class Standin : IDisposable
     {
@@ -31,6 +31,9 @@ namespace DalvoDex.Tests
             port = int.Parse(ports[1]);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port + "/");
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + port + "/");
+            // Mono reads http_proxy once, when the default proxy is first wanted; reading it again
+            // here keeps the setting whichever test made the first request.
+            WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
         }
 
         private static Process run(string dir, string file, string args)
