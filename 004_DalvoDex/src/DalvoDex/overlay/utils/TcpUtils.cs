@@ -113,9 +113,8 @@ namespace DalvoDex.overlay.utils
                     List<TcpRow> tows = new List<TcpRow>();
                     for (int nIndex = 0; nIndex <= nEntryNum - 1; nIndex++)
                     {
-                        // The table is a 4-byte entry count followed by MIB_TCPROW entries. The
-                        // pointer is built through ToInt32, which assumes a 32-bit process.
-                        IntPtr p = new IntPtr(pTcpTable.ToInt32() + 4 + nIndex * Marshal.SizeOf(typeof(WinApiUtil.MIB_TCPROW)));
+                        // The table is a 4-byte entry count followed by MIB_TCPROW entries.
+                        IntPtr p = new IntPtr(pTcpTable.ToInt64() + 4 + nIndex * Marshal.SizeOf(typeof(WinApiUtil.MIB_TCPROW)));
                         WinApiUtil.MIB_TCPROW ret = new WinApiUtil.MIB_TCPROW();
                         ret = (WinApiUtil.MIB_TCPROW)Marshal.PtrToStructure(p, typeof(WinApiUtil.MIB_TCPROW));
                         TcpRow ctow = new TcpRow();
