@@ -1162,7 +1162,7 @@ namespace DalvoDex.overlay.data
             // A trailing separator is forced onto the base, so a sibling such as "pack1x" does not
             // match base "pack1". Both paths are fully resolved, so ".." segments are collapsed
             // before the prefix check. The match ignores case because Windows paths ignore case.
-            string basePath = Path.GetFullPath(baseDir).TrimEnd('\\') + "\\";
+            string basePath = Path.GetFullPath(baseDir).TrimEnd('\\', Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(path);
             return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }

@@ -1,0 +1,111 @@
+using System;
+using System.Windows.Forms;
+using DalvoDex.overlay;
+using DalvoDex.overlay.data;
+using DalvoDex.overlay.utils;
+using Quarivex.lib.lib2ch;
+using Xunit;
+
+namespace DalvoDex.Tests
+{
+    public class NGTests
+    {
+        private static ArticleInfo article(string id, string contents)
+        {
+            ArticleInfo articleInfo = new ArticleInfo(new ThreadInfo(new ThreadListInfo(new Board2chInfo("実況", "http://127.0.0.1/livejupiter/", Board2chType.sc), "1.dat", "実況スレ", 1)));
+            articleInfo.id = id;
+            articleInfo.contents = contents;
+            return articleInfo;
+        }
+
+        private static NGInfo ng(NGInfoType type, string text, bool isRegExp)
+        {
+            NGInfo info = new NGInfo();
+            info.ngType = type;
+            info.text = text;
+            info.isRegExp = isRegExp;
+            return info;
+        }
+
+        [Fact]
+        public void NGUtils_blocks_an_NG_id_and_an_NG_regular_expression_comment()
+        {
+            RealiveHistory history = new RealiveHistory(new RealiveHistoryList(new OptionInfo()), new RealiveInfo(), new OptionInfo());
+            history.optionInfo.ngList.Add(ng(NGInfoType.id, "AbCd1234", false));
+            history.ngList.Add(ng(NGInfoType.comment, "^うp.+まだ", true));
+
+            Assert.True(NGUtils.ngCheck2ch(history, article("AbCd1234", "こんばんは")));
+            Assert.True(NGUtils.ngCheck2ch(history, article("Zz99", "うpはまだ？")));
+            Assert.False(NGUtils.ngCheck2ch(history, article("AbCd123", "まだうpしない")));
+            Assert.True(NGUtils.isNGId("AbCd1234", history));
+        }
+
+        /// <summary>
+        /// Shows the dialog, types into it and presses OK; the error box it raises is closed by a
+        /// timer. Returns the dialog's result (None while it stays open).
+        /// </summary>
+        private static DialogResult pressOk(NGBox box, string text, bool isRegExp, out bool errorShown)
+        {
+            bool shown = false;
+            DialogResult resultAfterOk = DialogResult.None;
+            Timer closer = new Timer();
+            closer.Interval = 200;
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form != box)
+                    {
+                        shown = true;
+                        form.Close();
+                        return;
+                    }
+                }
+            };
+            box.Shown += (s, e) =>
+            {
+                ((TextBox)box.Controls.Find("txtNGText", true)[0]).Text = text;
+                ((CheckBox)box.Controls.Find("chkRegExp", true)[0]).Checked = isRegExp;
+                closer.Start();
+                ((Button)box.Controls.Find("btnOk", true)[0]).PerformClick();
+                resultAfterOk = box.DialogResult;
+                closer.Stop();
+                if (box.Visible)
+                {
+                    box.Close();
+                }
+            };
+            box.ShowDialog();
+            errorShown = shown;
+            return resultAfterOk;
+        }
+
+        [Fact]
+        public void NGBox_refuses_an_invalid_regular_expression_and_a_duplicate()
+        {
+            ListView list = new ListView();
+            list.Items.Add("comment").Tag = ng(NGInfoType.comment, "ネタバレ", false);
+            bool errorShown;
+
+            NGBox invalid = new NGBox(list);
+            Assert.Equal(DialogResult.None, pressOk(invalid, "(うp", true, out errorShown));
+            Assert.True(errorShown);
+            Assert.Null(invalid.ngInfo);
+
+            NGBox valid = new NGBox(list);
+            Assert.Equal(DialogResult.OK, pressOk(valid, "(うp)+", true, out errorShown));
+            Assert.False(errorShown);
+            Assert.Equal("(うp)+", valid.ngInfo.text);
+            Assert.True(valid.ngInfo.isRegExp);
+
+            NGInfo edited = (NGInfo)list.Items[0].Tag;
+            NGBox duplicate = new NGBox(new ListView(), ng(NGInfoType.id, "x", false));
+            NGBox sameEntry = new NGBox(list, edited);
+            list.Items.Add("comment").Tag = ng(NGInfoType.comment, "ネタバレ2", false);
+            NGBox clash = new NGBox(list, edited);
+            Assert.Equal(DialogResult.OK, pressOk(sameEntry, "ネタバレ", false, out errorShown));
+            Assert.Equal(DialogResult.None, pressOk(clash, "ネタバレ2", false, out errorShown));
+            Assert.True(errorShown);
+        }
+    }
+}
