@@ -138,19 +138,19 @@ namespace DalvoDex.overlay
 			// same mode back and refreshes the position label. An unknown mode leaves the combo
 			// unselected.
 			switch (appInfo.positionMode) {
-			case PositionMode.App_Diff:
+			case PositionMode.targetLeftTopRightBottom:
 				cmbPositionMode.SelectedIndex = 0;
 				break;
-			case PositionMode.LeftTop_Diff:
+			case PositionMode.targetBothLeftTop:
 				cmbPositionMode.SelectedIndex = 1;
 				break;
-			case PositionMode.RightBottom_Diff:
+			case PositionMode.targetBothRightBottom:
 				cmbPositionMode.SelectedIndex = 2;
 				break;
-			case PositionMode.Top_Height:
+			case PositionMode.targetTopFixed:
 				cmbPositionMode.SelectedIndex = 3;
 				break;
-			case PositionMode.Bottom_Height:
+			case PositionMode.targetBottomFixed:
 				cmbPositionMode.SelectedIndex = 4;
 				break;
 			}
@@ -256,10 +256,10 @@ namespace DalvoDex.overlay
 			foreach(NGInfo ngInfo in realiveHistory.ngList) {
 				ListViewItem item = null;
 				switch(ngInfo.ngType) {
-				case NGInfoType.ID:
+				case NGInfoType.id:
 					item = lstNGList.Items.Add("id");
 					break;
-				case NGInfoType.COMMENT:
+				case NGInfoType.comment:
 					item = lstNGList.Items.Add("comment");
 					break;
 				}
@@ -490,19 +490,19 @@ namespace DalvoDex.overlay
 		void cmbPositionMode_SelectedIndexChanged(object sender, EventArgs e) {
 			switch (this.cmbPositionMode.SelectedIndex) {
 			case 0:
-				this.appInfo.positionMode = PositionMode.App_Diff;
+				this.appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
 				break;
 			case 1:
-				this.appInfo.positionMode = PositionMode.LeftTop_Diff;
+				this.appInfo.positionMode = PositionMode.targetBothLeftTop;
 				break;
 			case 2:
-				this.appInfo.positionMode = PositionMode.RightBottom_Diff;
+				this.appInfo.positionMode = PositionMode.targetBothRightBottom;
 				break;
 			case 3:
-				this.appInfo.positionMode = PositionMode.Top_Height;
+				this.appInfo.positionMode = PositionMode.targetTopFixed;
 				break;
 			case 4:
-				this.appInfo.positionMode = PositionMode.Bottom_Height;
+				this.appInfo.positionMode = PositionMode.targetBottomFixed;
 				break;
 			}
 			this.showLockOnInfo();
@@ -522,10 +522,10 @@ namespace DalvoDex.overlay
 				//データ追加
 				ListViewItem item = null;
 				switch(ngBox.ngInfo.ngType) {
-				case NGInfoType.ID:
+				case NGInfoType.id:
 					item = lstNGList.Items.Add("id");
 					break;
-				case NGInfoType.COMMENT:
+				case NGInfoType.comment:
 					item = lstNGList.Items.Add("comment");
 					break;
 				}
@@ -555,10 +555,10 @@ namespace DalvoDex.overlay
 				//データ設定
 				item.SubItems.Clear();
 				switch(ngBox.ngInfo.ngType) {
-				case NGInfoType.ID:
+				case NGInfoType.id:
 					item.Text = "id";
 					break;
-				case NGInfoType.COMMENT:
+				case NGInfoType.comment:
 					item.Text = "comment";
 					break;
 				}

@@ -137,7 +137,7 @@ namespace DalvoDex.overlay
 				category = this.historyList.historyList[i];
 				// Only categories go into this tree. The recordings of a category are listed in
 				// the right pane when it is selected.
-				if(category.dataType == RealiveDataType.Category) {
+				if(category.dataType == RealiveDataType.category) {
 					childNode = new TreeNode(category.categoryName);
 					childNode.Tag = category;
 					rootNode.Nodes.Add(childNode);
@@ -164,7 +164,7 @@ namespace DalvoDex.overlay
 			// Recurses through childs; a null childs means a category with no children.
 			for(int i=0;category.childs!=null && i<category.childs.Count;i++) {
 				childCategory = category.childs[i];
-				if(childCategory.dataType == RealiveDataType.Category) {
+				if(childCategory.dataType == RealiveDataType.category) {
 					childNode = new TreeNode(childCategory.categoryName);
 					childNode.Tag = childCategory;
 					folderNode.Nodes.Add(childNode);
@@ -206,7 +206,7 @@ namespace DalvoDex.overlay
 			//ルートに所属する実況履歴の作成
 			for(int i=0;this.historyList.historyList!=null && i<this.historyList.historyList.Count;i++) {
 				child = this.historyList.historyList[i];
-				if(child.dataType == RealiveDataType.Realive) {
+				if(child.dataType == RealiveDataType.realive) {
 					// Entries flagged isRealive are not listed, so none of the item commands here
 					// can reach them.
 					if (!child.isRealive) {
@@ -252,7 +252,7 @@ namespace DalvoDex.overlay
 			for(int i=0;category.childs!=null && i<category.childs.Count;i++) {
 				child = category.childs[i];
 				// Unlike the root list, entries here are shown without the error marking.
-				if(child.dataType == RealiveDataType.Realive ) {
+				if(child.dataType == RealiveDataType.realive ) {
 					if (!child.isRealive) {
 						childNode=new TreeNode(child.realiveInfo.RealiveName);
 						childNode.Tag = child;
@@ -576,7 +576,7 @@ namespace DalvoDex.overlay
 			// A category is refused if anything in it is live; a single item only if it is live
 			// itself.
 			switch(targetCategory.dataType) {
-				case RealiveDataType.Category:
+				case RealiveDataType.category:
 					if(targetCategory.isRealiveCheck()) {
 						MessageDlgUtil.ShowErrorMessage(this,"実況中データを含むカテゴリの操作はできません。",
 							 this.Text);
@@ -593,7 +593,7 @@ namespace DalvoDex.overlay
 						targetCategory = targetCategory.clone();
 					}
 					break;
-				case RealiveDataType.Realive:
+				case RealiveDataType.realive:
 					if(targetCategory.isRealive) {
 						MessageDlgUtil.ShowErrorMessage(this,"実況中データの操作はできません。",
 							 this.Text);
@@ -783,7 +783,7 @@ namespace DalvoDex.overlay
 
 			// Only sub-categories get nodes; recordings are shown in the right pane.
 			foreach(RealiveHistory childHistory in realiveHistory.childs) {
-				if(childHistory.dataType == RealiveDataType.Category) {
+				if(childHistory.dataType == RealiveDataType.category) {
 					//子カテゴリのクローン
 					cloneCategoryNode(newNode,childHistory);
 				}

@@ -227,7 +227,7 @@ namespace DalvoDex.overlay
             for (int i = 0; i < realiveList.Count; i++)
             {
                 RealiveInfo realive = realiveList[i];
-                if (realive.dataType == RealiveDataType.Category)
+                if (realive.dataType == RealiveDataType.category)
                 {
                     showCategory(rootNode, realive);
                 }
@@ -242,7 +242,7 @@ namespace DalvoDex.overlay
             parentNode.Nodes.Add(categoryNode);
             foreach (RealiveInfo realive in category.childs)
             {
-                if (realive.dataType == RealiveDataType.Category)
+                if (realive.dataType == RealiveDataType.category)
                 {
                     showCategory(categoryNode, realive);
                 }
@@ -309,7 +309,7 @@ namespace DalvoDex.overlay
             for (int i = 0; i < realiveList.Count; i++)
             {
                 RealiveInfo realive = realiveList[i];
-                if (realive.dataType == RealiveDataType.Realive)
+                if (realive.dataType == RealiveDataType.realive)
                 {
                     lstRealive.Items.Add(realive.RealiveName);
                     viewList.Add(realive);
@@ -324,7 +324,7 @@ namespace DalvoDex.overlay
             for (int i = 0; i < category.childs.Count; i++)
             {
                 RealiveInfo realive = category.childs[i];
-                if (realive.dataType == RealiveDataType.Realive)
+                if (realive.dataType == RealiveDataType.realive)
                 {
                     lstRealive.Items.Add(realive.RealiveName);
                     viewList.Add(realive);
@@ -361,14 +361,14 @@ namespace DalvoDex.overlay
         {
             switch (realiveHistory.dataType)
             {
-                case RealiveDataType.Category:
+                case RealiveDataType.category:
                     createHistoryCategoryMenu(parentMenuItem, realiveHistory);
                     foreach (RealiveHistory childHistory in realiveHistory.childs)
                     {
                         setHistoryMenuItem(childHistory, realiveHistory.menuItem);
                     }
                     break;
-                case RealiveDataType.Realive:
+                case RealiveDataType.realive:
                     createHistoryMenu(parentMenuItem, realiveHistory);
                     break;
             }
@@ -399,13 +399,13 @@ namespace DalvoDex.overlay
             RealiveInfo startInfo = null;
             switch (realiveInfo.scheduleInfo.scheduleMode)
             {
-                case RealiveScheduleMode.Once:
+                case RealiveScheduleMode.once:
                     startInfo = realiveInfo;
                     break;
-                case RealiveScheduleMode.Schedule:
+                case RealiveScheduleMode.daily:
 					startInfo = RealiveUtils.createOnceRealiveInfo(realiveInfo);
                     break;
-                case RealiveScheduleMode.Repeat:
+                case RealiveScheduleMode.weekly:
 					startInfo = RealiveUtils.createOnceRealiveInfo(realiveInfo);
                     break;
             }
@@ -424,8 +424,8 @@ namespace DalvoDex.overlay
             // computes the following occurrence and does not start this one again.
             switch (realiveInfo.scheduleInfo.scheduleMode)
             {
-                case RealiveScheduleMode.Schedule:
-                case RealiveScheduleMode.Repeat:
+                case RealiveScheduleMode.daily:
+                case RealiveScheduleMode.weekly:
 					currentRecord = RealiveUtils.createRecordHistory(rh);
 					if (realiveInfo.recordHistoryList == null)
 					{
@@ -449,8 +449,8 @@ namespace DalvoDex.overlay
 				this.historyList.saveToFile();
                 switch (realiveInfo.scheduleInfo.scheduleMode)
                 {
-                    case RealiveScheduleMode.Schedule:
-                    case RealiveScheduleMode.Repeat:
+                    case RealiveScheduleMode.daily:
+                    case RealiveScheduleMode.weekly:
                         realiveList.SaveToFile();
                         break;
                 }
@@ -473,16 +473,16 @@ namespace DalvoDex.overlay
             // once. A displayed session moves on through onStartProcess.
             switch (startInfo.realiveRunMode)
             {
-                case RealiveRunMode.Display:
+                case RealiveRunMode.normal:
                     break;
-                case RealiveRunMode.Silent:
+                case RealiveRunMode.silent:
                     procInfo.runStatus = RealiveRunStatus.Running;
                     setStatusText("実況（" + startInfo.RealiveName + "）をサイレントモードで起動しました。");
                     break;
             }
             // Twitter sessions must be registered with the search worker to receive posts.
             // onRealiveEnd and endSilentRealiveProcess remove them again.
-            if (rh.realiveInfo.liveMedia.media == LiveMediaEnum.Twitter)
+            if (rh.realiveInfo.liveMedia.media == LiveMediaEnum.twitter)
             {
                 this.twitterSearchWorker.addProcess(procInfo);
             }
@@ -499,13 +499,13 @@ namespace DalvoDex.overlay
             String message = null;
             switch (realiveInfo.liveMedia.media)
             {
-                case LiveMediaEnum.Board2ch:
-                    if (realiveInfo.liveMedia.boardType == Quarivex.lib.lib2ch.Board2chType.Board2ch)
+                case LiveMediaEnum.live2ch:
+                    if (realiveInfo.liveMedia.boardType == Quarivex.lib.lib2ch.Board2chType.net)
                     {
                         message = "実況メディアに2chを指定することはできません。";
                     }
                     break;
-                case LiveMediaEnum.Twitter:
+                case LiveMediaEnum.twitter:
                     if (optionInfo.twitter.accessToken == null || optionInfo.twitter.accessTokenSecret == null)
                     {
                         message = "Twitterのアカウント設定が行われていないため、実況：" + realiveInfo.RealiveName + "を開始できません。";
@@ -515,7 +515,7 @@ namespace DalvoDex.overlay
                         message = "Twitterのログインに失敗したため、実況：" + realiveInfo.RealiveName + "を開始できません。";
                     }
                     break;
-                case LiveMediaEnum.Niconico:
+                case LiveMediaEnum.liveNico:
                     if (optionInfo.optionNico.loginMailAddress == null || optionInfo.optionNico.password == null)
                     {
                         message = "ニコニコ動画のアカウント設定が行われていないため、実況：" + realiveInfo.RealiveName + "を開始できません。";
@@ -672,11 +672,11 @@ namespace DalvoDex.overlay
 			
 			switch (realiveInfo.scheduleInfo.scheduleMode)
 			{
-                case RealiveScheduleMode.Once:
+                case RealiveScheduleMode.once:
 					editOnceRealive(realiveInfo);
 					break;
-                case RealiveScheduleMode.Schedule:
-                case RealiveScheduleMode.Repeat:
+                case RealiveScheduleMode.daily:
+                case RealiveScheduleMode.weekly:
                     editRepeatRealive(realiveInfo);
                     break;
 
@@ -924,8 +924,8 @@ namespace DalvoDex.overlay
 
             switch (realiveInfo.scheduleInfo.scheduleMode)
             {
-                case RealiveScheduleMode.Schedule:
-                case RealiveScheduleMode.Repeat:
+                case RealiveScheduleMode.daily:
+                case RealiveScheduleMode.weekly:
                     if (realiveProcessList.getRealiveProcessInfo(realiveInfo) != null)
                     {
                         MessageDlgUtil.ShowErrorMessage(this, "実況中の繰返し実況の削除はできません。");
@@ -1059,10 +1059,10 @@ namespace DalvoDex.overlay
                     {
                         switch (realiveHistory.dataType)
                         {
-                            case RealiveDataType.Category:
+                            case RealiveDataType.category:
                                 this.createHistoryCategoryMenu(realiveHistory);
                                 break;
-                            case RealiveDataType.Realive:
+                            case RealiveDataType.realive:
                                 this.createHistoryMenu(realiveHistory);
                                 break;
                         }
@@ -1074,10 +1074,10 @@ namespace DalvoDex.overlay
                     {
                         switch (realiveHistory.dataType)
                         {
-                            case RealiveDataType.Category:
+                            case RealiveDataType.category:
                                 this.createHistoryCategoryMenu(parentMenuItem, realiveHistory);
                                 break;
-                            case RealiveDataType.Realive:
+                            case RealiveDataType.realive:
                                 this.createHistoryMenu(parentMenuItem, realiveHistory);
                                 break;
                         }
@@ -1090,10 +1090,10 @@ namespace DalvoDex.overlay
                 {
                     switch (realiveHistory.dataType)
                     {
-                        case RealiveDataType.Category:
+                        case RealiveDataType.category:
                             this.createHistoryCategoryMenu(realiveHistory);
                             break;
-                        case RealiveDataType.Realive:
+                        case RealiveDataType.realive:
                             this.createHistoryMenu(realiveHistory);
                             break;
                     }
@@ -1171,7 +1171,7 @@ namespace DalvoDex.overlay
                 {
                     // Only silent sessions are ended from here. Displayed sessions end through the
                     // process's own end message (onRealiveEnd).
-                    if (pinfo.realiveRunMode == RealiveRunMode.Silent)
+                    if (pinfo.realiveRunMode == RealiveRunMode.silent)
                     {
                         bSilent = true;
                         if (pinfo.realiveHistory.realiveInfo.scheduleInfo.once.endDate <= DateTime.Now)
@@ -1193,10 +1193,10 @@ namespace DalvoDex.overlay
             {
                 switch (config.dataType)
                 {
-                    case RealiveDataType.Category:
+                    case RealiveDataType.category:
                         this.timerCheckCategory2(config, startList);
                         break;
-                    case RealiveDataType.Realive:
+                    case RealiveDataType.realive:
                         this.timerCheckRealive2(config, startList);
                         break;
                 }
@@ -1210,8 +1210,8 @@ namespace DalvoDex.overlay
                 bool bNext = false;
                 switch (startInfo.scheduleInfo.scheduleMode)
                 {
-                    case RealiveScheduleMode.Once:
-                        if (startInfo.realiveRunMode == RealiveRunMode.Silent)
+                    case RealiveScheduleMode.once:
+                        if (startInfo.realiveRunMode == RealiveRunMode.silent)
                         {
 							if(!ShareCodeUtils.isShareLevel4(optionInfo, DateTime.Now))
 							{
@@ -1231,8 +1231,8 @@ namespace DalvoDex.overlay
                             bNext = true;
                         }
                         break;
-                    case RealiveScheduleMode.Schedule:
-                    case RealiveScheduleMode.Repeat:
+                    case RealiveScheduleMode.daily:
+                    case RealiveScheduleMode.weekly:
                         // A scheduled session whose next date was cleared (by LiveStart or an
                         // edit) is skipped. timerCheckRealive2 computes the date again on a later
                         // tick.
@@ -1268,7 +1268,7 @@ namespace DalvoDex.overlay
                         // A one-off session is removed from the list and its row before it starts.
                         // Scheduled sessions stay, because LiveStart starts a one-off copy of
                         // them.
-                        if (startInfo.scheduleInfo.scheduleMode == RealiveScheduleMode.Once)
+                        if (startInfo.scheduleInfo.scheduleMode == RealiveScheduleMode.once)
                         {
 							realiveList.remove(startInfo);
 							removeItem(startInfo);
@@ -1333,11 +1333,11 @@ namespace DalvoDex.overlay
                             if (diffspan.TotalSeconds < 0)
                             {
                                 //時間過ぎてるのに判定をすり抜けた
-                                if (startInfo.realiveType == RealiveType.Silent)
+                                if (startInfo.realiveRunMode == RealiveRunMode.silent)
                                 {
                                     sbMessage.Append(startInfo.RealiveName).Append("の実況予定時間を既に過ぎています。実況を開始します。");
                                     MessageDlgUtil.ShowInfoMessage(this, sbMessage.ToString());
-                                    if (startInfo.scheduleInfo.scheduleMode == RealiveScheduleMode.Once)
+                                    if (startInfo.scheduleInfo.scheduleMode == RealiveScheduleMode.once)
                                     {
 										realiveList.remove(startInfo);
 										removeItem(startInfo);
@@ -1345,12 +1345,12 @@ namespace DalvoDex.overlay
                                     }
                                     bStart = true;
                                 }
-                                else if (startInfo.realiveType == RealiveType.Display)
+                                else if (startInfo.realiveRunMode == RealiveRunMode.normal)
                                 {
                                     sbMessage.Append(startInfo.RealiveName).Append("の実況予定時間を既に過ぎています。実況を開始しますか？");
                                     if (MessageDlgUtil.ShowConfirmMessage(this, sbMessage.ToString(), form_title) == DialogResult.Yes)
                                     {
-                                        if (startInfo.scheduleInfo.scheduleMode == RealiveScheduleMode.Once)
+                                        if (startInfo.scheduleInfo.scheduleMode == RealiveScheduleMode.once)
                                         {
 											realiveList.remove(startInfo);
 											removeItem(startInfo);
@@ -1480,14 +1480,14 @@ namespace DalvoDex.overlay
                 RealiveInfo config = category.childs[j];
                 switch (config.dataType)
                 {
-                    case RealiveDataType.Category:
+                    case RealiveDataType.category:
                         // A child category with nothing due is passed over with continue, so it
                         // leaves ret unchanged.
                         if(!this.timerCheckCategory2(config, startList))
                             continue;
                         ret = true;
                         break;
-                    case RealiveDataType.Realive:
+                    case RealiveDataType.realive:
                         if (this.timerCheckRealive2(config, startList))
                         {
                             ret = true;
@@ -1512,7 +1512,7 @@ namespace DalvoDex.overlay
 			DateTime now = DateTime.Now;
             switch (realiveInfo.scheduleInfo.scheduleMode)
             {
-                case RealiveScheduleMode.Once:
+                case RealiveScheduleMode.once:
 					// A one-off session without a set date (liveDateFlag false) is never started
 					// by the timer. It is queued both when past due and when inside the countdown
 					// window, and the prompt loop tells the two cases apart. With
@@ -1533,8 +1533,8 @@ namespace DalvoDex.overlay
 						}
                     }
                     break;
-                case RealiveScheduleMode.Schedule:
-                case RealiveScheduleMode.Repeat:
+                case RealiveScheduleMode.daily:
+                case RealiveScheduleMode.weekly:
                     // Scheduled and repeating sessions start only with a level 4 licence and a
                     // valid schedule.
                     if (!ShareCodeUtils.isShareLevel4(optionInfo, DateTime.Now))
@@ -1940,7 +1940,7 @@ namespace DalvoDex.overlay
             {
                 // twitterSearchWorker is null once shutdown has begun, so the feed is only
                 // detached while it exists.
-                if(realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.Twitter
+                if(realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.twitter
                     && this.twitterSearchWorker != null)
                 {
                     this.twitterSearchWorker.removeProcess(procInfo);
@@ -1975,8 +1975,8 @@ namespace DalvoDex.overlay
 				{
 					switch (realive.scheduleInfo.scheduleMode)
 					{
-						case RealiveScheduleMode.Schedule:
-						case RealiveScheduleMode.Repeat:
+						case RealiveScheduleMode.daily:
+						case RealiveScheduleMode.weekly:
 							RecordHistory currentRecord = realive.getRecordHistory(realiveHistory.startDate);
 							if (currentRecord != null)
 							{
@@ -2050,7 +2050,7 @@ namespace DalvoDex.overlay
         private void endSilentRealiveProcess(RealiveProcessInfo procInfo)
         {
             RealiveHistory realiveHistory = procInfo.realiveHistory;
-            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.Twitter && this.twitterSearchWorker != null)
+            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.twitter && this.twitterSearchWorker != null)
             {
                 this.twitterSearchWorker.removeProcess(procInfo);
             }
@@ -2069,8 +2069,8 @@ namespace DalvoDex.overlay
             {
                 switch (realive.scheduleInfo.scheduleMode)
                 {
-                    case RealiveScheduleMode.Schedule:
-                    case RealiveScheduleMode.Repeat:
+                    case RealiveScheduleMode.daily:
+                    case RealiveScheduleMode.weekly:
                         RecordHistory currentRecord = realive.getRecordHistory(realiveHistory.startDate);
                         if (currentRecord != null)
                         {
@@ -2228,7 +2228,7 @@ namespace DalvoDex.overlay
 					if (procInfo2 == null) return;
 					procInfo2.runStatus = RealiveRunStatus.Ended;
 					RealiveHistory errorHistory = procInfo2.realiveHistory;
-					if (errorHistory.realiveInfo.liveMedia.media == LiveMediaEnum.Twitter)
+					if (errorHistory.realiveInfo.liveMedia.media == LiveMediaEnum.twitter)
 					{
 						this.twitterSearchWorker.removeProcess(procInfo2);
 					}
@@ -2250,8 +2250,8 @@ namespace DalvoDex.overlay
 					{
 						switch (realive.scheduleInfo.scheduleMode)
 						{
-							case RealiveScheduleMode.Schedule:
-							case RealiveScheduleMode.Repeat:
+							case RealiveScheduleMode.daily:
+							case RealiveScheduleMode.weekly:
 								// The record is matched by start date, the same key onRealiveEnd
 								// uses.
 								RecordHistory currentRecord = realive.getRecordHistory(errorHistory.startDate);

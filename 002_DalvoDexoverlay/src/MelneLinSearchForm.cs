@@ -103,17 +103,17 @@ namespace DalvoDex.overlay
                     // one sub-item short.
                     switch (realiveInfo.media.mediaType)
                     {
-                        case MediaInfoEnum.twoch:
+                        case MediaInfoEnum.media2ch:
                             string boardName = "２ちゃんねる";
                             switch (realiveInfo.media.boardType)
                             {
-                                case BoardType.twoch:
+                                case BoardType.net:
                                     boardName += "(2ch.net)";
                                     break;
-                                case BoardType.open2ch:
+                                case BoardType.open:
                                     boardName += "(open2ch.net)";
                                     break;
-                                case BoardType.open2chSC:
+                                case BoardType.sc:
                                     boardName += "(2ch.sc)";
                                     break;
                                 default:
@@ -122,13 +122,13 @@ namespace DalvoDex.overlay
                             
                             item.SubItems.Add(boardName);
                             break;
-                        case MediaInfoEnum.twitter:
+                        case MediaInfoEnum.mediaTwitter:
                             item.SubItems.Add("Twitter");
                             break;
-                        case MediaInfoEnum.nicolive:
+                        case MediaInfoEnum.mediaNico:
                             item.SubItems.Add("ニコニコ実況");
                             break;
-                        case MediaInfoEnum.others:
+                        case MediaInfoEnum.mediaother:
                             item.SubItems.Add("その他実況");
                             break;
                         default:
@@ -236,9 +236,9 @@ namespace DalvoDex.overlay
                 RealiveApiInfo realiveInfo = lstSearchresult.SelectedItems[0].Tag as RealiveApiInfo;
                 // Only these three media types allow local registration. Anything else, "others"
                 // included, disables the new-session menu items.
-                if (realiveInfo.media.mediaType == MediaInfoEnum.twoch ||
-                     realiveInfo.media.mediaType == MediaInfoEnum.twitter ||
-                     realiveInfo.media.mediaType == MediaInfoEnum.nicolive)
+                if (realiveInfo.media.mediaType == MediaInfoEnum.media2ch ||
+                     realiveInfo.media.mediaType == MediaInfoEnum.mediaTwitter ||
+                     realiveInfo.media.mediaType == MediaInfoEnum.mediaNico)
                 {
                     // A session can be registered locally only if it starts later than now plus
                     // the countdown interval. A session already running, or inside the countdown

@@ -170,10 +170,10 @@ namespace DalvoDex.overlay {
 
                 if (this.realiveInfo != null) {
                     switch (this.realiveInfo.realiveRunMode) {
-                        case RealiveRunMode.NORMAL:
+                        case RealiveRunMode.normal:
                             this.cmbRunMode.SelectedIndex = cmb_runmode_normal;
                             break;
-                        case RealiveRunMode.SILENT:
+                        case RealiveRunMode.silent:
                             this.cmbRunMode.SelectedIndex = cmb_runmode_silent;
                             break;
                     }
@@ -197,19 +197,19 @@ namespace DalvoDex.overlay {
             this.lblPosition.Text = "";
 
             switch (this.appInfo.positionMode) {
-                case PositionMode.APP_FIXED:
+                case PositionMode.targetLeftTopRightBottom:
                     this.cmbPositionMode.SelectedIndex = cmb_index_appfixed;
                     break;
-                case PositionMode.BOTH_LEFT_TOP:
+                case PositionMode.targetBothLeftTop:
                     this.cmbPositionMode.SelectedIndex = cmb_index_bothlefttop;
                     break;
-                case PositionMode.BOTH_RIGHT_BOTTOM:
+                case PositionMode.targetBothRightBottom:
                     this.cmbPositionMode.SelectedIndex = cmb_index_bothrightbottom;
                     break;
-                case PositionMode.TOP_FIXED:
+                case PositionMode.targetTopFixed:
                     this.cmbPositionMode.SelectedIndex = cmb_index_topfixed;
                     break;
-                case PositionMode.BOTTOM_FIXED:
+                case PositionMode.targetBottomFixed:
                     this.cmbPositionMode.SelectedIndex = cmb_index_bottomfixed;
                     break;
             }
@@ -283,19 +283,19 @@ namespace DalvoDex.overlay {
             showLockOnInfo(appInfo);
 
             switch (appInfo.positionMode) {
-                case PositionMode.APP_FIXED:
+                case PositionMode.targetLeftTopRightBottom:
                     this.cmbPositionMode.SelectedIndex = cmb_index_appfixed;
                     break;
-                case PositionMode.BOTH_LEFT_TOP:
+                case PositionMode.targetBothLeftTop:
                     this.cmbPositionMode.SelectedIndex = cmb_index_bothlefttop;
                     break;
-                case PositionMode.BOTH_RIGHT_BOTTOM:
+                case PositionMode.targetBothRightBottom:
                     this.cmbPositionMode.SelectedIndex = cmb_index_bothrightbottom;
                     break;
-                case PositionMode.TOP_FIXED:
+                case PositionMode.targetTopFixed:
                     this.cmbPositionMode.SelectedIndex = cmb_index_topfixed;
                     break;
-                case PositionMode.BOTTOM_FIXED:
+                case PositionMode.targetBottomFixed:
                     this.cmbPositionMode.SelectedIndex = cmb_index_bottomfixed;
                     break;
             }
@@ -445,19 +445,19 @@ namespace DalvoDex.overlay {
 
             switch (this.cmbPositionMode.SelectedIndex) {
                 case cmb_index_appfixed:
-                    appInfo.positionMode = PositionMode.APP_FIXED;
+                    appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
                     break;
                 case cmb_index_bothlefttop:
-                    appInfo.positionMode = PositionMode.BOTH_LEFT_TOP;
+                    appInfo.positionMode = PositionMode.targetBothLeftTop;
                     break;
                 case cmb_index_bothrightbottom:
-                    appInfo.positionMode = PositionMode.BOTH_RIGHT_BOTTOM;
+                    appInfo.positionMode = PositionMode.targetBothRightBottom;
                     break;
                 case cmb_index_topfixed:
-                    appInfo.positionMode = PositionMode.TOP_FIXED;
+                    appInfo.positionMode = PositionMode.targetTopFixed;
                     break;
                 case cmb_index_bottomfixed:
-                    appInfo.positionMode = PositionMode.BOTTOM_FIXED;
+                    appInfo.positionMode = PositionMode.targetBottomFixed;
                     break;
             }
 
@@ -582,7 +582,7 @@ namespace DalvoDex.overlay {
         /// <param name="realiveInfo">【I】実況情報</param>
         private void setLiveMedia(RealiveInfo realiveInfo){
             //動画検索先メディアの取得
-            if (realiveInfo.liveMedia.media == LiveMediaEnum.BBS_2CH) {
+            if (realiveInfo.liveMedia.media == LiveMediaEnum.live2ch) {
                 this.radio2ch.Checked = true;
                 // setBoardType changes cmb2chType's index, and its SelectedIndexChanged handler
                 // clears selectBoard and txtSelectBoard. The board must therefore be assigned
@@ -593,11 +593,11 @@ namespace DalvoDex.overlay {
                 this.txtThreadSelect.Text = realiveInfo.liveMedia.thread;
                 this.chkRegExp.Checked = realiveInfo.liveMedia.useRegExp;
             }
-            else if (realiveInfo.liveMedia.media == LiveMediaEnum.TWITTER) {
+            else if (realiveInfo.liveMedia.media == LiveMediaEnum.twitter) {
                 this.radioTwitter.Checked = true;
                 this.txtHashTag.Text = realiveInfo.liveMedia.HashTag;
             }
-            else if (realiveInfo.liveMedia.media == LiveMediaEnum.NICO_JK) {
+            else if (realiveInfo.liveMedia.media == LiveMediaEnum.liveNico) {
                 this.radioNicoJk.Checked = true;
                 this.txtNicoChannel.Text = realiveInfo.liveMedia.channelListInfo.channelName;
                 this.selectChannelListInfo = realiveInfo.liveMedia.channelListInfo;
@@ -608,7 +608,7 @@ namespace DalvoDex.overlay {
         /// 掲示板検索ボタンクリック処理
         /// </summary>
         private void btnBoardSelect_Click(object sender, EventArgs e) {
-            Board2chType boardType = Board2chType.BBS_2CHSC;
+            Board2chType boardType = Board2chType.sc;
             // Index -1 and index 2 are refused before getBoardType is reached, so its exception
             // only guards unexpected indexes.
             if (this.cmb2chType.SelectedIndex == -1) {
@@ -720,15 +720,15 @@ namespace DalvoDex.overlay {
             this.realiveInfo.scheduleInfo = this.scheduleInfo;
 
             // 実況種別
-            realiveInfo.realiveType = RealiveType.REALIVE_SCHEDULE;
+            realiveInfo.realiveType = RealiveType.normal;
 
             // 実行モードの取得
             switch (cmbRunMode.SelectedIndex) {
                 case cmb_runmode_normal:
-                    realiveInfo.realiveRunMode = RealiveRunMode.NORMAL;
+                    realiveInfo.realiveRunMode = RealiveRunMode.normal;
                     break;
                 case cmb_runmode_silent:
-                    realiveInfo.realiveRunMode = RealiveRunMode.SILENT;
+                    realiveInfo.realiveRunMode = RealiveRunMode.silent;
                     break;
             }
 
@@ -773,7 +773,7 @@ namespace DalvoDex.overlay {
             }
 
             // Entries of type MELNELIN_SCHEDULE must keep a start date, whatever the run mode.
-            if (this.realiveInfo != null && this.realiveInfo.realiveType == RealiveType.MELNELIN_SCHEDULE) {
+            if (this.realiveInfo != null && this.realiveInfo.realiveType == RealiveType.melnelin) {
                 if (!this.chkLiveDate.Checked) {
                     return "TCNote実況の場合は日時指定を解除できません。";
                 }
@@ -979,18 +979,18 @@ namespace DalvoDex.overlay {
             // selected keep their earlier values.
             LiveMediaInfo liveMediaInfo = this.realiveInfo.liveMedia;
             if (this.radio2ch.Checked) {
-                liveMediaInfo.media = LiveMediaEnum.BBS_2CH;
+                liveMediaInfo.media = LiveMediaEnum.live2ch;
 
                 switch (this.cmb2chType.SelectedIndex) {
                     // The index to type mapping follows the same order as getBoardType.
                     case 0:
-                        liveMediaInfo.boardType = Board2chType.BBS_2CHSC;
+                        liveMediaInfo.boardType = Board2chType.sc;
                         break;
                     case 1:
-                        liveMediaInfo.boardType = Board2chType.BBS_OPEN2CH;
+                        liveMediaInfo.boardType = Board2chType.open;
                         break;
                     case 2:
-                        liveMediaInfo.boardType = Board2chType.BBS_2CH;
+                        liveMediaInfo.boardType = Board2chType.net;
                         break;
                 }
 
@@ -999,11 +999,11 @@ namespace DalvoDex.overlay {
                 liveMediaInfo.useRegExp = this.chkRegExp.Checked;
             }
             else if(this.radioTwitter.Checked) {
-                liveMediaInfo.media = LiveMediaEnum.TWITTER;
+                liveMediaInfo.media = LiveMediaEnum.twitter;
                 liveMediaInfo.HashTag = this.txtHashTag.Text;
             }
             else if (this.radioNicoJk.Checked) {
-                liveMediaInfo.media = LiveMediaEnum.NICO_JK;
+                liveMediaInfo.media = LiveMediaEnum.liveNico;
                 liveMediaInfo.channelListInfo = this.selectChannelListInfo;
             }
         }
@@ -1145,19 +1145,19 @@ namespace DalvoDex.overlay {
             // refreshed.
             switch (this.cmbPositionMode.SelectedIndex) {
                 case cmb_index_appfixed:
-                    appInfo.positionMode = PositionMode.APP_FIXED;
+                    appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
                     break;
                 case cmb_index_bothlefttop:
-                    appInfo.positionMode = PositionMode.BOTH_LEFT_TOP;
+                    appInfo.positionMode = PositionMode.targetBothLeftTop;
                     break;
                 case cmb_index_bothrightbottom:
-                    appInfo.positionMode = PositionMode.BOTH_RIGHT_BOTTOM;
+                    appInfo.positionMode = PositionMode.targetBothRightBottom;
                     break;
                 case cmb_index_topfixed:
-                    appInfo.positionMode = PositionMode.TOP_FIXED;
+                    appInfo.positionMode = PositionMode.targetTopFixed;
                     break;
                 case cmb_index_bottomfixed:
-                    appInfo.positionMode = PositionMode.BOTTOM_FIXED;
+                    appInfo.positionMode = PositionMode.targetBottomFixed;
                     break;
             }
 
@@ -1220,11 +1220,11 @@ namespace DalvoDex.overlay {
         private Board2chType getBoardType() {
             switch (this.cmb2chType.SelectedIndex) {
                 case 0:
-                    return Board2chType.BBS_2CHSC;
+                    return Board2chType.sc;
                 case 1:
-                    return Board2chType.BBS_OPEN2CH;
+                    return Board2chType.open;
                 case 2:
-                    return Board2chType.BBS_2CH;
+                    return Board2chType.net;
                 default:
                     throw new Exception("実況種別の指定がありません。");
             }
@@ -1236,7 +1236,7 @@ namespace DalvoDex.overlay {
         /// <param name="boardType">掲示板種別Board2chType</param>
         private void setBoardType(Board2chType boardType) {
             switch (boardType) {
-                case Board2chType.BBS_2CH:
+                case Board2chType.net:
                     // The designer list holds only two items, so index 2 exists only once this
                     // item is added while loading a saved entry of that type. validate and both
                     // select buttons refuse index 2, so such an entry must switch board type
@@ -1246,10 +1246,10 @@ namespace DalvoDex.overlay {
                     }
                     this.cmb2chType.SelectedIndex = 2;
                     break;
-                case Board2chType.BBS_OPEN2CH:
+                case Board2chType.open:
                     this.cmb2chType.SelectedIndex = 1;
                     break;
-                case Board2chType.BBS_2CHSC:
+                case Board2chType.sc:
                     this.cmb2chType.SelectedIndex = 0;
                     break;
             }
@@ -1277,7 +1277,7 @@ namespace DalvoDex.overlay {
         private void NewRealive_Shown(object sender, EventArgs e) {
             // This runs once the form is shown so the message appears over it; the drop to normal
             // already happened in initRunMode.
-            if (this.realiveInfo != null && this.realiveInfo.realiveRunMode == RealiveRunMode.SILENT && !ShareCodeUtils.isShareLevel4(this.mainForm.optionInfo, DateTime.Now)) {
+            if (this.realiveInfo != null && this.realiveInfo.realiveRunMode == RealiveRunMode.silent && !ShareCodeUtils.isShareLevel4(this.mainForm.optionInfo, DateTime.Now)) {
                 MessageDlgUtil.ShowInfoMessage(this, "シェアウェアライセンスLv4がないため、実行モードが通常モードに変更されました。");
             }
         }

@@ -42,7 +42,7 @@ namespace DalvoDex.overlay
             InitializeComponent();
 
             // No operation is active until the cursor enters the form.
-            OperationMode = OperationEnum.OperationNone;
+            OperationMode = OperationEnum.Default;
             MouseDownFlag = false;
 
             this.realiveDlg = realiveDlg;
@@ -59,7 +59,7 @@ namespace DalvoDex.overlay
         {
             InitializeComponent();
 
-            OperationMode = OperationEnum.OperationNone;
+            OperationMode = OperationEnum.Default;
             MouseDownFlag = false;
 
             this.scheduleRealiveDlg = scheduleRealiveDlg;
@@ -77,7 +77,7 @@ namespace DalvoDex.overlay
         {
             InitializeComponent();
 
-            OperationMode = OperationEnum.OperationNone;
+            OperationMode = OperationEnum.Default;
             MouseDownFlag = false;
 
             this.templateDlg = templateDlg;
@@ -95,7 +95,7 @@ namespace DalvoDex.overlay
         {
             InitializeComponent();
 
-            OperationMode = OperationEnum.OperationNone;
+            OperationMode = OperationEnum.Default;
             MouseDownFlag = false;
 
             this.templateDlg = null;
@@ -112,7 +112,7 @@ namespace DalvoDex.overlay
         {
             InitializeComponent();
 
-            OperationMode = OperationEnum.OperationNone;
+            OperationMode = OperationEnum.Default;
             MouseDownFlag = false;
 
             this.templateDlg = null;
@@ -140,36 +140,36 @@ namespace DalvoDex.overlay
             // 380x320 form, a cursor at (375, 3) is past 370 on X and under 10 on Y, which gives
             // OperationNE.
             this.Cursor = Cursors.SizeAll;
-            OperationMode = OperationEnum.OperationMove;
+            OperationMode = OperationEnum.Move;
             Point point = ClientPoint();
             if (point.X <= 10)
             {
                 this.Cursor = Cursors.SizeWE;
-                OperationMode = OperationEnum.OperationLeft;
+                OperationMode = OperationEnum.LeftResize;
             }
             else if (point.X >= this.Width - 10)
             {
                 this.Cursor = Cursors.SizeWE;
-                OperationMode = OperationEnum.OperationRight;
+                OperationMode = OperationEnum.RightResize;
             }
 
             if (point.Y <= 10)
             {
                 switch (OperationMode)
                 {
-                    case OperationEnum.OperationLeft:
+                    case OperationEnum.LeftResize:
                         this.Cursor = Cursors.SizeNWSE;
-                        OperationMode = OperationEnum.OperationNW;
+                        OperationMode = OperationEnum.LeftTopResize;
                         break;
 
-                    case OperationEnum.OperationRight:
+                    case OperationEnum.RightResize:
                         this.Cursor = Cursors.SizeNESW;
-                        OperationMode = OperationEnum.OperationNE;
+                        OperationMode = OperationEnum.RightTopResize;
                         break;
 
                     default:
                         this.Cursor = Cursors.SizeNS;
-                        OperationMode = OperationEnum.OperationTop;
+                        OperationMode = OperationEnum.TopResize;
                         break;
 
                 }
@@ -178,19 +178,19 @@ namespace DalvoDex.overlay
             {
                 switch (OperationMode)
                 {
-                    case OperationEnum.OperationLeft:
+                    case OperationEnum.LeftResize:
                         this.Cursor = Cursors.SizeNESW;
-                        OperationMode = OperationEnum.OperationSW;
+                        OperationMode = OperationEnum.LeftBottomResize;
                         break;
 
-                    case OperationEnum.OperationRight:
+                    case OperationEnum.RightResize:
                         this.Cursor = Cursors.SizeNWSE;
-                        OperationMode = OperationEnum.OperationSE;
+                        OperationMode = OperationEnum.RightBottomResize;
                         break;
 
                     default:
                         this.Cursor = Cursors.SizeNS;
-                        OperationMode = OperationEnum.OperationBottom;
+                        OperationMode = OperationEnum.BottomResize;
                         break;
                 }
             }
@@ -219,7 +219,7 @@ namespace DalvoDex.overlay
             if (!MouseDownFlag)
             {
                 this.Cursor = Cursors.Default;
-                OperationMode = OperationEnum.OperationNone;
+                OperationMode = OperationEnum.Default;
                 MouseDownFlag = false;
             }
         }
@@ -257,7 +257,7 @@ namespace DalvoDex.overlay
             if (MouseDownFlag)
             {
                 this.Cursor = Cursors.Default;
-                OperationMode = OperationEnum.OperationNone;
+                OperationMode = OperationEnum.Default;
                 MouseDownFlag = false;
                 // The mode is already None here, so this call resizes nothing and only refreshes
                 // ClickPoint. After that, whichever owner is set gets showLockOnInfo.
@@ -302,49 +302,49 @@ namespace DalvoDex.overlay
             Point point = ClientPoint();
             switch (OperationMode)
             {
-                case OperationEnum.OperationMove:
+                case OperationEnum.Move:
                     this.Left = this.Left + (point.X - ClickPoint.X);
                     this.Top = this.Top + (point.Y - ClickPoint.Y);
                     break;
 
-                case OperationEnum.OperationLeft:
+                case OperationEnum.LeftResize:
                     this.Left = this.Left + (point.X - ClickPoint.X);
                     this.Width = this.Width - (point.X - ClickPoint.X);
                     break;
 
-                case OperationEnum.OperationRight:
+                case OperationEnum.RightResize:
                     this.Width = this.Width + (point.X - ClickPoint.X);
                     break;
 
-                case OperationEnum.OperationTop:
+                case OperationEnum.TopResize:
                     this.Top = this.Top + (point.Y - ClickPoint.Y);
                     this.Height = this.Height - (point.Y - ClickPoint.Y);
                     break;
 
-                case OperationEnum.OperationBottom:
+                case OperationEnum.BottomResize:
                     this.Height = this.Height + (point.Y - ClickPoint.Y);
                     break;
 
-                case OperationEnum.OperationNW:
+                case OperationEnum.LeftTopResize:
                     this.Left = this.Left + (point.X - ClickPoint.X);
                     this.Width = this.Width - (point.X - ClickPoint.X);
                     this.Top = this.Top + (point.Y - ClickPoint.Y);
                     this.Height = this.Height - (point.Y - ClickPoint.Y);
                     break;
 
-                case OperationEnum.OperationNE:
+                case OperationEnum.RightTopResize:
                     this.Width = this.Width + (point.X - ClickPoint.X);
                     this.Top = this.Top + (point.Y - ClickPoint.Y);
                     this.Height = this.Height - (point.Y - ClickPoint.Y);
                     break;
 
-                case OperationEnum.OperationSW:
+                case OperationEnum.LeftBottomResize:
                     this.Left = this.Left + (point.X - ClickPoint.X);
                     this.Width = this.Width - (point.X - ClickPoint.X);
                     this.Height = this.Height + (point.Y - ClickPoint.Y);
                     break;
 
-                case OperationEnum.OperationSE:
+                case OperationEnum.RightBottomResize:
                     this.Width = this.Width + (point.X - ClickPoint.X);
                     this.Height = this.Height + (point.Y - ClickPoint.Y);
                     break;

@@ -285,13 +285,13 @@ namespace DalvoDex.overlay
             // An unknown mode leaves the designer default, radioRect, checked.
             switch (appInfo.positionMode)
             {
-                case PositionMode.BASE_LEFTTOP_RECT:
+                case PositionMode.targetLeftTopRightBottom:
                     radioRect.Checked = true;
                     break;
-                case PositionMode.BASE_LEFTTOP_ALL:
+                case PositionMode.targetBothLeftTop:
                     radioBothLeftTop.Checked = true;
                     break;
-                case PositionMode.BASE_RIGHTBOTTOM_ALL:
+                case PositionMode.targetBothRightBottom:
                     radioRightBottom.Checked = true;
                     break;
             }
@@ -335,7 +335,7 @@ namespace DalvoDex.overlay
             {
 
                 //左上基準、右下基準
-                case PositionMode.BASE_LEFTTOP_RECT:
+                case PositionMode.targetLeftTopRightBottom:
                     //オーバーレイ座標をセット
                     Point newLoc = new Point();
                     // Each edge keeps its own offset from the matching edge of the target, so the
@@ -350,7 +350,7 @@ namespace DalvoDex.overlay
                     break;
 
                 //左上基準
-                case PositionMode.BASE_LEFTTOP_ALL:
+                case PositionMode.targetBothLeftTop:
                     //オーバーレイ座標をセット
                     this.overlayForm.Width = (appInfo.diffRight + pPaRect.left) - (appInfo.diffLeft + pPaRect.left);
                     this.overlayForm.Height = (appInfo.diffBottom + pPaRect.top) - (appInfo.diffTop + pPaRect.top);
@@ -359,7 +359,7 @@ namespace DalvoDex.overlay
                     break;
 
                 //右下基準
-                case PositionMode.BASE_RIGHTBOTTOM_ALL:
+                case PositionMode.targetBothRightBottom:
                     //オーバーレイ座標をセット
                     this.overlayForm.Width = (appInfo.diffRight + pPaRect.right) - (appInfo.diffLeft + pPaRect.right);
                     this.overlayForm.Height = (appInfo.diffBottom + pPaRect.bottom) - (appInfo.diffTop + pPaRect.bottom);
@@ -545,7 +545,7 @@ namespace DalvoDex.overlay
 
                 if (radioRect.Checked == true)
                 {
-                    appInfo.positionMode = PositionMode.BASE_LEFTTOP_RECT;
+                    appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
                     appInfo.diffLeft = overlayForm.Left - pPaRect.left;
                     appInfo.diffTop = overlayForm.Top - pPaRect.top;
                     appInfo.diffRight = overlayForm.Right - pPaRect.right;
@@ -553,7 +553,7 @@ namespace DalvoDex.overlay
                 }
                 else if (radioBothLeftTop.Checked)
                 {
-                    appInfo.positionMode = PositionMode.BASE_LEFTTOP_ALL;
+                    appInfo.positionMode = PositionMode.targetBothLeftTop;
                     appInfo.diffLeft = overlayForm.Left - pPaRect.left;
                     appInfo.diffTop = overlayForm.Top - pPaRect.top;
                     appInfo.diffRight = overlayForm.Right - pPaRect.left;
@@ -561,7 +561,7 @@ namespace DalvoDex.overlay
                 }
                 else if (radioRightBottom.Checked)
                 {
-                    appInfo.positionMode = PositionMode.BASE_RIGHTBOTTOM_ALL;
+                    appInfo.positionMode = PositionMode.targetBothRightBottom;
                     appInfo.diffLeft = overlayForm.Left - pPaRect.right;
                     appInfo.diffTop = overlayForm.Top - pPaRect.bottom;
                     appInfo.diffRight = overlayForm.Right - pPaRect.right;
@@ -575,15 +575,15 @@ namespace DalvoDex.overlay
             {
                 if (radioRect.Checked == true)
                 {
-                    appInfo.positionMode = PositionMode.BASE_LEFTTOP_RECT;
+                    appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
                 }
                 else if (radioBothLeftTop.Checked)
                 {
-                    appInfo.positionMode = PositionMode.BASE_LEFTTOP_ALL;
+                    appInfo.positionMode = PositionMode.targetBothLeftTop;
                 }
                 else if (radioRightBottom.Checked)
                 {
-                    appInfo.positionMode = PositionMode.BASE_RIGHTBOTTOM_ALL;
+                    appInfo.positionMode = PositionMode.targetBothRightBottom;
                 }
                 // Without a lock-on the overlay's own screen edges are stored as they are, and
                 // ShowOverlayForm reads them back as absolute coordinates.

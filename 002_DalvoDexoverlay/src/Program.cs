@@ -234,17 +234,17 @@ namespace DalvoDex.overlay
                     // its option is cleared. The other two always load from fixed names under the
                     // startup path.
                     if (realiveList.is2chNetExist()) {
-                        Cookie2chList list = Cookie2chList.getInstance(Board2chType.TYPE_2CHNET);
+                        Cookie2chList list = Cookie2chList.getInstance(Board2chType.net);
                         list.fileName = TenUtils.getStartupPath() + "\\cookie2ch.xml";
                         list.LoadFile();
                     } else {
                         optionInfo.option2chnet = null;
                     }
-                    Cookie2chList list_sc = Cookie2chList.getInstance(Board2chType.TYPE_2CHSCNET);
+                    Cookie2chList list_sc = Cookie2chList.getInstance(Board2chType.sc);
                     list_sc.fileName = TenUtils.getStartupPath() + "\\cookie2chsc.xml";
                     list_sc.LoadFile();
 
-                    Cookie2chList list_open = Cookie2chList.getInstance(Board2chType.TYPE_OPEN2CH);
+                    Cookie2chList list_open = Cookie2chList.getInstance(Board2chType.open);
                     list_open.fileName = TenUtils.getStartupPath() + "\\cookieopen2ch.xml";
                     list_open.LoadFile();
                 } catch (Exception) {

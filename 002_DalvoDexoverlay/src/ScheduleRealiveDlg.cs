@@ -56,7 +56,7 @@ namespace DalvoDex.overlay
         private const int cmb_board2cht_type_open2ch_index = 1;
         /// <summary>
         /// The designer lists only two board types, so index 2 exists only after setBoardType has
-        /// appended "2ch.net" for a stored setting of Board2chType.NONE.
+        /// appended "2ch.net" for a stored setting of Board2chType.net.
         /// </summary>
         private const int cmb_board2cht_type_2ch_net_index = 2;
 
@@ -117,7 +117,7 @@ namespace DalvoDex.overlay
 
             appInfo = new ApplicationInfo();
             scheduleInfo = new RealiveScheduleInfo();
-            scheduleInfo.scheduleMode = RealiveScheduleMode.DAILY;
+            scheduleInfo.scheduleMode = RealiveScheduleMode.daily;
 
 
             this.txtRealiveName.Text = "";
@@ -149,7 +149,7 @@ namespace DalvoDex.overlay
             // itself.
             appInfo = templateInfo.appInfo.basicClone();
             scheduleInfo = new RealiveScheduleInfo();
-            scheduleInfo.scheduleMode = RealiveScheduleMode.DAILY;
+            scheduleInfo.scheduleMode = RealiveScheduleMode.daily;
 
             this.txtRealiveName.Text = "";
 
@@ -172,10 +172,10 @@ namespace DalvoDex.overlay
             //実行モード初期化
             switch (realiveInfo.realiveRunMode)
             {
-                case RealiveRunMode.NORMAL:
+                case RealiveRunMode.normal:
                     cmbRunMode.SelectedIndex = cmb_runmode_normal;
                     break;
-                case RealiveRunMode.SILENT:
+                case RealiveRunMode.silent:
                     cmbRunMode.SelectedIndex = cmb_runmode_silent;
                     break;
             }
@@ -221,19 +221,19 @@ namespace DalvoDex.overlay
             //レイヤー座標設定方法
             switch (appInfo.positionMode)
             {
-                case PositionMode.APP_FIXED:
+                case PositionMode.targetLeftTopRightBottom:
                     cmbPositionMode.SelectedIndex = cmb_index_appfixed;
                     break;
-                case PositionMode.BOTH_LEFTTOP:
+                case PositionMode.targetBothLeftTop:
                     cmbPositionMode.SelectedIndex = cmb_index_bothlefttop;
                     break;
-                case PositionMode.BOTH_RIGHTBOTTOM:
+                case PositionMode.targetBothRightBottom:
                     cmbPositionMode.SelectedIndex = cmb_index_bothrightbottom;
                     break;
-                case PositionMode.TOP_FIXED:
+                case PositionMode.targetTopFixed:
                     cmbPositionMode.SelectedIndex = cmb_index_topfixed;
                     break;
-                case PositionMode.BOTTOM_FIXED:
+                case PositionMode.targetBottomFixed:
                     cmbPositionMode.SelectedIndex = cmb_index_bottomfixed;
                     break;
                 default:
@@ -249,7 +249,7 @@ namespace DalvoDex.overlay
             switch (scheduleInfo.scheduleMode)
             {
                 //日次スケジュール
-                case RealiveScheduleMode.DAILY:
+                case RealiveScheduleMode.daily:
                     radioDaily.Checked = true;
                     if (scheduleInfo.daily != null)
                     {
@@ -267,7 +267,7 @@ namespace DalvoDex.overlay
                     }
                     break;
                 //週次スケジュール
-                case RealiveScheduleMode.WEEKLY:
+                case RealiveScheduleMode.weekly:
                     radioWeekly.Checked = true;
                     if (scheduleInfo.weekly != null)
                     {
@@ -303,19 +303,19 @@ namespace DalvoDex.overlay
 
             switch (appInfo.positionMode)
             {
-                case PositionMode.APP_FIXED:
+                case PositionMode.targetLeftTopRightBottom:
                     cmbPositionMode.SelectedIndex = cmb_index_appfixed;
                     break;
-                case PositionMode.BOTH_LEFTTOP:
+                case PositionMode.targetBothLeftTop:
                     cmbPositionMode.SelectedIndex = cmb_index_bothlefttop;
                     break;
-                case PositionMode.BOTH_RIGHTBOTTOM:
+                case PositionMode.targetBothRightBottom:
                     cmbPositionMode.SelectedIndex = cmb_index_bothrightbottom;
                     break;
-                case PositionMode.TOP_FIXED:
+                case PositionMode.targetTopFixed:
                     cmbPositionMode.SelectedIndex = cmb_index_topfixed;
                     break;
-                case PositionMode.BOTTOM_FIXED:
+                case PositionMode.targetBottomFixed:
                     cmbPositionMode.SelectedIndex = cmb_index_bottomfixed;
                     break;
                 default:
@@ -492,19 +492,19 @@ namespace DalvoDex.overlay
             switch (cmbPositionMode.SelectedIndex)
             {
                 case cmb_index_appfixed:
-                    appInfo.positionMode = PositionMode.APP_FIXED;
+                    appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
                     break;
                 case cmb_index_bothlefttop:
-                    appInfo.positionMode = PositionMode.BOTH_LEFTTOP;
+                    appInfo.positionMode = PositionMode.targetBothLeftTop;
                     break;
                 case cmb_index_bothrightbottom:
-                    appInfo.positionMode = PositionMode.BOTH_RIGHTBOTTOM;
+                    appInfo.positionMode = PositionMode.targetBothRightBottom;
                     break;
                 case cmb_index_topfixed:
-                    appInfo.positionMode = PositionMode.TOP_FIXED;
+                    appInfo.positionMode = PositionMode.targetTopFixed;
                     break;
                 case cmb_index_bottomfixed:
-                    appInfo.positionMode = PositionMode.BOTTOM_FIXED;
+                    appInfo.positionMode = PositionMode.targetBottomFixed;
                     break;
                 default:
                     break;
@@ -595,7 +595,7 @@ namespace DalvoDex.overlay
         private void setLiveMedia(RealiveInfo realiveInfo)
         {
             //2chが選択されている
-            if (realiveInfo.liveMedia.media == LiveMediaEnum.TWO_CHANNEL)
+            if (realiveInfo.liveMedia.media == LiveMediaEnum.live2ch)
             {
                 this.radio2ch.Checked = true;
                 // setBoardType changes cmb2chType's index, and cmb2chType_SelectedIndexChanged
@@ -608,13 +608,13 @@ namespace DalvoDex.overlay
                 chkRegExp.Checked = realiveInfo.liveMedia.useRegExp;
             }
             //Twitterが選択されている
-            else if (realiveInfo.liveMedia.media == LiveMediaEnum.TWITTER)
+            else if (realiveInfo.liveMedia.media == LiveMediaEnum.twitter)
             {
                 this.radioTwitter.Checked = true;
                 txtHashTag.Text = realiveInfo.liveMedia.HashTag;
             }
             //ニコニコ
-            else if (realiveInfo.liveMedia.media == LiveMediaEnum.NICO_CHANNEL)
+            else if (realiveInfo.liveMedia.media == LiveMediaEnum.liveNico)
             {
                 this.radioNicoJk.Checked = true;
                 txtNicoChannel.Text = realiveInfo.liveMedia.channelListInfo.channelName;
@@ -629,7 +629,7 @@ namespace DalvoDex.overlay
         /// <param name="e"></param>
         private void btnBoardSelect_Click(object sender, EventArgs e)
         {
-            Board2chType boardType = Board2chType.Two_Channel;
+            Board2chType boardType = Board2chType.sc;
 
             // getBoardType throws on -1, so an unselected type is rejected first with a clearer
             // message.
@@ -773,16 +773,16 @@ namespace DalvoDex.overlay
             realiveInfo.scheduleInfo = scheduleInfo;
 
             //実況種別
-            realiveInfo.realiveType = RealiveType.NORMAL;
+            realiveInfo.realiveType = RealiveType.normal;
 
             //実行モード
             switch (cmbRunMode.SelectedIndex)
             {
                 case cmb_runmode_normal:
-                    realiveInfo.realiveRunMode = RealiveRunMode.NORMAL;
+                    realiveInfo.realiveRunMode = RealiveRunMode.normal;
                     break;
                 case cmb_runmode_silent:
-                    realiveInfo.realiveRunMode = RealiveRunMode.SILENT;
+                    realiveInfo.realiveRunMode = RealiveRunMode.silent;
                     break;
             }
 
@@ -849,7 +849,7 @@ namespace DalvoDex.overlay
         {
             if (radioDaily.Checked)
             {
-                scheduleInfo.scheduleMode = RealiveScheduleMode.DAILY;
+                scheduleInfo.scheduleMode = RealiveScheduleMode.daily;
                 // Only the selected mode's object is kept. The other is set to null so a saved
                 // schedule never carries both. An existing object is reused and overwritten field
                 // by field.
@@ -867,7 +867,7 @@ namespace DalvoDex.overlay
             }
             else if (radioWeekly.Checked)
             {
-                scheduleInfo.scheduleMode = RealiveScheduleMode.WEEKLY;
+                scheduleInfo.scheduleMode = RealiveScheduleMode.weekly;
                 scheduleInfo.daily = null;
                 if (scheduleInfo.weekly == null)
                 {
@@ -903,17 +903,17 @@ namespace DalvoDex.overlay
             //2chが選択されている
             if (radio2ch.Checked)
             {
-                liveMedia.media = LiveMediaEnum.TWO_CHANNEL;
+                liveMedia.media = LiveMediaEnum.live2ch;
                 switch (cmb2chType.SelectedIndex)
                 {
                     case cmb_board2cht_type_2ch_sc_index:
-                        liveMedia.boardType = Board2chType.Two_Channel;
+                        liveMedia.boardType = Board2chType.sc;
                         break;
                     case cmb_board2cht_type_open2ch_index:
-                        liveMedia.boardType = Board2chType.Open_Two_Channel;
+                        liveMedia.boardType = Board2chType.open;
                         break;
                     case cmb_board2cht_type_2ch_net_index:
-                        liveMedia.boardType = Board2chType.NONE;
+                        liveMedia.boardType = Board2chType.net;
                         break;
                 }
                 liveMedia.boardInfo = selectBoard;
@@ -923,13 +923,13 @@ namespace DalvoDex.overlay
             //Twitterが選択されている
             else if (radioTwitter.Checked)
             {
-                liveMedia.media = LiveMediaEnum.TWITTER;
+                liveMedia.media = LiveMediaEnum.twitter;
                 liveMedia.HashTag = txtHashTag.Text;
             }
             //ニコニコ実況
             else if (radioNicoJk.Checked)
             {
-                liveMedia.media = LiveMediaEnum.NICO_CHANNEL;
+                liveMedia.media = LiveMediaEnum.liveNico;
                 liveMedia.channelListInfo = selectChannelListInfo;
             }
         }
@@ -1230,19 +1230,19 @@ namespace DalvoDex.overlay
             switch (cmbPositionMode.SelectedIndex)
             {
                 case cmb_index_appfixed:
-                    appInfo.positionMode = PositionMode.APP_FIXED;
+                    appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
                     break;
                 case cmb_index_bothlefttop:
-                    appInfo.positionMode = PositionMode.BOTH_LEFTTOP;
+                    appInfo.positionMode = PositionMode.targetBothLeftTop;
                     break;
                 case cmb_index_bothrightbottom:
-                    appInfo.positionMode = PositionMode.BOTH_RIGHTBOTTOM;
+                    appInfo.positionMode = PositionMode.targetBothRightBottom;
                     break;
                 case cmb_index_topfixed:
-                    appInfo.positionMode = PositionMode.TOP_FIXED;
+                    appInfo.positionMode = PositionMode.targetTopFixed;
                     break;
                 case cmb_index_bottomfixed:
-                    appInfo.positionMode = PositionMode.BOTTOM_FIXED;
+                    appInfo.positionMode = PositionMode.targetBottomFixed;
                     break;
                 default:
                     break;
@@ -1282,11 +1282,11 @@ namespace DalvoDex.overlay
             switch (this.cmb2chType.SelectedIndex)
             {
                 case cmb_board2cht_type_2ch_sc_index:
-                    return Board2chType.Two_Channel;
+                    return Board2chType.sc;
                 case cmb_board2cht_type_open2ch_index:
-                    return Board2chType.Open_Two_Channel;
+                    return Board2chType.open;
                 case cmb_board2cht_type_2ch_net_index:
-                    return Board2chType.NONE;
+                    return Board2chType.net;
                 default:
                     // Callers check for -1 before calling, so this is reached only on an
                     // unexpected index.
@@ -1298,7 +1298,7 @@ namespace DalvoDex.overlay
         {
             switch (boardType)
             {
-                case Board2chType.NONE:
+                case Board2chType.net:
                     // The Contains check keeps "2ch.net" from being appended twice. The new item
                     // lands at index 2, which matches cmb_board2cht_type_2ch_net_index.
                     if (!this.cmb2chType.Items.Contains("2ch.net"))
@@ -1307,10 +1307,10 @@ namespace DalvoDex.overlay
                     }
                     this.cmb2chType.SelectedIndex = cmb_board2cht_type_2ch_net_index;
                     break;
-                case Board2chType.Open_Two_Channel:
+                case Board2chType.open:
                     this.cmb2chType.SelectedIndex = cmb_board2cht_type_open2ch_index;
                     break;
-                case Board2chType.Two_Channel:
+                case Board2chType.sc:
                     this.cmb2chType.SelectedIndex = cmb_board2cht_type_2ch_sc_index;
                     break;
             }

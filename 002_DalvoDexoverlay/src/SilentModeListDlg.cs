@@ -49,7 +49,7 @@ namespace DalvoDex.overlay
             foreach (RealiveProcessInfo info in realiveProcessList.processList)
             {
                 // サイレントモードのみ
-                if (info.realiveRunMode == RealiveRunMode.SILENT_MODE)
+                if (info.realiveRunMode == RealiveRunMode.silent)
                 {
                     addRealiveListView(info);
                 }
@@ -115,24 +115,24 @@ namespace DalvoDex.overlay
             string mediaName = "";
             switch (history.realiveInfo.liveMedia.media)
             {
-                case LiveMediaEnum._2ch:
+                case LiveMediaEnum.live2ch:
                     switch (history.realiveInfo.liveMedia.boardType)
                     {
-                        case Quarivex.lib.lib2ch.Board2chType._2CH_NET:
+                        case Quarivex.lib.lib2ch.Board2chType.net:
                             mediaName = "2ch.net";
                             break;
-                        case Quarivex.lib.lib2ch.Board2chType._2CH_SC:
+                        case Quarivex.lib.lib2ch.Board2chType.sc:
                             mediaName = "2ch.sc";
                             break;
-                        case Quarivex.lib.lib2ch.Board2chType._OPEN2CH:
+                        case Quarivex.lib.lib2ch.Board2chType.open:
                             mediaName = "オープン2ch";
                             break;
                     }
                     break;
-                case LiveMediaEnum.TWITTER:
+                case LiveMediaEnum.twitter:
                     mediaName = "Twitter";
                     break;
-                case LiveMediaEnum.NICONICO:
+                case LiveMediaEnum.liveNico:
                     mediaName = "ニコニコ実況";
                     break;
             }
@@ -167,24 +167,24 @@ namespace DalvoDex.overlay
             string mediaName = "";
             switch (history.realiveInfo.liveMedia.media)
             {
-                case LiveMediaEnum._2ch:
+                case LiveMediaEnum.live2ch:
                     switch (history.realiveInfo.liveMedia.boardType)
                     {
-                        case Quarivex.lib.lib2ch.Board2chType._2CH_NET:
+                        case Quarivex.lib.lib2ch.Board2chType.net:
                             mediaName = "2ch.net";
                             break;
-                        case Quarivex.lib.lib2ch.Board2chType._2CH_SC:
+                        case Quarivex.lib.lib2ch.Board2chType.sc:
                             mediaName = "2ch.sc";
                             break;
-                        case Quarivex.lib.lib2ch.Board2chType._OPEN2CH:
+                        case Quarivex.lib.lib2ch.Board2chType.open:
                             mediaName = "オープン2ch";
                             break;
                     }
                     break;
-                case LiveMediaEnum.TWITTER:
+                case LiveMediaEnum.twitter:
                     mediaName = "Twitter";
                     break;
-                case LiveMediaEnum.NICONICO:
+                case LiveMediaEnum.liveNico:
                     mediaName = "ニコニコ実況";
                     break;
             }

@@ -105,7 +105,7 @@ namespace DalvoDex.overlay
             }
             // The thread auto-select mode is only required for 2ch, the only medium whose group is
             // filled and saved.
-            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.media2ch &&
+            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.live2ch &&
                 this.cmbThreadAutoSelectMode.SelectedIndex == -1)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "次スレッドの自動指定モードを指定してください。");
@@ -126,12 +126,12 @@ namespace DalvoDex.overlay
                     return;
                 }
                 //変更の場合は、変更されていた時だけチェック
-                if (realiveHistory.realiveInfo.appInfo.isEndDate)
+                if (realiveHistory.realiveInfo.scheduleInfo.once.isEndDate)
                 {
                     // When an end time was already set and is left unchanged, it may be less than
                     // a minute away. This lets a session near its end be reopened and confirmed
                     // without changing the time.
-                    if (realiveHistory.realiveInfo.appInfo.endDate == checkValue)
+                    if (realiveHistory.realiveInfo.scheduleInfo.once.endDate == checkValue)
                     {
                         //変更が無い場合は、現在時刻と１分以内でも許可
                     }
@@ -187,15 +187,15 @@ namespace DalvoDex.overlay
 
             //終了日時
 
-            if (realiveHistory.realiveInfo.appInfo.isEndDate)
+            if (realiveHistory.realiveInfo.scheduleInfo.once.isEndDate)
             {
                 // Setting Checked raises CheckedChanged only if the value changes. An unchecked
                 // box set to false does not fire it, so the controls keep the Enabled state from
                 // the designer.
                 chkEndDate.Checked = true;
-                DtpEndDateTime.Value = realiveHistory.realiveInfo.appInfo.endDate;
-                this.upEndHour.Value = realiveHistory.realiveInfo.appInfo.endDate.Hour;
-                this.upEndMinute.Value = realiveHistory.realiveInfo.appInfo.endDate.Minute;
+                DtpEndDateTime.Value = realiveHistory.realiveInfo.scheduleInfo.once.endDate;
+                this.upEndHour.Value = realiveHistory.realiveInfo.scheduleInfo.once.endDate.Hour;
+                this.upEndMinute.Value = realiveHistory.realiveInfo.scheduleInfo.once.endDate.Minute;
             }
             else
             {
@@ -208,11 +208,11 @@ namespace DalvoDex.overlay
                 this.upEndHour.Value = d.Hour;
                 this.upEndMinute.Value = d.Minute;
             }
-            this.chkAutoEnd.Checked = realiveHistory.realiveInfo.appInfo.autoEndMode;
+            this.chkAutoEnd.Checked = realiveHistory.realiveInfo.scheduleInfo.once.autoEndMode;
 
 
             //表示方法
-            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.media2ch)
+            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.live2ch)
             {
                 //2ch
                 Quarivex.lib.lib2ch.Board2chType boardType = realiveHistory.realiveInfo.liveMedia.boardType;
@@ -225,35 +225,24 @@ namespace DalvoDex.overlay
                 // set in InitializeComponent and the reverse switch in setOptionInfo.
                 switch (optionInfo.option2ch(boardType).autoThreadSelectMode)
                 {
-                    case AutoThreadSelectMode.Manual:
+                    case AutoThreadSelectMode.none:
                         this.cmbThreadAutoSelectMode.SelectedIndex = 0;
                         break;
-                    case AutoThreadSelectMode.NewEst:
+                    case AutoThreadSelectMode.newest:
                         this.cmbThreadAutoSelectMode.SelectedIndex = 1;
                         break;
-                    case AutoThreadSelectMode.OldEst:
+                    case AutoThreadSelectMode.oldest:
                         this.cmbThreadAutoSelectMode.SelectedIndex = 2;
                         break;
-                    case AutoThreadSelectMode.FastResponse:
+                    case AutoThreadSelectMode.most:
                         this.cmbThreadAutoSelectMode.SelectedIndex = 3;
                         break;
-                    case AutoThreadSelectMode.DelayResponse:
+                    case AutoThreadSelectMode.fewest:
                         this.cmbThreadAutoSelectMode.SelectedIndex = 4;
                         break;
                     default:
                         break;
                 }
-            }
-            else   if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.mediaJbbs)
-            {
-                
-                groupRealive.Visible = false;
-                groupNich.Visible = false;
-            }
-            else if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.mediaMachi)
-            {
-                groupRealive.Visible = false;
-                groupNich.Visible = false;
             }
 
             //AA対応
@@ -315,10 +304,10 @@ namespace DalvoDex.overlay
             // Any other mode leaves the combo unselected.
             switch (this.optionInfo.graphViewOption.chartViewMode)
             {
-                case LiveChartViewEnum.RealTimeMode:
+                case LiveChartViewEnum.realtime:
                     this.cmbGraphViewMode.SelectedIndex = 0;
                     break;
-                case LiveChartViewEnum.AllViewMode:
+                case LiveChartViewEnum.allview:
                     this.cmbGraphViewMode.SelectedIndex = 1;
                     break;
                 default:
@@ -364,17 +353,17 @@ namespace DalvoDex.overlay
         {
 
             //終了時刻
-            realiveHistory.realiveInfo.appInfo.isEndDate = chkEndDate.Checked;
-            if (realiveHistory.realiveInfo.appInfo.isEndDate)
+            realiveHistory.realiveInfo.scheduleInfo.once.isEndDate = chkEndDate.Checked;
+            if (realiveHistory.realiveInfo.scheduleInfo.once.isEndDate)
             {
-                realiveHistory.realiveInfo.appInfo.endDate = getLiveEndDateTime();
-                realiveHistory.realiveInfo.appInfo.autoEndMode = chkAutoEnd.Checked;
+                realiveHistory.realiveInfo.scheduleInfo.once.endDate = getLiveEndDateTime();
+                realiveHistory.realiveInfo.scheduleInfo.once.autoEndMode = chkAutoEnd.Checked;
             }
             else
             {
                 // Auto end is turned off whenever no end time is set. With an end time, chkAutoEnd
                 // is saved as the user left it.
-                realiveHistory.realiveInfo.appInfo.autoEndMode = false;
+                realiveHistory.realiveInfo.scheduleInfo.once.autoEndMode = false;
             }
 
             //表示フォント
@@ -392,7 +381,7 @@ namespace DalvoDex.overlay
             optionInfo.upDownViewTime = this.numUpDownTime.Value;
 
             //表示方法
-            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.media2ch)
+            if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.live2ch)
             {
                 //2ch
                 Quarivex.lib.lib2ch.Board2chType boardType = realiveHistory.realiveInfo.liveMedia.boardType;
@@ -405,19 +394,19 @@ namespace DalvoDex.overlay
                 switch (this.cmbThreadAutoSelectMode.SelectedIndex)
                 {
                     case 0:
-                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.Manual;
+                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.none;
                         break;
                     case 1:
-                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.NewEst;
+                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.newest;
                         break;
                     case 2:
-                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.OldEst;
+                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.oldest;
                         break;
                     case 3:
-                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.FastResponse;
+                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.most;
                         break;
                     case 4:
-                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.DelayResponse;
+                        this.optionInfo.option2ch(boardType).autoThreadSelectMode = AutoThreadSelectMode.fewest;
                         break;
                     default:
                         break;
@@ -470,10 +459,10 @@ namespace DalvoDex.overlay
                 switch (this.cmbGraphViewMode.SelectedIndex)
                 {
                     case 0:
-                        optionInfo.graphViewOption.chartViewMode = LiveChartViewEnum.RealTimeMode;
+                        optionInfo.graphViewOption.chartViewMode = LiveChartViewEnum.realtime;
                         break;
                     case 1:
-                        optionInfo.graphViewOption.chartViewMode = LiveChartViewEnum.AllViewMode;
+                        optionInfo.graphViewOption.chartViewMode = LiveChartViewEnum.allview;
                         break;
                     default:
                         break;

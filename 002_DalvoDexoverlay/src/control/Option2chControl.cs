@@ -80,19 +80,19 @@ namespace DalvoDex.overlay.control
             // validate then rejects it.
             switch (option2ch.autoThreadSelectMode)
             {
-                case AutoThreadSelectMode.Manual:
+                case AutoThreadSelectMode.none:
                     cmbThreadAutoSelectMode.SelectedIndex = 0;
                     break;
-                case AutoThreadSelectMode.New:
+                case AutoThreadSelectMode.newest:
                     cmbThreadAutoSelectMode.SelectedIndex = 1;
                     break;
-                case AutoThreadSelectMode.Old:
+                case AutoThreadSelectMode.oldest:
                     cmbThreadAutoSelectMode.SelectedIndex = 2;
                     break;
-                case AutoThreadSelectMode.Much:
+                case AutoThreadSelectMode.most:
                     cmbThreadAutoSelectMode.SelectedIndex = 3;
                     break;
-                case AutoThreadSelectMode.Few:
+                case AutoThreadSelectMode.fewest:
                     cmbThreadAutoSelectMode.SelectedIndex = 4;
                     break;
                 default:
@@ -103,16 +103,16 @@ namespace DalvoDex.overlay.control
             // cmbThreadAutoSelectMode. Keep both mappings in step with the Items order.
             switch (option2ch.silentSelectMode)
             {
-                case AutoThreadSelectMode.New:
+                case AutoThreadSelectMode.newest:
                     cmbSilentSelectMode.SelectedIndex = 0;
                     break;
-                case AutoThreadSelectMode.Old:
+                case AutoThreadSelectMode.oldest:
                     cmbSilentSelectMode.SelectedIndex = 1;
                     break;
-                case AutoThreadSelectMode.Much:
+                case AutoThreadSelectMode.most:
                     cmbSilentSelectMode.SelectedIndex = 2;
                     break;
-                case AutoThreadSelectMode.Few:
+                case AutoThreadSelectMode.fewest:
                     cmbSilentSelectMode.SelectedIndex = 3;
                     break;
                 default:
@@ -228,19 +228,19 @@ namespace DalvoDex.overlay.control
             switch (cmbThreadAutoSelectMode.SelectedIndex)
             {
                 case 0:
-                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.Manual;
+                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.none;
                     break;
                 case 1:
-                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.New;
+                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.newest;
                     break;
                 case 2:
-                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.Old;
+                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.oldest;
                     break;
                 case 3:
-                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.Much;
+                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.most;
                     break;
                 case 4:
-                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.Few;
+                    option2ch.autoThreadSelectMode = AutoThreadSelectMode.fewest;
                     break;
                 default:
                     break;
@@ -249,16 +249,16 @@ namespace DalvoDex.overlay.control
             switch (cmbSilentSelectMode.SelectedIndex)
             {
                 case 0:
-                    option2ch.silentSelectMode = AutoThreadSelectMode.New;
+                    option2ch.silentSelectMode = AutoThreadSelectMode.newest;
                     break;
                 case 1:
-                    option2ch.silentSelectMode = AutoThreadSelectMode.Old;
+                    option2ch.silentSelectMode = AutoThreadSelectMode.oldest;
                     break;
                 case 2:
-                    option2ch.silentSelectMode = AutoThreadSelectMode.Much;
+                    option2ch.silentSelectMode = AutoThreadSelectMode.most;
                     break;
                 case 3:
-                    option2ch.silentSelectMode = AutoThreadSelectMode.Few;
+                    option2ch.silentSelectMode = AutoThreadSelectMode.fewest;
                     break;
                 default:
                     break;
