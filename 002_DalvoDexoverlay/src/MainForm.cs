@@ -902,8 +902,8 @@ namespace DalvoDex.overlay
                 realiveInfo.nextRealiveDate = null;
                 realiveList.SaveToFile();
                 MessageDlgUtil.ShowInfoMessage(this, "実況を変更しました。");
-                realiveInfo.isEdited = false;
 			}
+			realiveInfo.isEdited = false;
 		}
 
 
