@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text;
+using Quarivex.lib.lib2ch;
+using DalvoDex.overlay.NicoLiveAPI;
 using DalvoDex.overlay.core;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.message;
@@ -2682,6 +2684,79 @@ namespace DalvoDex.overlay
                 }
                 MessageDlgUtil.ShowInfoMessage(this, "実況を作成しました。");
             }
+        }
+
+        /// <summary>
+        /// TCNoteの実況から実況を作成する。opMode 0 は複製した新規実況、1 はTCNote実況とリンクした実況。
+        /// 実況名、媒体、開始・終了日時をTCNote実況から取り、ルートカテゴリに追加する。
+        /// アプリケーションは作成後に実況の編集で指定する。
+        /// </summary>
+        public void createNewRealive(MelneLin.data.RealiveApiInfo apiInfo, int opMode)
+        {
+            RealiveInfo realiveInfo = new RealiveInfo();
+            realiveInfo.RealiveName = apiInfo.realiveName;
+            MelneLin.data.RealiveMediaInfo media = apiInfo.media;
+            switch (media.mediaType)
+            {
+                case MelneLin.data.MediaInfoEnum.media2ch:
+                    Board2chType boardType = media.boardType == MelneLin.data.BoardType.sc ? Board2chType.sc
+                        : media.boardType == MelneLin.data.BoardType.open ? Board2chType.open : Board2chType.net;
+                    realiveInfo.liveMedia.media = LiveMediaEnum.live2ch;
+                    realiveInfo.liveMedia.boardType = boardType;
+                    realiveInfo.liveMedia.boardInfo = new Board2chInfo(media.boardInfo.boardName, media.boardInfo.boardUrl, boardType);
+                    realiveInfo.liveMedia.thread = media.threadName;
+                    realiveInfo.liveMedia.useRegExp = media.regExp;
+                    break;
+                case MelneLin.data.MediaInfoEnum.mediaTwitter:
+                    realiveInfo.liveMedia.media = LiveMediaEnum.twitter;
+                    realiveInfo.liveMedia.HashTag = media.hashTag;
+                    break;
+                case MelneLin.data.MediaInfoEnum.mediaNico:
+                    NicoChannelListInfo channel;
+                    switch ((NicoChannelType)media.channelInfo.channelType)
+                    {
+                        case NicoChannelType.radio:
+                            channel = new NicoRadioChannelListInfo { radikoId = media.channelInfo.radikoId };
+                            break;
+                        case NicoChannelType.bs:
+                            channel = new NicoBsChannelListInfo();
+                            break;
+                        default:
+                            channel = new NicoChannelListInfo();
+                            break;
+                    }
+                    channel.channelId = media.channelInfo.channelId;
+                    channel.no = media.channelInfo.no;
+                    channel.channelName = media.channelInfo.channelName;
+                    channel.videoId = media.channelInfo.videoId;
+                    realiveInfo.liveMedia.media = LiveMediaEnum.liveNico;
+                    realiveInfo.liveMedia.channelListInfo = channel;
+                    break;
+            }
+            realiveInfo.scheduleInfo.once.liveDateFlag = true;
+            realiveInfo.scheduleInfo.once.liveDate = apiInfo.startDate;
+            realiveInfo.scheduleInfo.once.isEndDate = apiInfo.endDate > apiInfo.startDate;
+            realiveInfo.scheduleInfo.once.endDate = apiInfo.endDate;
+            if (opMode == 1)
+            {
+                realiveInfo.realiveType = RealiveType.melnelin;
+                realiveInfo.melneLinId = apiInfo.realiveId;
+            }
+
+            realiveList.makeId(realiveInfo);
+            realiveList.Add(realiveInfo);
+            realiveList.SaveToFile();
+            TreeNode parentNode = treeCategory.Nodes[0];
+            if (this.treeCategory.SelectedNode != parentNode)
+            {
+                treeCategory.SelectedNode = parentNode;
+            }
+            else
+            {
+                lstRealive.Items.Add(realiveInfo.RealiveName);
+                viewList.Add(realiveInfo);
+            }
+            MessageDlgUtil.ShowInfoMessage(this, "実況を作成しました。");
         }
         #endregion
 
