@@ -40,7 +40,7 @@ namespace DalvoDex.overlay
             this.label1.AutoSize = true;
             this.label1.Location = new System.Drawing.Point(12, 15);
             this.label1.Name = "label1";
-            this.label1.TabIndex = 0;
+            this.label1.TabIndex = 1;
             this.label1.Text = "件名";
             // 
             // txtTitle
@@ -49,14 +49,14 @@ namespace DalvoDex.overlay
             this.txtTitle.Name = "txtTitle";
             this.txtTitle.ReadOnly = true;
             this.txtTitle.Size = new System.Drawing.Size(420, 19);
-            this.txtTitle.TabIndex = 1;
+            this.txtTitle.TabIndex = 2;
             // 
             // label2
             // 
             this.label2.AutoSize = true;
             this.label2.Location = new System.Drawing.Point(12, 42);
             this.label2.Name = "label2";
-            this.label2.TabIndex = 2;
+            this.label2.TabIndex = 3;
             this.label2.Text = "日時";
             // 
             // txtDate
@@ -65,7 +65,7 @@ namespace DalvoDex.overlay
             this.txtDate.Name = "txtDate";
             this.txtDate.ReadOnly = true;
             this.txtDate.Size = new System.Drawing.Size(150, 19);
-            this.txtDate.TabIndex = 3;
+            this.txtDate.TabIndex = 4;
             // 
             // txtInformation
             // 
@@ -75,14 +75,14 @@ namespace DalvoDex.overlay
             this.txtInformation.ReadOnly = true;
             this.txtInformation.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtInformation.Size = new System.Drawing.Size(466, 240);
-            this.txtInformation.TabIndex = 4;
+            this.txtInformation.TabIndex = 5;
             // 
             // btnClose
             // 
             this.btnClose.Location = new System.Drawing.Point(194, 318);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(106, 30);
-            this.btnClose.TabIndex = 5;
+            this.btnClose.TabIndex = 0;
             this.btnClose.Text = "閉じる";
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
