@@ -1410,6 +1410,7 @@ namespace DalvoDex.overlay
                                     {
                                         ChangeLiveDateDlg changeDlg = new ChangeLiveDateDlg(this, startInfo);
                                         changeDlg.ShowDialog();
+                                        startInfo.scheduleInfo.once.liveDate = changeDlg.ResultDate;
                                         bChange = true;
                                         liveWaitList.Remove(startInfo);
                                     }
