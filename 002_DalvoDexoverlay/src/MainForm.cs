@@ -1412,6 +1412,7 @@ namespace DalvoDex.overlay
                                     {
                                         ChangeLiveDateDlg changeDlg = new ChangeLiveDateDlg(this, startInfo);
                                         changeDlg.ShowDialog();
+                                        startInfo.scheduleInfo.once.liveDate = changeDlg.ResultDate;
                                         bChange = true;
                                         liveWaitList.Remove(startInfo);
                                     }
