@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.exception;
+using DalvoDex.overlay.lib.data;
 
 namespace DalvoDex.overlay.utils
 {
@@ -114,8 +115,16 @@ namespace DalvoDex.overlay.utils
         private static bool getTargetRect(ApplicationInfo appInfo, out WinApiUtil.WinApiRect rect)
         {
             rect = new WinApiUtil.WinApiRect();
-            if (appInfo.lockOnInfo == null || appInfo.lockOnInfo.Handle == IntPtr.Zero) return false;
-            return WinApiUtil.GetWindowRect(appInfo.lockOnInfo.Handle, out rect) != 0;
+            LockOnInfo lockOnInfo = appInfo.lockOnInfo;
+            if (lockOnInfo == null) return false;
+            // A lock-on made from Process.MainWindowHandle has no handle where that is always
+            // zero (Mono); the window is then looked up from the process.
+            if (lockOnInfo.Handle == IntPtr.Zero && lockOnInfo.LockOnProcess != null && !lockOnInfo.LockOnProcess.HasExited)
+            {
+                lockOnInfo.Handle = findProcessWindow(lockOnInfo.LockOnProcess.Id);
+            }
+            if (lockOnInfo.Handle == IntPtr.Zero) return false;
+            return WinApiUtil.GetWindowRect(lockOnInfo.Handle, out rect) != 0;
         }
 
         /// <summary>
