@@ -118,11 +118,11 @@ namespace DalvoDex.overlay
                 // carry one of them.
                 switch (ngInfo.ngType)
                 {
-                    case NGInfoType.NGType_ID:
+                    case NGInfoType.id:
                         listViewItem = lstNGList.Items.Add("id");
                         break;
                     
-                    case NGInfoType.NGType_COMMENT:
+                    case NGInfoType.comment:
                         listViewItem = lstNGList.Items.Add("comment");
                         break;
                 }
@@ -245,11 +245,11 @@ namespace DalvoDex.overlay
                 ListViewItem listViewItem = null;
                 switch (ngBox.ngInfo.ngType)
                 {
-                    case NGInfoType.NGType_ID:
+                    case NGInfoType.id:
                         listViewItem = lstNGList.Items.Add("id");
                         break;
 
-                    case NGInfoType.NGType_COMMENT:
+                    case NGInfoType.comment:
                         listViewItem = lstNGList.Items.Add("comment");
                         break;
                 }
@@ -297,11 +297,11 @@ namespace DalvoDex.overlay
                 listViewItem.SubItems.Clear();
                 switch (ngBox.ngInfo.ngType)
                 {
-                    case NGInfoType.NGType_ID:
+                    case NGInfoType.id:
                         listViewItem.Text = "id";
                         break;
 
-                    case NGInfoType.NGType_COMMENT:
+                    case NGInfoType.comment:
                         listViewItem.Text = "comment";
                         break;
                 }

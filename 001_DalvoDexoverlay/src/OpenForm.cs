@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using DalvoDex.overlay.utils;
-using TCLib.Extension;
 using DalvoDex.overlay.core;
 using System.Threading;
 

@@ -2,18 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Quarivex.lib.twitter;
-using Quarivex.lib.utils;
 using Quarivex.lib.lib2ch;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing;
 using DalvoDex.overlay.utils;
-using DalvoDex.lib.utils;
 using DalvoDex.overlay.data;
-using DalvoDex.overlay.HistorySearchAPI;
 using DalvoDex.overlay.NicoLiveAPI;
-using DalvoDex.overlay.RequestApi;
-using DalvoDex.overlay.resource.lang;
 
 namespace DalvoDex.overlay.core
 {
@@ -339,7 +334,7 @@ namespace DalvoDex.overlay.core
                                     // CommentListboxLimit.
                                     if (commentListBox.commentCount >= optionInfo.realive.CommentListboxLimit)
                                     {
-                                        if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.nico)
+                                        if (realiveHistory.realiveInfo.liveMedia.media == LiveMediaEnum.liveNico)
                                         {
                                             commentListBox.remove(commentListBox.commentCount - 1);
                                         }
@@ -390,7 +385,7 @@ namespace DalvoDex.overlay.core
                 string fileName = realiveHistory.fileList[historyIndex];
                 switch (this.realiveInfo.liveMedia.media)
                 {
-                    case LiveMediaEnum.nict:
+                    case LiveMediaEnum.live2ch:
                         // Keeps only the part after the last backslash as the thread file name.
                         // With no backslash, or one at position 0, the full string is used.
                         int ind = fileName.LastIndexOf('\\');
@@ -452,7 +447,7 @@ namespace DalvoDex.overlay.core
 
 
                         break;
-                    case LiveMediaEnum.nico:
+                    case LiveMediaEnum.liveNico:
                         List<NicoLiveComment> commentList = new List<NicoLiveComment>();
                         NicoLiveXml nhLoader = new NicoLiveXml();
                         commentList = nhLoader.load(fileName);
@@ -537,14 +532,14 @@ namespace DalvoDex.overlay.core
             TimeSpan tSpan = this.viewTime - this.upStartTime;
             // The stacking position for top-fixed comments returns to the top after upDownViewTime
             // seconds, or once it reaches the usable height.
-            if (tSpan.TotalMilliseconds / 1000 >= this.optionInfo.upDownViewTime || this.upPos >= this.backPosList.Bottom - this.backPosList.Top)
+            if (tSpan.TotalMilliseconds / 1000 >= (double)this.optionInfo.upDownViewTime || this.upPos >= this.backPosList.Bottom - this.backPosList.Top)
             {
                 this.upPos = 0;
             }
 
             tSpan = this.viewTime - this.downStartTime;
             // Same reset for bottom-fixed (iyashi) comments, measured from downStartTime.
-            if (tSpan.TotalMilliseconds / 1000 >= this.optionInfo.upDownViewTime || this.bottomPos >= this.backPosList.Bottom - this.backPosList.Top)
+            if (tSpan.TotalMilliseconds / 1000 >= (double)this.optionInfo.upDownViewTime || this.bottomPos >= this.backPosList.Bottom - this.backPosList.Top)
             {
                 this.bottomPos = 0;
             }
@@ -557,7 +552,7 @@ namespace DalvoDex.overlay.core
                 viewWidth = this.transForm.Width;
                 switch (comment.viewMode)
                 {
-                    case CommentViewMode.down:
+                    case CommentViewMode.normal:
                         if (this.optionInfo.commentShadow == true)
                         {
                             nobiritu = 0.15;
@@ -573,7 +568,7 @@ namespace DalvoDex.overlay.core
                         width = 640 + comment.Width * 2;
 
 
-                        hanbetu = (int)(width * nobiritu / 8 * this.optionInfo.commentSpeed / 100);
+                        hanbetu = (int)(width * nobiritu / 8 * (double)this.optionInfo.commentSpeed / 100);
 
                         left = comment.Left - hanbetu;
                         comment.Left = left;
@@ -594,13 +589,13 @@ namespace DalvoDex.overlay.core
                             i--;
                         }
                         break;
-                    case CommentViewMode.up:
+                    case CommentViewMode.ue:
 
                         tSpan = this.viewTime - comment.viewStartTime;
                         interval = tSpan.TotalMilliseconds / 1000;
                         // Top and bottom-fixed comments stay for upDownViewTime seconds of replay
                         // time after viewStartTime and are then retired.
-                        if (interval > this.optionInfo.upDownViewTime)
+                        if (interval > (double)this.optionInfo.upDownViewTime)
                         {
                             comment.viewTopShift = false;
                             this.viewList.RemoveAt(i);
@@ -613,10 +608,10 @@ namespace DalvoDex.overlay.core
                             i--;
                         }
                         break;
-                    case CommentViewMode.iyashi:
+                    case CommentViewMode.shita:
                         tSpan = this.viewTime - comment.viewStartTime;
                         interval = tSpan.TotalMilliseconds / 1000;
-                        if (interval > this.optionInfo.upDownViewTime)
+                        if (interval > (double)this.optionInfo.upDownViewTime)
                         {
                             comment.viewTopShift = false;
                             this.viewList.RemoveAt(i);
@@ -666,13 +661,13 @@ namespace DalvoDex.overlay.core
                     this.comShowList.Add(comment);
                     switch (comment.viewMode)
                     {
-                        case CommentViewMode.down:
+                        case CommentViewMode.normal:
                             width = 640 + comment.Width * 2;
-                            nobiritu = width / 8 * this.optionInfo.commentSpeed / 100f;
+                            nobiritu = width / 8 * (double)this.optionInfo.commentSpeed / 100f;
                             // The start position is shifted by how late the comment already is. At
                             // interval 0 it starts at the right edge. At interval 1 with width 840
                             // and speed 100 it starts 105 px in.
-                            hanbetu = (int)(width * interval / 8 * this.optionInfo.commentSpeed / 100);
+                            hanbetu = (int)(width * interval / 8 * (double)this.optionInfo.commentSpeed / 100);
 
                             comment.Left = viewWidth - hanbetu;
 
@@ -693,7 +688,7 @@ namespace DalvoDex.overlay.core
                                 comment.viewTopShift = true;
                             }
                             break;
-                        case CommentViewMode.up:
+                        case CommentViewMode.ue:
                             comment.Left = (viewWidth - comment.Width) / 2;
                             top = this.upPos;
 
@@ -722,7 +717,7 @@ namespace DalvoDex.overlay.core
                             comment.Top = top;
                             comment.viewStartTime = this.viewTime;
                             break;
-                        case CommentViewMode.iyashi:
+                        case CommentViewMode.shita:
                             comment.Left = (viewWidth - comment.Width) / 2;
                             // Bottom-fixed comments stack upward from the bottom edge. Each one
                             // sits bottomPos + height + 5 px above it, and the position wraps to
@@ -818,7 +813,7 @@ namespace DalvoDex.overlay.core
                 viewWidth = this.transForm.Width;
                 switch (comment.viewMode)
                 {
-                    case CommentViewMode.down:
+                    case CommentViewMode.normal:
                         if (this.optionInfo.commentShadow == true)
                         {
                             nobiritu = 0.15;
@@ -832,8 +827,8 @@ namespace DalvoDex.overlay.core
                         // zure is the full per-second travel, (640 + 2 * Width) / 8 * speed / 100.
                         // It is what the lane tracker expects. For example, an 80 px comment at
                         // speed 100 gives 800 / 8 = 100 px/s.
-                        zure = width / 8 * this.optionInfo.commentSpeed / 100f;
-                        hanbetu = (int)(width * nobiritu / 8 * this.optionInfo.commentSpeed / 100);
+                        zure = width / 8 * (double)this.optionInfo.commentSpeed / 100f;
+                        hanbetu = (int)(width * nobiritu / 8 * (double)this.optionInfo.commentSpeed / 100);
 
                         left = comment.Left - (int)hanbetu;
                         comment.Left = left;
@@ -851,11 +846,11 @@ namespace DalvoDex.overlay.core
                             i--;
                         }
                         break;
-                    case CommentViewMode.up:
+                    case CommentViewMode.ue:
                         tSpan = this.viewTime - comment.viewStartTime;
 
                         interval = tSpan.TotalMilliseconds / 1000;
-                        if (interval > this.optionInfo.upDownViewTime)
+                        if (interval > (double)this.optionInfo.upDownViewTime)
                         {
                             comment.viewTopShift = false;
                             this.viewList.RemoveAt(i);
@@ -868,11 +863,11 @@ namespace DalvoDex.overlay.core
                             i--;
                         }
                         break;
-                    case CommentViewMode.iyashi:
+                    case CommentViewMode.shita:
                         tSpan = this.viewTime - comment.viewStartTime;
 
                         interval = tSpan.TotalMilliseconds / 1000;
-                        if (interval > this.optionInfo.upDownViewTime)
+                        if (interval > (double)this.optionInfo.upDownViewTime)
                         {
                             comment.viewTopShift = false;
                             this.viewList.RemoveAt(i);
@@ -943,10 +938,10 @@ namespace DalvoDex.overlay.core
 
                     switch (comment.viewMode)
                     {
-                        case CommentViewMode.down:
+                        case CommentViewMode.normal:
                             width = 640 + comment.Width * 2;
-                            zure = width / 8 * this.optionInfo.commentSpeed / 100f;
-                            hanbetu = (int)(width * interval / 8 * this.optionInfo.commentSpeed / 100);
+                            zure = width / 8 * (double)this.optionInfo.commentSpeed / 100f;
+                            hanbetu = (int)(width * interval / 8 * (double)this.optionInfo.commentSpeed / 100);
                             left = viewWidth - (int)hanbetu;
                             // A comment returns to the screen if it is at most 0.5 s in the future
                             // and some part of it would still be on screen. One further in the
@@ -971,10 +966,10 @@ namespace DalvoDex.overlay.core
                                 i--;
                             }
                             break;
-                        case CommentViewMode.up:
+                        case CommentViewMode.ue:
                             // Fixed-position comments come back only within upDownViewTime seconds
                             // of their timestamp.
-                            if (interval >= -0.5 && interval <= this.optionInfo.upDownViewTime)
+                            if (interval >= -0.5 && interval <= (double)this.optionInfo.upDownViewTime)
                             {
                                 this.viewList.Add(comment);
 
@@ -994,8 +989,8 @@ namespace DalvoDex.overlay.core
                                 i--;
                             }
                             break;
-                        case CommentViewMode.iyashi:
-                            if (interval >= -0.5 && interval <= this.optionInfo.upDownViewTime)
+                        case CommentViewMode.shita:
+                            if (interval >= -0.5 && interval <= (double)this.optionInfo.upDownViewTime)
                             {
                                 this.viewList.Add(comment);
                                 if (comment.isInit == false)
@@ -1034,11 +1029,11 @@ namespace DalvoDex.overlay.core
 
                     switch (comment.viewMode)
                     {
-                        case CommentViewMode.down:
+                        case CommentViewMode.normal:
                             width = 640 + comment.Width * 2;
 
-                            zure = width / 8 * this.optionInfo.commentSpeed / 100f;
-                            hanbetu = (int)(width * interval / 8 * this.optionInfo.commentSpeed / 100);
+                            zure = width / 8 * (double)this.optionInfo.commentSpeed / 100f;
+                            hanbetu = (int)(width * interval / 8 * (double)this.optionInfo.commentSpeed / 100);
                             left = viewWidth - hanbetu;
                             if (interval >= -0.5 && left + comment.Width > 0)
                             {
@@ -1060,8 +1055,8 @@ namespace DalvoDex.overlay.core
                                 i--;
                             }
                             break;
-                        case CommentViewMode.up:
-                            if (interval >= -0.5 && interval <= this.optionInfo.upDownViewTime)
+                        case CommentViewMode.ue:
+                            if (interval >= -0.5 && interval <= (double)this.optionInfo.upDownViewTime)
                             {
                                 this.viewList.Add(comment);
 
@@ -1074,15 +1069,15 @@ namespace DalvoDex.overlay.core
                                 this.commentList.RemoveAt(i);
                                 i--;
                             }
-                            else if (interval > this.optionInfo.upDownViewTime)
+                            else if (interval > (double)this.optionInfo.upDownViewTime)
                             {
                                 this.afterList.Add(comment);
                                 this.commentList.RemoveAt(i);
                                 i--;
                             }
                             break;
-                        case CommentViewMode.iyashi:
-                            if (interval >= -0.5 && interval <= this.optionInfo.upDownViewTime)
+                        case CommentViewMode.shita:
+                            if (interval >= -0.5 && interval <= (double)this.optionInfo.upDownViewTime)
                             {
                                 this.viewList.Add(comment);
 
@@ -1095,7 +1090,7 @@ namespace DalvoDex.overlay.core
                                 this.commentList.RemoveAt(i);
                                 i--;
                             }
-                            else if (interval > this.optionInfo.upDownViewTime)
+                            else if (interval > (double)this.optionInfo.upDownViewTime)
                             {
                                 this.afterList.Add(comment);
                                 this.commentList.RemoveAt(i);
@@ -1140,9 +1135,9 @@ namespace DalvoDex.overlay.core
 
                 switch (comment.viewMode)
                 {
-                    case CommentViewMode.down:
+                    case CommentViewMode.normal:
                         width = 640 + comment.Width * 2;
-                        zure = width / 8 * this.optionInfo.commentSpeed / 100f;
+                        zure = width / 8 * (double)this.optionInfo.commentSpeed / 100f;
                         // Same result as the per-tick formula, zure * interval. For example, zure
                         // 105 px/s and interval 2.5 s put the comment 262 px left of the right
                         // edge.
@@ -1182,8 +1177,8 @@ namespace DalvoDex.overlay.core
                             i--;
                         }
                         break;
-                    case CommentViewMode.up:
-                        if (interval >= -0.5 && interval <= this.optionInfo.upDownViewTime)
+                    case CommentViewMode.ue:
+                        if (interval >= -0.5 && interval <= (double)this.optionInfo.upDownViewTime)
                         {
                             left = (viewWidth - comment.Width) / 2;
                             // Here the stack uses the full form height from 0, not
@@ -1225,8 +1220,8 @@ namespace DalvoDex.overlay.core
                             i--;
                         }
                         break;
-                    case CommentViewMode.iyashi:
-                        if (interval >= -0.5 && interval <= this.optionInfo.upDownViewTime)
+                    case CommentViewMode.shita:
+                        if (interval >= -0.5 && interval <= (double)this.optionInfo.upDownViewTime)
                         {
                             left = (viewWidth - comment.Width) / 2;
                             top = height - bottomPos - (comment.Height + 5);
@@ -1322,7 +1317,7 @@ namespace DalvoDex.overlay.core
             }
             switch (this.realiveHistory.realiveInfo.liveMedia.media)
             {
-                case LiveMediaEnum.nict:
+                case LiveMediaEnum.live2ch:
                     if (this.realiveHistory.realiveInfo.liveMedia.thread != null) keywordList.Add(this.realiveHistory.realiveInfo.liveMedia.thread);
                     if (keywordList.Count == 0)
                     {
@@ -1344,7 +1339,7 @@ namespace DalvoDex.overlay.core
                     }
 
                     break;
-                case LiveMediaEnum.nico:
+                case LiveMediaEnum.liveNico:
                     keywordList.Add(this.realiveHistory.realiveInfo.liveMedia.channelListInfo.channelName);
                     if (keywordList.Count == 0)
                     {
@@ -1370,7 +1365,7 @@ namespace DalvoDex.overlay.core
                 comment.NGFlag = false;
                 switch (realiveHistory.realiveInfo.liveMedia.media)
                 {
-                    case LiveMediaEnum.nict:
+                    case LiveMediaEnum.live2ch:
                         NichComment com = (NichComment)comment;
                         ArticleInfo req = com.articleInfo;
                         if (NGUtils.ngCheck2ch(realiveHistory, req))
@@ -1382,7 +1377,7 @@ namespace DalvoDex.overlay.core
                             comment.NGFlag = false;
                         }
                         break;
-                    case LiveMediaEnum.nico:
+                    case LiveMediaEnum.liveNico:
                         NicoComment ni = (NicoComment)comment;
                         if (NGUtils.ngCheckNicoJk(realiveHistory, ni.liveComment))
                         {
