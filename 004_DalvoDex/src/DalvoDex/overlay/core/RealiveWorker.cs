@@ -203,13 +203,6 @@ namespace DalvoDex.overlay.core
         {
             // A paused span is not counted as replay time.
             this.beforeTime = DateTime.Now;
-            lock (this.lockObj)
-            {
-                foreach (RealiveComment comment in this.commentList)
-                {
-                    setAAFilter(comment);
-                }
-            }
             while (!this.TerminateFlg)
             {
                 Thread.Sleep(this.optionInfo.commentShadow ? 150 : 125);
@@ -261,26 +254,6 @@ namespace DalvoDex.overlay.core
             {
                 this.ResizeCommentPosition();
             }
-        }
-
-        /// <summary>
-        /// AA判定(AA文字が指定数以上含まれる)のコメントを非表示にする
-        /// </summary>
-        /// <param name="comment">コメント</param>
-        protected void setAAFilter(RealiveComment comment)
-        {
-            OptionRealive option = this.optionInfo.realive;
-            bool isAA = false;
-            if (option != null && option.NotVisibleAAFlag && !string.IsNullOrEmpty(option.AAChars) && comment.comment != null)
-            {
-                int count = 0;
-                foreach (char c in comment.comment)
-                {
-                    if (option.AAChars.IndexOf(c) >= 0) count++;
-                }
-                isAA = count > 0 && count >= option.LeastAACharCount;
-            }
-            comment.viewFlag = !isAA;
         }
 
         /// <summary>
