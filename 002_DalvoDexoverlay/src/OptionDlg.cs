@@ -62,18 +62,17 @@ namespace DalvoDex.overlay
 		/// </summary>
 		private void BtnOkClick(object sender, EventArgs e)
 		{
-            // btnOk carries DialogResult.OK, so setting None keeps the dialog open. Nothing is
-            // written to optionInfo until every check has passed.
+            // btnOk carries no DialogResult: the result is set only once every check has passed,
+            // because under Mono a modal form that got OK closes even if None is set afterwards.
+            // Nothing is written to optionInfo before that.
             string message = validate();
             if (message != null)
             {
                 MessageDlgUtil.ShowErrorMessage(this, message, Text);
-                DialogResult = DialogResult.None;
                 return;
             }
             if (!validate2ch(tabPage4, option2chnet) || !validate2ch(tabPage5, option2chsc) || !validate2ch(tabPage12, optionOpen2ch))
             {
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -90,7 +89,6 @@ namespace DalvoDex.overlay
                 {
                     tabControl1.SelectedTab = tabPage11;
                     MessageDlgUtil.ShowErrorMessage(this, "シェアウェアコードの認証に失敗しました。\n" + ex.Message, Text);
-                    DialogResult = DialogResult.None;
                     return;
                 }
             }
@@ -108,6 +106,7 @@ namespace DalvoDex.overlay
                 optionInfo.shareCodeAnalyze = null;
                 optionInfo.isShareWare = false;
             }
+            DialogResult = DialogResult.OK;
 		}
 
         /// <summary>

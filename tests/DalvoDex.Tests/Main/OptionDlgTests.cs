@@ -16,12 +16,13 @@ namespace DalvoDex.Tests
 
         /// <summary>
         /// Shows the dialog, lets edit fill it in and presses OK; a message box it raises is closed
-        /// by a timer. Returns the dialog's result right after OK (None while it stays open).
+        /// by a timer. Returns what ShowDialog returns; stayedOpen tells whether the dialog was
+        /// still open after OK, so the test had to close it.
         /// </summary>
-        private static DialogResult pressOk(OptionDlg dlg, Action<OptionDlg> edit, out bool messageShown)
+        private static DialogResult pressOk(OptionDlg dlg, Action<OptionDlg> edit, out bool messageShown, out bool stayedOpen)
         {
             bool shown = false;
-            DialogResult resultAfterOk = DialogResult.None;
+            bool closedByTest = false;
             Timer closer = new Timer();
             closer.Interval = 200;
             closer.Tick += (s, e) =>
@@ -36,6 +37,14 @@ namespace DalvoDex.Tests
                     }
                 }
             };
+            Timer after = new Timer();
+            after.Interval = 500;
+            after.Tick += (s, e) =>
+            {
+                after.Stop();
+                closedByTest = true;
+                dlg.Close();
+            };
             dlg.Shown += (s, e) =>
             {
                 // The defaults name a font that is not installed here, so a font must be chosen.
@@ -45,16 +54,14 @@ namespace DalvoDex.Tests
                 edit(dlg);
                 closer.Start();
                 control<Button>(dlg, "btnOk").PerformClick();
-                resultAfterOk = dlg.DialogResult;
                 closer.Stop();
-                if (dlg.Visible)
-                {
-                    dlg.Close();
-                }
+                after.Start();
             };
-            dlg.ShowDialog();
+            DialogResult result = dlg.ShowDialog();
+            after.Stop();
             messageShown = shown;
-            return resultAfterOk;
+            stayedOpen = closedByTest;
+            return result;
         }
 
         [Fact]
@@ -65,15 +72,17 @@ namespace DalvoDex.Tests
                 Startup.setPath(dir.Path);
                 OptionInfo option = new OptionInfo();
                 bool messageShown;
+                bool stayedOpen;
                 DialogResult result = pressOk(new OptionDlg(option), dlg =>
                 {
                     control<NumericUpDown>(dlg, "numCountDown").Value = 120;
                     control<TextBox>(dlg, "txtNicoMail").Text = "viewer@localhost";
                     control<CheckBox>(dlg, "chkCountFilter").Checked = true;
                     control<NumericUpDown>(dlg, "numCountLimit").Value = 7;
-                }, out messageShown);
+                }, out messageShown, out stayedOpen);
                 Assert.Equal(DialogResult.OK, result);
                 Assert.False(messageShown);
+                Assert.False(stayedOpen);
                 option.saveToFile();
 
                 OptionInfo loaded = new OptionInfo();
@@ -93,12 +102,14 @@ namespace DalvoDex.Tests
         {
             OptionInfo option = new OptionInfo();
             bool messageShown;
+            bool stayedOpen;
             DialogResult result = pressOk(new OptionDlg(option), dlg =>
             {
                 control<TextBox>(dlg, "txtShareCode").Text = "ABCD-EFGH-IJKL-MNOP";
                 control<NumericUpDown>(dlg, "numCountDown").Value = 120;
-            }, out messageShown);
-            Assert.Equal(DialogResult.None, result);
+            }, out messageShown, out stayedOpen);
+            Assert.True(stayedOpen);
+            Assert.NotEqual(DialogResult.OK, result);
             Assert.True(messageShown);
             Assert.Null(option.shareCode);
             Assert.False(option.isShareWare);
