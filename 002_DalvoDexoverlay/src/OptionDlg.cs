@@ -198,7 +198,8 @@ namespace DalvoDex.overlay
             txtConsumerSecret.Text = optionInfo.twitter.consumerSecret;
             twitterAccessToken = optionInfo.twitter.accessToken;
             twitterAccessTokenSecret = optionInfo.twitter.accessTokenSecret;
-            if (twitterAccessToken != null)
+            // A saved file gives an empty token when none was ever obtained.
+            if (!string.IsNullOrEmpty(twitterAccessToken))
             {
                 lblTwitterAuth.Text = "認証済み";
             }
