@@ -67,7 +67,7 @@ namespace DalvoDex.overlay
         public void add(RealiveComment comment)
         {
             ListViewItem item = new ListViewItem(comment.commentDate.ToString("HH:mm:ss"));
-            item.SubItems.Add(comment.userId);
+            item.SubItems.Add(ngId(comment));
             item.SubItems.Add(comment.Text);
             item.Tag = comment;
             listComment.Items.Insert(0, item);
@@ -151,8 +151,17 @@ namespace DalvoDex.overlay
         private void menuNGId_Click(object sender, EventArgs e)
         {
             RealiveComment comment = selectedComment();
-            if (comment == null || string.IsNullOrEmpty(comment.userId)) return;
-            setNG(NGInfoType.id, comment.userId);
+            if (comment == null || string.IsNullOrEmpty(ngId(comment))) return;
+            setNG(NGInfoType.id, ngId(comment));
+        }
+
+        /// <summary>
+        /// NGのIDとして使う値(Twitterはスクリーン名で判定されるのでスクリーン名)
+        /// </summary>
+        private static string ngId(RealiveComment comment)
+        {
+            TwitterComment tweet = comment as TwitterComment;
+            return tweet != null ? tweet.status.UserInfo.ScreenName : comment.userId;
         }
 
         private void menuNGComment_Click(object sender, EventArgs e)

@@ -89,7 +89,7 @@ namespace DalvoDex.overlay
         {
             positionMode = true;
             this.TransparencyKey = Color.Empty;
-            this.BackColor = Color.White;
+            this.BackColor = Color.DimGray;
             this.Opacity = 0.5;
             this.UpdateStyles();
             this.Invalidate();
