@@ -87,7 +87,10 @@ namespace DalvoDex.overlay.core
             {
                 foreach (NicoLiveComment live in message.nicoCommentList)
                 {
-                    NicoComment comment = new NicoComment(live, message.channelInfo, optionInfo, transForm);
+                    // Niconico Jikkyo comments come without channel information.
+                    NicoComment comment = message.channelInfo != null
+                        ? new NicoComment(live, message.channelInfo, optionInfo, transForm)
+                        : new NicoComment(live, optionInfo, transForm);
                     comment.NGFlag = NGUtils.ngCheckNicoJk(realiveHistory, live);
                     list.Add(comment);
                 }
