@@ -9,11 +9,12 @@ dir=${1:-${STANDIN_CA_DIR:-bin/standin-ca}}
 mkdir -p "$dir"
 if [ ! -s "$dir/ca.crt" ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -sha256 -days 3650 -keyout "$dir/ca.key" -out "$dir/ca.crt" \
-    -subj "/CN=DalvoDex stand-in CA" -addext "basicConstraints=critical,CA:TRUE" \
+    -subj "/CN=DalvoDex stand-in CA $(date +%s%N)" -addext "basicConstraints=critical,CA:TRUE" \
     -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
   rm -f "$dir"/host-*.crt
 fi
-# cert-sync makes the user store match the bundle it is given, so it gets the system CAs too.
+# cert-sync makes the user store match the bundle it is given, so it gets the system CAs too; each
+# CA has its own name, since the store files certificates by subject.
 bundle="$dir/trust-bundle.crt"
 cat /etc/ssl/certs/ca-certificates.crt "$dir/ca.crt" > "$bundle" 2>/dev/null || cp "$dir/ca.crt" "$bundle"
 cert-sync --quiet --user "$bundle"
