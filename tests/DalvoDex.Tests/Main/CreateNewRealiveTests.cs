@@ -1,0 +1,114 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using DalvoDex.MelneLin.data;
+using DalvoDex.overlay;
+using DalvoDex.overlay.data;
+using Quarivex.lib.lib2ch;
+using Xunit;
+
+namespace DalvoDex.Tests.Main
+{
+    /// <summary>
+    /// MelneLinSearchForm's "copy as new" and "link" menus hand the session fetched from the service
+    /// to MainForm.createNewRealive; these tests hand it the same RealiveApiInfo directly.
+    /// </summary>
+    [Collection("startup")]
+    public class CreateNewRealiveTests
+    {
+        [Fact]
+        public void copy_as_new_stores_a_local_2ch_session_that_the_next_start_reads_back()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                Startup.setPath(dir.Path);
+                DateTime start = DateTime.Now.AddDays(1);
+                RealiveApiInfo api = new RealiveApiInfo { realiveId = "r100", realiveName = "日曜の実況", startDate = start, endDate = start.AddHours(2) };
+                api.media = new RealiveMediaInfo { mediaType = MediaInfoEnum.media2ch, boardType = BoardType.sc, threadName = "実況スレ",
+                    boardInfo = new BoardInfo { boardName = "番組実況", boardUrl = "http://127.0.0.1/live/" } };
+
+                runMainForm(main => main.createNewRealive(api, 0));
+
+                RealiveInfo info = loadRealiveList()[0];
+                Assert.Equal("日曜の実況", info.RealiveName);
+                Assert.Equal(RealiveType.normal, info.realiveType);
+                Assert.Equal(LiveMediaEnum.live2ch, info.liveMedia.media);
+                Assert.Equal(Board2chType.sc, info.liveMedia.boardType);
+                Assert.Equal("http://127.0.0.1/live/", info.liveMedia.boardInfo.boardUrl);
+                Assert.Equal("実況スレ", info.liveMedia.thread);
+                Assert.True(info.scheduleInfo.once.liveDateFlag);
+                Assert.Equal(start.ToString("yyyy/MM/dd HH:mm:ss"), info.scheduleInfo.once.liveDate.ToString("yyyy/MM/dd HH:mm:ss"));
+            }
+        }
+
+        [Fact]
+        public void a_linked_session_is_found_by_its_melnelin_id_after_a_restart()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                Startup.setPath(dir.Path);
+                DateTime start = DateTime.Now.AddDays(1);
+                RealiveApiInfo api = new RealiveApiInfo { realiveId = "r200", realiveName = "タグ実況", startDate = start, endDate = start.AddHours(1) };
+                api.media = new RealiveMediaInfo { mediaType = MediaInfoEnum.mediaTwitter, hashTag = "#jikkyo" };
+
+                runMainForm(main => main.createNewRealive(api, 1));
+
+                RealiveInfo linked = loadRealiveList().getMelneLinLinkRealiveInfo("r200");
+                Assert.NotNull(linked);
+                Assert.Equal(RealiveType.melnelin, linked.realiveType);
+                Assert.Equal("#jikkyo", linked.liveMedia.HashTag);
+            }
+        }
+
+        /// <summary>
+        /// Builds MainForm as Program.Main does on an empty data folder, runs the action while the
+        /// form is shown, closes the information box it raises as the user would, then closes the
+        /// form so its workers stop.
+        /// </summary>
+        private static void runMainForm(Action<MainForm> action)
+        {
+            OptionInfo optionInfo = new OptionInfo();
+            IniFileInfo iniFileInfo = new IniFileInfo();
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            iniFileInfo.mainTcpPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            RealiveList realiveList = new RealiveList();
+            RealiveHistoryList2 historyList = new RealiveHistoryList2(optionInfo);
+            historyList.realiveList = realiveList;
+            realiveList.historyList = historyList;
+            MainForm main = new MainForm(optionInfo, iniFileInfo, realiveList, historyList, new CommandLineInfo());
+            main.Show();
+            Timer closer = new Timer { Interval = 100 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f != main)
+                    {
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            closer.Start();
+            try
+            {
+                action(main);
+            }
+            finally
+            {
+                closer.Stop();
+                main.Close();
+            }
+        }
+
+        private static RealiveList loadRealiveList()
+        {
+            RealiveList loaded = new RealiveList();
+            loaded.LoadFromFile();
+            return loaded;
+        }
+    }
+}
