@@ -2734,10 +2734,12 @@ namespace DalvoDex.overlay
                     realiveInfo.liveMedia.channelListInfo = channel;
                     break;
             }
-            realiveInfo.scheduleInfo.once.liveDateFlag = true;
-            realiveInfo.scheduleInfo.once.liveDate = apiInfo.startDate;
-            realiveInfo.scheduleInfo.once.isEndDate = apiInfo.endDate > apiInfo.startDate;
-            realiveInfo.scheduleInfo.once.endDate = apiInfo.endDate;
+            OnceScheduleInfo once = new OnceScheduleInfo();
+            once.liveDateFlag = true;
+            once.liveDate = apiInfo.startDate;
+            once.isEndDate = apiInfo.endDate > apiInfo.startDate;
+            once.endDate = apiInfo.endDate;
+            realiveInfo.scheduleInfo.once = once;
             if (opMode == 1)
             {
                 realiveInfo.realiveType = RealiveType.melnelin;
