@@ -4,7 +4,9 @@
    "whole" window) holds the title, and WindowFromPoint returns the top-level
    client (the window with WM_STATE, or the top window itself where no window manager runs).
    Cross-process SendMessage (WM_COPYDATA) is not supported: it returns 0, as an unhandled
-   message does. */
+   message does. Global hooks (TCMouseHook's WH_MOUSE_LL) are not supported either:
+   SetWindowsHookEx fails and sets the last error (errno, which Mono reports as it). */
+#include <errno.h>
 #include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
@@ -257,5 +259,24 @@ void *GetParent(void *hWnd)
 void *SendMessage(void *hWnd, int Msg, void *wParam, void *lParam)
 {
     (void)hWnd; (void)Msg; (void)wParam; (void)lParam;
+    return NULL;
+}
+
+void *SetWindowsHookEx(int idHook, void *lpfn, void *hMod, unsigned int dwThreadId)
+{
+    (void)idHook; (void)lpfn; (void)hMod; (void)dwThreadId;
+    errno = 120; /* ERROR_CALL_NOT_IMPLEMENTED: Mono reads errno as the Win32 last error */
+    return NULL;
+}
+
+int UnhookWindowsHookEx(void *hhk)
+{
+    (void)hhk;
+    return 0;
+}
+
+void *CallNextHookEx(void *hhk, int nCode, void *wParam, void *lParam)
+{
+    (void)hhk; (void)nCode; (void)wParam; (void)lParam;
     return NULL;
 }
