@@ -1,13 +1,15 @@
-/* Replaces: user32.dll's window functions that WinApiUtil declares, over X11 (the display named by
-   $DISPLAY; with none they fail as Win32 does for a bad window). An HWND is an X window id: Mono's
-   X11 WinForms driver gives a Form's Handle as the X id of its client window, whose parent (the
-   "whole" window) holds the title, and WindowFromPoint returns the top-level
-   client (the window with WM_STATE, or the top window itself where no window manager runs).
-   Cross-process SendMessage (WM_COPYDATA) is not supported: it returns 0, as an unhandled
-   message does. */
+/* Replaces: user32.dll's window functions that WinApiUtil and TCMouseHook declare, over X11 (the
+   display named by $DISPLAY; with none they fail as Win32 does for a bad window). An HWND is an X
+   window id: Mono's X11 WinForms driver gives a Form's Handle as the X id of its client window,
+   whose parent (the "whole" window) holds the title; WindowFromPoint and FindWindowEx give the
+   top-level client (the window with WM_STATE, or the top window itself where no window manager
+   runs). Cross-process SendMessage (WM_COPYDATA) and hooks are not supported: SendMessage returns
+   0, as for an unhandled message, and SetWindowsHookEx fails. */
+#include <errno.h>
 #include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <X11/Xatom.h>
 #include <X11/Xlib.h>
 #include <X11/Xutil.h>
@@ -107,13 +109,47 @@ static unsigned char *get_prop(Window w, Atom a, Atom *type, unsigned long *n)
     return data;
 }
 
-/* Copies UTF-8 (or Latin-1) text into a UTF-16 buffer of max units; the units copied. */
-static int copy_text(const char *s, int latin1, WCHAR *out, int max)
+/* The title (_NET_WM_NAME, else WM_NAME, which may be Latin-1) as malloc'd UTF-8; NULL when none. */
+static char *title_of(Window hwnd)
 {
-    int n = 0;
-    if (!latin1) return utf8_to_utf16(s, out, max);
-    for (; s[n] && n < max - 1; n++) out[n] = (unsigned char)s[n];
-    out[n] = 0;
+    Atom net_name = XInternAtom(dpy, "_NET_WM_NAME", False), type;
+    Window w;
+    unsigned long n, i;
+    unsigned char *data = NULL;
+    char *s = NULL, *p;
+    if ((w = with_prop(hwnd, net_name)) && (data = get_prop(w, net_name, &type, &n))) {
+        s = strdup((char *)data);
+    } else if ((w = with_prop(hwnd, XA_WM_NAME)) && (data = get_prop(w, XA_WM_NAME, &type, &n))) {
+        if (type != XA_STRING) s = strdup((char *)data);
+        else if ((s = p = malloc(n * 2 + 1))) {
+            for (i = 0; i < n; i++) {
+                if (data[i] < 0x80) *p++ = data[i];
+                else { *p++ = 0xC0 | data[i] >> 6; *p++ = 0x80 | (data[i] & 0x3F); }
+            }
+            *p = 0;
+        }
+    }
+    if (data) XFree(data);
+    return s;
+}
+
+/* The class part of WM_CLASS as malloc'd text; NULL when none. */
+static char *class_of(Window hwnd)
+{
+    XClassHint hint = { NULL, NULL };
+    Window w;
+    char *s = NULL;
+    if ((w = with_prop(hwnd, XA_WM_CLASS)) && XGetClassHint(dpy, w, &hint) && hint.res_class) s = strdup(hint.res_class);
+    if (hint.res_name) XFree(hint.res_name);
+    if (hint.res_class) XFree(hint.res_class);
+    return s;
+}
+
+/* Copies text into a UTF-16 buffer of max units and frees it; the units copied. */
+static int copy_text(char *s, WCHAR *out, int max)
+{
+    int n = s ? utf8_to_utf16(s, out, max) : 0;
+    free(s);
     return n;
 }
 
@@ -134,40 +170,28 @@ int GetWindowRect(void *hWnd, RECT *lpRect)
     return x_end() && ok;
 }
 
-/* The title (_NET_WM_NAME, else WM_NAME); the characters copied, 0 when there is none. */
+/* The title; the characters copied, 0 when there is none. */
 int GetWindowText(void *hWnd, WCHAR *lpString, int nMaxCount)
 {
-    Atom net_name, type;
-    Window w;
-    unsigned long n;
-    unsigned char *data = NULL;
-    int len = 0;
+    char *s;
     if (!lpString || nMaxCount <= 0) return 0;
     lpString[0] = 0;
     if (!hWnd || !x_begin()) return 0;
-    net_name = XInternAtom(dpy, "_NET_WM_NAME", False);
-    if ((w = with_prop((Window)hWnd, net_name)) && (data = get_prop(w, net_name, &type, &n)))
-        len = copy_text((char *)data, 0, lpString, nMaxCount);
-    else if ((w = with_prop((Window)hWnd, XA_WM_NAME)) && (data = get_prop(w, XA_WM_NAME, &type, &n)))
-        len = copy_text((char *)data, type == XA_STRING, lpString, nMaxCount);
-    if (data) XFree(data);
-    return x_end() ? len : 0;
+    s = title_of((Window)hWnd);
+    if (!x_end()) { free(s); return 0; }
+    return copy_text(s, lpString, nMaxCount);
 }
 
 /* The class part of WM_CLASS; the characters copied, 0 when there is none. */
 int GetClassName(void *hWnd, WCHAR *lpClassName, int nMaxCount)
 {
-    XClassHint hint = { NULL, NULL };
-    Window w;
-    int len = 0;
+    char *s;
     if (!lpClassName || nMaxCount <= 0) return 0;
     lpClassName[0] = 0;
     if (!hWnd || !x_begin()) return 0;
-    if ((w = with_prop((Window)hWnd, XA_WM_CLASS)) && XGetClassHint(dpy, w, &hint) && hint.res_class)
-        len = copy_text(hint.res_class, 0, lpClassName, nMaxCount);
-    if (hint.res_name) XFree(hint.res_name);
-    if (hint.res_class) XFree(hint.res_class);
-    return x_end() ? len : 0;
+    s = class_of((Window)hWnd);
+    if (!x_end()) { free(s); return 0; }
+    return copy_text(s, lpClassName, nMaxCount);
 }
 
 /* The process of the X client that made the window, asked of the X-Resource extension (the
@@ -252,6 +276,68 @@ void *GetParent(void *hWnd)
     if (!has_prop((Window)hWnd, XInternAtom(dpy, "WM_STATE", False))) p = parent_of((Window)hWnd);
     if (p == DefaultRootWindow(dpy)) p = 0;
     return x_end() ? (void *)p : NULL;
+}
+
+static int matches(Window w, const char *cls, const char *name)
+{
+    char *c = cls ? class_of(w) : NULL, *t = name ? title_of(w) : NULL;
+    int ok = (!cls || (c && !strcasecmp(c, cls))) && (!name || (t && !strcmp(t, name)));
+    free(c);
+    free(t);
+    return ok;
+}
+
+/* The next child of hwndParent after hwndChildAfter (the first when NULL), topmost first, whose
+   class and title match where given. With no parent, the shown top-level windows, each as
+   WindowFromPoint gives it: X keeps unmapped helper windows at the top level that no Windows
+   program lists. */
+void *FindWindowEx(void *hwndParent, void *hwndChildAfter, const WCHAR *lpszClass, const WCHAR *lpszWindow)
+{
+    Window root, parent, *children = NULL, w, found = 0;
+    XWindowAttributes at;
+    unsigned int n, i;
+    char *cls = utf16_to_utf8(lpszClass), *name = utf16_to_utf8(lpszWindow);
+    int after = !hwndChildAfter;
+    if (x_begin()) {
+        if (XQueryTree(dpy, hwndParent ? (Window)hwndParent : DefaultRootWindow(dpy), &root, &parent, &children, &n)) {
+            for (i = n; i-- > 0 && !found;) {
+                w = children[i];
+                if (!hwndParent) {
+                    if (!XGetWindowAttributes(dpy, w, &at) || at.map_state != IsViewable || at.class != InputOutput) continue;
+                    if (!(w = client_of(w, XInternAtom(dpy, "WM_STATE", False)))) w = children[i];
+                }
+                if (!after) after = w == (Window)hwndChildAfter;
+                else if (matches(w, cls, name)) found = w;
+            }
+            if (children) XFree(children);
+        }
+        if (!x_end()) found = 0;
+    }
+    free(cls);
+    free(name);
+    return (void *)found;
+}
+
+/* Hooks are not supported here: SetWindowsHookEx fails with ERROR_NOT_SUPPORTED as its last
+   error (Mono reads errno for SetLastError), so no hook handle ever reaches the other two. */
+void *SetWindowsHookEx(int idHook, void *lpfn, void *hMod, unsigned int dwThreadId)
+{
+    (void)idHook; (void)lpfn; (void)hMod; (void)dwThreadId;
+    errno = ERROR_NOT_SUPPORTED;
+    return NULL;
+}
+
+int UnhookWindowsHookEx(void *hhk)
+{
+    (void)hhk;
+    errno = ERROR_INVALID_HANDLE;
+    return 0;
+}
+
+void *CallNextHookEx(void *hhk, int nCode, void *wParam, void *lParam)
+{
+    (void)hhk; (void)nCode; (void)wParam; (void)lParam;
+    return NULL;
 }
 
 void *SendMessage(void *hWnd, int Msg, void *wParam, void *lParam)
