@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using DalvoDex.overlay.data;
 using DalvoDex.overlay.utils;
 using Xunit;
 
@@ -48,6 +49,24 @@ namespace DalvoDex.Tests
                 StringBuilder text = new StringBuilder(256);
                 WinApiUtil.GetWindowText(window, text, 256);
                 Assert.Equal("窓テスト", text.ToString());
+            }
+        }
+    
+        [Fact]
+        public void GetApplicationProcess_starts_the_application_and_locks_on_its_window()
+        {
+            ApplicationInfo appInfo = new ApplicationInfo { AppPath = "xmessage", Args = "-geometry 200x100+300+300 lock-on" };
+            Process proc = TransUtils.GetApplicationProcess(appInfo);
+            try
+            {
+                Assert.Equal("Xmessage", appInfo.lockOnInfo.ClassName);
+                WinApiUtil.WinApiRect rect;
+                Assert.NotEqual(0, WinApiUtil.GetWindowRect(appInfo.lockOnInfo.Handle, out rect));
+                Assert.Equal(new[] { 300, 300 }, new[] { rect.left, rect.top });
+            }
+            finally
+            {
+                proc.Kill();
             }
         }
     }
