@@ -89,10 +89,11 @@ namespace DalvoDex.overlay
             if (this.treeViewCategory.SelectedNode == null)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "カテゴリを選択してください。", this.Text);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.selectCategory = (RealiveHistory)this.treeViewCategory.SelectedNode.Tag;
+            // OK is set only here, after the checks: Mono closes a modal form as soon as a button
+            // with its own DialogResult is clicked, before the Click handler can refuse.
             this.DialogResult = DialogResult.OK;
         }
 

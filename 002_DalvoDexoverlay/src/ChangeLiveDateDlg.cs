@@ -53,10 +53,11 @@ namespace DalvoDex.overlay
             if (message != null)
             {
                 MessageDlgUtil.ShowErrorMessage(this, message, this.Text);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.ResultDate = liveDate;
+            // OK is set only here, after the checks: Mono closes a modal form as soon as a button
+            // with its own DialogResult is clicked, before the Click handler can refuse.
             this.DialogResult = DialogResult.OK;
         }
     }

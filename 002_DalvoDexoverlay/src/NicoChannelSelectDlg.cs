@@ -95,10 +95,11 @@ namespace DalvoDex.overlay
             if (lstChannel.SelectedItems.Count == 0)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "チャンネルを選択してください。", this.Text);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.channelListInfo = (NicoChannelListInfo)lstChannel.SelectedItems[0].Tag;
+            // OK is set only here, after the checks: Mono closes a modal form as soon as a button
+            // with its own DialogResult is clicked, before the Click handler can refuse.
             this.DialogResult = DialogResult.OK;
         }
 

@@ -60,7 +60,6 @@ namespace DalvoDex.overlay
             // 
             // btnOk
             // 
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Enabled = false;
             this.btnOk.Location = new System.Drawing.Point(65, 14);
             this.btnOk.Name = "btnOk";

@@ -142,10 +142,11 @@ namespace DalvoDex.overlay
             if (node == null || ((Board2chInfo)node.Tag).type != Board2chInfo.TYPE_BOARD)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "掲示板を選択してください。", this.Text);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.selectBoard = (Board2chInfo)node.Tag;
+            // OK is set only here, after the checks: Mono closes a modal form as soon as a button
+            // with its own DialogResult is clicked, before the Click handler can refuse.
             this.DialogResult = DialogResult.OK;
         }
 

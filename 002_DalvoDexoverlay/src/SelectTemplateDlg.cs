@@ -39,10 +39,11 @@ namespace DalvoDex.overlay
             if (this.lstTemplate.SelectedIndex == -1)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "テンプレートを選択してください。", this.Text);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.selectTemplate = (TemplateInfo)this.lstTemplate.SelectedItem;
+            // OK is set only here, after the checks: Mono closes a modal form as soon as a button
+            // with its own DialogResult is clicked, before the Click handler can refuse.
             this.DialogResult = DialogResult.OK;
         }
 

@@ -40,10 +40,11 @@ namespace DalvoDex.overlay
             {
                 MessageDlgUtil.ShowErrorMessage(this, message, this.Text);
                 this.txtTemplateName.Focus();
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.templateName = name;
+            // OK is set only here, after the checks: Mono closes a modal form as soon as a button
+            // with its own DialogResult is clicked, before the Click handler can refuse.
             this.DialogResult = DialogResult.OK;
         }
     }

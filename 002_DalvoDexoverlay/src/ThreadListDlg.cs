@@ -82,10 +82,11 @@ namespace DalvoDex.overlay
             if (lstThread.SelectedItems.Count == 0)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "スレッドを選択してください。", this.Text);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.selectThread = (ThreadListInfo)lstThread.SelectedItems[0].Tag;
+            // OK is set only here, after the checks: Mono closes a modal form as soon as a button
+            // with its own DialogResult is clicked, before the Click handler can refuse.
             this.DialogResult = DialogResult.OK;
         }
 
