@@ -696,8 +696,8 @@ namespace DalvoDex.overlay {
                 }
                 MessageDlgUtil.ShowErrorMessage(this, checkMessage, alart_title);
 
-                // btnOk has DialogResult.OK set in the designer, so this click would close the
-                // form with OK. Resetting it to None keeps the dialog open after a failed check.
+                // OK is set only at the end of this handler, so the dialog stays open after a
+                // failed check.
                 this.DialogResult = DialogResult.None;
                 return ;
             }
@@ -734,6 +734,7 @@ namespace DalvoDex.overlay {
 
             //メディア設定
             this.getLiveMedia();
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>

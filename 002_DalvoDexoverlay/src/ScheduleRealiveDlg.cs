@@ -747,8 +747,8 @@ namespace DalvoDex.overlay
                 }
 
                 MessageDlgUtil.ShowErrorMessage(this, validateValue, alart_title);
-                // The OK button carries DialogResult.OK, which would close the dialog. Setting
-                // None keeps it open so the user can correct the input.
+                // OK is set only at the end of this handler, so the dialog stays open for the
+                // user to correct the input.
                 this.DialogResult = DialogResult.None;
                 return;
             }
@@ -787,6 +787,7 @@ namespace DalvoDex.overlay
             }
 
             getLiveMedia();
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
