@@ -181,7 +181,7 @@ namespace DalvoDex.Tests.Main
             using (TestDir dir = new TestDir())
             using (UiDriver ui = new UiDriver())
             {
-                RealiveInfo due = session("実況A", DateTime.Now.AddMinutes(-2));
+                RealiveInfo due = session("実況A", DateTime.Now.AddMinutes(-10));
                 due.scheduleInfo.once.autoStartMode = true;
                 // Its end has passed too, so LiveStart records it as ended and launches no box.
                 due.scheduleInfo.once.isEndDate = true;

@@ -15,6 +15,8 @@ namespace DalvoDex.Tests.Main
         public List<string> messages { get; private set; }
 
         private Queue<Func<Form, bool>> steps = new Queue<Func<Form, bool>>();
+        private List<Form> handled = new List<Form>();
+        private DateTime since = DateTime.Now;
         private Timer timer = new Timer();
 
         public UiDriver()
@@ -66,13 +68,28 @@ namespace DalvoDex.Tests.Main
 
         private void tick()
         {
-            if (steps.Count == 0) return;
             Form top = null;
             foreach (Form form in Application.OpenForms)
             {
                 if (form.Visible && !form.IsDisposed) top = form;
             }
-            if (top != null && steps.Peek()(top)) steps.Dequeue();
+            if (top == null) return;
+            if (steps.Count > 0 && steps.Peek()(top))
+            {
+                steps.Dequeue();
+                handled.Add(top);
+                since = DateTime.Now;
+            }
+            else if (top.Modal && (DateTime.Now - since).TotalSeconds > 20)
+            {
+                // A modal window no step expects is closed after a while, so the test fails on
+                // the recorded text instead of hanging.
+                FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                messages.Add("unexpected: " + (text != null ? (string)text.GetValue(top) : top.Text));
+                handled.Add(top);
+                top.DialogResult = DialogResult.Cancel;
+                since = DateTime.Now;
+            }
         }
 
         /// <summary>A private control or field of a form, by its designer name.</summary>
@@ -92,6 +109,12 @@ namespace DalvoDex.Tests.Main
         {
             timer.Stop();
             timer.Dispose();
+            // The job's code leaves its closed dialogs undisposed; Mono's finalizer of an owned
+            // form would touch the owner from the finalizer thread, so they are disposed here.
+            foreach (Form form in handled)
+            {
+                form.Dispose();
+            }
         }
     }
 }
