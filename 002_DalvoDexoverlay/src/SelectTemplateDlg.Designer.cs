@@ -46,7 +46,6 @@ namespace DalvoDex.overlay
             // lstTemplate
             // 
             this.lstTemplate.FormattingEnabled = true;
-            this.lstTemplate.ItemHeight = 12;
             this.lstTemplate.Location = new System.Drawing.Point(14, 32);
             this.lstTemplate.Name = "lstTemplate";
             this.lstTemplate.Size = new System.Drawing.Size(300, 196);
