@@ -40,11 +40,12 @@ namespace DalvoDex.overlay
         /// </summary>
         private void setChannelList()
         {
+            MethodInvoker show;
             try
             {
                 NicoLiveChannels channels = new NicoLiveChannels();
                 channels.getChannels();
-                this.Invoke(new MethodInvoker(() => {
+                show = new MethodInvoker(() => {
                     lstChannel.BeginUpdate();
                     lstChannel.Items.Clear();
                     addChannels(channels.channels, "テレビ");
@@ -56,15 +57,25 @@ namespace DalvoDex.overlay
                         lstChannel.SelectedItems[0].EnsureVisible();
                     }
                     btnOk.Enabled = true;
-                }));
+                });
             }
             catch
             {
-                if (this.IsDisposed) return;
-                this.Invoke(new MethodInvoker(() => {
+                show = new MethodInvoker(() => {
                     MessageDlgUtil.ShowErrorMessage(this, "チャンネル一覧取得処理でエラーが発生しました。", this.Text);
                     this.Close();
-                }));
+                });
+            }
+            // Nothing is shown when the dialog was closed (its window gone) before the answer came.
+            if (this.IsHandleCreated && !this.IsDisposed)
+            {
+                try
+                {
+                    this.Invoke(show);
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 

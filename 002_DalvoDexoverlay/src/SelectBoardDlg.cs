@@ -54,25 +54,36 @@ namespace DalvoDex.overlay
         /// </summary>
         private void setBoardList()
         {
+            MethodInvoker show;
             try
             {
                 List<Board2chInfo> boardList = new Lib2ch(boardType).getBoardInfoList();
-                this.Invoke(new MethodInvoker(() => {
+                show = new MethodInvoker(() => {
                     treeBoard.Nodes.Clear();
                     foreach (Board2chInfo boardInfo in boardList)
                     {
                         setBoardList(boardInfo);
                     }
                     btnOk.Enabled = true;
-                }));
+                });
             }
             catch
             {
-                if (this.IsDisposed) return;
-                this.Invoke(new MethodInvoker(() => {
+                show = new MethodInvoker(() => {
                     MessageDlgUtil.ShowErrorMessage(this, "掲示板一覧取得処理でエラーが発生しました。", this.Text);
                     this.Close();
-                }));
+                });
+            }
+            // Nothing is shown when the dialog was closed (its window gone) before the answer came.
+            if (this.IsHandleCreated && !this.IsDisposed)
+            {
+                try
+                {
+                    this.Invoke(show);
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 

@@ -46,10 +46,11 @@ namespace DalvoDex.overlay
         /// </summary>
         private void setThreadList()
         {
+            MethodInvoker show;
             try
             {
                 List<ThreadListInfo> threadList = boardInfo.getThreadList();
-                this.Invoke(new MethodInvoker(() => {
+                show = new MethodInvoker(() => {
                     lstThread.BeginUpdate();
                     lstThread.Items.Clear();
                     foreach (ThreadListInfo info in threadList)
@@ -62,15 +63,25 @@ namespace DalvoDex.overlay
                     }
                     lstThread.EndUpdate();
                     btnOk.Enabled = true;
-                }));
+                });
             }
             catch
             {
-                if (this.IsDisposed) return;
-                this.Invoke(new MethodInvoker(() => {
+                show = new MethodInvoker(() => {
                     MessageDlgUtil.ShowErrorMessage(this, "スレッド一覧取得処理でエラーが発生しました。", this.Text);
                     this.Close();
-                }));
+                });
+            }
+            // Nothing is shown when the dialog was closed (its window gone) before the answer came.
+            if (this.IsHandleCreated && !this.IsDisposed)
+            {
+                try
+                {
+                    this.Invoke(show);
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
