@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using DalvoDex.overlay;
+using DalvoDex.overlay.data;
+using Quarivex.lib.lib2ch;
+using Xunit;
+
+namespace DalvoDex.Tests.Main
+{
+    /// <summary>
+    /// Live sessions started from the main window, against the stand-in servers.
+    /// </summary>
+    [Collection("standin")]
+    public class LiveSessionTests
+    {
+        private const string jupiterBoard = "http://uni.open2ch.net/livejupiter/";
+
+        private static int freePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        private static MainForm createMainForm(TestDir dir, OptionInfo optionInfo)
+        {
+            Startup.setPath(dir.Path);
+            optionInfo.trialDate = DateTime.Now.AddDays(14);
+            optionInfo.realive.LiveCommentPath = dir.Path + "\\liveComment";
+            IniFileInfo iniFileInfo = new IniFileInfo();
+            iniFileInfo.mainTcpPort = freePort();
+            iniFileInfo.startRealivePort = freePort();
+            return new MainForm(optionInfo, iniFileInfo, new RealiveList(), new RealiveHistoryList2(optionInfo), new CommandLineInfo());
+        }
+
+        [Fact]
+        public void a_silent_2ch_session_records_the_thread_into_its_history_and_ends_at_its_end_time()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                OptionInfo optionInfo = new OptionInfo();
+                optionInfo.optionOpen2ch.TimeLineInterval = 500;
+                MainForm form = createMainForm(dir, optionInfo);
+                try
+                {
+                    RealiveInfo realiveInfo = new RealiveInfo();
+                    realiveInfo.RealiveName = "なんJ実況";
+                    realiveInfo.realiveRunMode = RealiveRunMode.silent;
+                    realiveInfo.liveMedia.media = LiveMediaEnum.live2ch;
+                    realiveInfo.liveMedia.boardType = Board2chType.open;
+                    realiveInfo.liveMedia.boardInfo = new Board2chInfo("なんでも実況(ジュピター)", jupiterBoard, Board2chType.open);
+                    realiveInfo.liveMedia.thread = "なんJ実況";
+                    realiveInfo.scheduleInfo.scheduleMode = RealiveScheduleMode.once;
+                    realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+                    realiveInfo.scheduleInfo.once.isEndDate = true;
+                    realiveInfo.scheduleInfo.once.autoEndMode = true;
+                    realiveInfo.scheduleInfo.once.endDate = DateTime.Now.AddSeconds(4);
+
+                    form.LiveStart(realiveInfo);
+                    RealiveHistory history = realiveInfo.realiveHistory;
+                    Assert.True(history.isRealive);
+                    DateTime until = DateTime.Now.AddSeconds(30);
+                    while (history.isRealive && DateTime.Now < until)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+
+                    Assert.False(history.isRealive);
+                    Assert.Empty(form.realiveProcessList.processList);
+                    string fileName = Assert.Single(history.fileList);
+                    Assert.EndsWith("1765670004.dat", fileName);
+                    // The replay reads the recording back as the thread's posts, each once.
+                    ThreadInfo replay = new ThreadInfo(new ThreadListInfo(realiveInfo.liveMedia.boardInfo, "1765670004.dat", "", 0));
+                    Assert.Equal(new[] { "記録されるかな", "されるやろ" }, replay.loadFile(fileName).ConvertAll(a => a.contents).ToArray());
+                    Assert.Contains("1765670004.dat", File.ReadAllText(history.historyFileName, Encoding.UTF8));
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void a_niconico_session_without_an_account_is_refused()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                OptionInfo optionInfo = new OptionInfo();
+                MainForm form = createMainForm(dir, optionInfo);
+                try
+                {
+                    RealiveInfo realiveInfo = new RealiveInfo();
+                    realiveInfo.RealiveName = "NHK 総合";
+                    realiveInfo.liveMedia.media = LiveMediaEnum.liveNico;
+
+                    Assert.Equal("ニコニコ動画のアカウント設定が行われていないため、実況：NHK 総合を開始できません。",
+                        form.liveValidate(realiveInfo, optionInfo));
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+    }
+}
