@@ -7,7 +7,9 @@ using System.Threading;
 using System.Windows.Forms;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
+using DalvoDex.overlay.message;
 using Quarivex.lib.lib2ch;
+using Quarivex.lib.twitter;
 using Xunit;
 
 namespace DalvoDex.Tests.Main
@@ -81,6 +83,69 @@ namespace DalvoDex.Tests.Main
                     ThreadInfo replay = new ThreadInfo(new ThreadListInfo(realiveInfo.liveMedia.boardInfo, "1765670004.dat", "", 0));
                     Assert.Equal(new[] { "記録されるかな", "されるやろ" }, replay.loadFile(fileName).ConvertAll(a => a.contents).ToArray());
                     Assert.Contains("1765670004.dat", File.ReadAllText(history.historyFileName, Encoding.UTF8));
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+
+        private static RealiveInfo silentTwitterSession(string hashTag)
+        {
+            RealiveInfo realiveInfo = new RealiveInfo();
+            realiveInfo.RealiveName = "Twitter実況 " + hashTag;
+            realiveInfo.realiveRunMode = RealiveRunMode.silent;
+            realiveInfo.liveMedia.media = LiveMediaEnum.twitter;
+            realiveInfo.liveMedia.HashTag = hashTag;
+            realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+            realiveInfo.scheduleInfo.once.endDate = DateTime.Now.AddSeconds(8);
+            return realiveInfo;
+        }
+
+        [Fact]
+        public void silent_twitter_sessions_post_and_record_only_the_statuses_of_their_own_keyword()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                OptionInfo optionInfo = new OptionInfo();
+                optionInfo.twitter.isMyTwitter = true;
+                optionInfo.twitter.consumerKey = "dalvodex-test-consumer";
+                optionInfo.twitter.consumerSecret = "consumer-secret-for-tests";
+                optionInfo.twitter.accessToken = "2001-access-token";
+                optionInfo.twitter.accessTokenSecret = "access-secret-2001";
+                optionInfo.twitter.TimeLineInterval = 500;
+                MainForm form = createMainForm(dir, optionInfo);
+                try
+                {
+                    string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
+                    RealiveInfo first = silentTwitterSession("#ipca" + suffix);
+                    RealiveInfo second = silentTwitterSession("#ipcb" + suffix);
+                    form.LiveStart(first);
+                    form.LiveStart(second);
+                    foreach (RealiveInfo session in new[] { first, second })
+                    {
+                        PostCommentRequestMessage post = new PostCommentRequestMessage();
+                        post.tcpPort = form.realiveProcessList.getRealiveProcessInfo(session.realiveHistory).tcpPort;
+                        post.comment = "実況中 " + session.liveMedia.HashTag;
+                        form.onPostRequest(post);
+                    }
+                    DateTime until = DateTime.Now.AddSeconds(30);
+                    while ((first.realiveHistory.isRealive || second.realiveHistory.isRealive) && DateTime.Now < until)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+
+                    Assert.False(second.realiveHistory.isRealive);
+                    foreach (RealiveInfo session in new[] { first, second })
+                    {
+                        string fileName = Assert.Single(session.realiveHistory.fileList);
+                        TwitterStatus status = Assert.Single(new TwitterDataAnalyzer().loadTwitterJsonFile(fileName));
+                        Assert.Equal("実況中 " + session.liveMedia.HashTag, status.Text);
+                        Assert.Equal("jikkyo_taro", status.UserInfo.ScreenName);
+                    }
                 }
                 finally
                 {
