@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.message;
+using DalvoDex.overlay.NicoLiveAPI;
 using Quarivex.lib.lib2ch;
 using Quarivex.lib.twitter;
 using Xunit;
@@ -146,6 +147,48 @@ namespace DalvoDex.Tests.Main
                         Assert.Equal("実況中 " + session.liveMedia.HashTag, status.Text);
                         Assert.Equal("jikkyo_taro", status.UserInfo.ScreenName);
                     }
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void a_silent_niconico_session_records_the_channel_chats_for_the_replay()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                OptionInfo optionInfo = new OptionInfo();
+                optionInfo.optionNico.loginMailAddress = "viewer@example.jp";
+                optionInfo.optionNico.password = "jk-pass-1";
+                MainForm form = createMainForm(dir, optionInfo);
+                try
+                {
+                    RealiveInfo realiveInfo = new RealiveInfo();
+                    realiveInfo.RealiveName = "NHK 総合";
+                    realiveInfo.realiveRunMode = RealiveRunMode.silent;
+                    realiveInfo.liveMedia.media = LiveMediaEnum.liveNico;
+                    realiveInfo.liveMedia.channelListInfo = new NicoChannelListInfo();
+                    realiveInfo.liveMedia.channelListInfo.channelId = 1;
+                    realiveInfo.liveMedia.channelListInfo.channelName = "NHK 総合";
+                    realiveInfo.liveMedia.channelListInfo.videoId = "jk1";
+                    realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+                    realiveInfo.scheduleInfo.once.endDate = DateTime.Now.AddSeconds(5);
+
+                    form.LiveStart(realiveInfo);
+                    DateTime until = DateTime.Now.AddSeconds(30);
+                    while (realiveInfo.realiveHistory.isRealive && DateTime.Now < until)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+
+                    Assert.False(realiveInfo.realiveHistory.isRealive);
+                    string fileName = Assert.Single(realiveInfo.realiveHistory.fileList);
+                    Assert.Contains("わこつ", new NicoLiveXml().load(fileName).ConvertAll(c => c.comment));
                 }
                 finally
                 {
