@@ -67,6 +67,8 @@ namespace DalvoDex.overlay
                         procInfo.process = startProcess(realive_exe, port);
                     }
                     processList.Add(procInfo);
+                    // 再生はこの開始日時から数える(未設定の実況履歴は再生できない)
+                    realiveHistory.startDate = DateTime.Now;
                     if (procInfo.realiveDataWorker != null)
                     {
                         procInfo.realiveDataWorker.doStart();

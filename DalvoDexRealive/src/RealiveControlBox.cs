@@ -180,6 +180,7 @@ namespace DalvoDex.overlay
             response.tcpPort = this.tcpPort;
             response.threadInfo = this.selectThread("次スレッドを選択してください。");
             response.sendTcp(this.iniFileInfo.mainTcpPort);
+            this.lblStatus.Text = response.threadInfo != null ? "スレッドを変更しました。" : "";
         }
 
         /// <summary>

@@ -74,9 +74,12 @@ namespace DalvoDex.overlay.core
                     list.Add(comment);
                 }
             }
-            if (message.statusResult != null && message.statusResult.resultList != null)
+            if (message.statusResult != null && message.statusResult.jsonData != null)
             {
-                foreach (TwitterStatus status in message.statusResult.resultList)
+                // resultList is not serialized: the statuses are read from the search reply's JSON.
+                List<TwitterStatus> statuses = new List<TwitterStatus>();
+                new TwitterDataAnalyzer().addJsonStatuses(message.statusResult.jsonData, statuses);
+                foreach (TwitterStatus status in statuses)
                 {
                     TwitterComment comment = new TwitterComment(status, optionInfo, transForm);
                     comment.NGFlag = NGUtils.ngCheckTwitter(realiveHistory, status);

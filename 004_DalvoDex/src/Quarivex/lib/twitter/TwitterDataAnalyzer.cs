@@ -46,7 +46,10 @@ namespace Quarivex.lib.twitter
             return result;
         }
 
-        private void addJsonStatuses(string json, List<TwitterStatus> result)
+        /// <summary>
+        /// 検索結果のJSON(statuses配列)1件のステータスをリストに加える
+        /// </summary>
+        public void addJsonStatuses(string json, List<TwitterStatus> result)
         {
             JavaScriptSerializer serializer = new JavaScriptSerializer();
             serializer.MaxJsonLength = Int32.MaxValue;
