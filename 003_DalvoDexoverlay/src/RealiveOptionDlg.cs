@@ -85,7 +85,7 @@ namespace DalvoDex.overlay
             if (cmbSmallFont.SelectedIndex == -1)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "小フォントを指定してください。");
-                // Setting None stops btnOk's DialogResult.OK from closing the form, so the user
+                // OK is set only at the end of this handler, so the form stays open and the user
                 // can correct the input. Every check in this handler returns this way, before
                 // setOptionInfo saves anything.
                 this.DialogResult = DialogResult.None;
@@ -161,7 +161,7 @@ namespace DalvoDex.overlay
             // Runs only after every check has passed, so a failed validation leaves realiveHistory
             // and optionInfo untouched.
             setOptionInfo();
-
+            this.DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -857,7 +857,6 @@ namespace DalvoDex.overlay
             // 
             // btnOk
             // 
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Location = new System.Drawing.Point(109, 460);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(109, 28);

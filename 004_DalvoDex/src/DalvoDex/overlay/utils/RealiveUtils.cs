@@ -344,16 +344,15 @@ namespace DalvoDex.overlay.utils
                         autoListInfo = info;
                         continue;
                     }
-                    // The comparisons are written inverted for the names: "newest" keeps the
-                    // smaller createDate, "oldest" the larger one. An unknown mode keeps the first
-                    // candidate.
+                    // "newest" keeps the larger createDate, "oldest" the smaller one. An unknown
+                    // mode keeps the first candidate.
                     switch (realiveHistory.optionInfo.option2ch(realiveHistory.realiveInfo.liveMedia.boardInfo.boardType).autoThreadSelectMode)
                     {
                         case AutoThreadSelectMode.newest:
-                            if (autoListInfo.createDate > info.createDate) autoListInfo = info;
+                            if (autoListInfo.createDate < info.createDate) autoListInfo = info;
                             break;
                         case AutoThreadSelectMode.oldest:
-                            if (autoListInfo.createDate < info.createDate) autoListInfo = info;
+                            if (autoListInfo.createDate > info.createDate) autoListInfo = info;
                             break;
                         case AutoThreadSelectMode.most:
                             if (autoListInfo.count < info.count) autoListInfo = info;
