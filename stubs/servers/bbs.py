@@ -249,3 +249,13 @@ def control_datout(state, args):
             return reply(404, "no such thread\n")
         th["datout"] = True
         return reply(200, "ok\n")
+
+
+def control_thread(state, args):
+    with state.lock:
+        th = {"board": args["board"], "key": str(args["key"]), "title": args["title"], "posts": [],
+              "modified": int(time.time()), "datout": False, "stopped": False}
+        state.data["2ch"]["threads"].append(th)
+        for body in args.get("posts", []):
+            add_post(th, "", "", body, "control")
+        return reply(200, "ok\n")

@@ -84,6 +84,8 @@ def control(state, req):
             return bbs.control_res(state, args)
         if req.path == "/2ch/datout":
             return bbs.control_datout(state, args)
+        if req.path == "/2ch/thread":
+            return bbs.control_thread(state, args)
         if req.path == "/nico/chat":
             return nico.control_chat(state, args)
     return reply(404, "no such control\n")

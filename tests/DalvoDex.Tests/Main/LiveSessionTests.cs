@@ -32,7 +32,7 @@ namespace DalvoDex.Tests.Main
             return port;
         }
 
-        private static MainForm createMainForm(TestDir dir, OptionInfo optionInfo)
+        internal static MainForm createMainForm(TestDir dir, OptionInfo optionInfo)
         {
             Startup.setPath(dir.Path);
             optionInfo.trialDate = DateTime.Now.AddDays(14);

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+using DalvoDex.overlay;
+using DalvoDex.overlay.core;
+using DalvoDex.overlay.data;
+using DalvoDex.overlay.message;
+using DalvoDex.overlay.utils;
+using Quarivex.lib.lib2ch;
+using Xunit;
+
+namespace DalvoDex.Tests.Main
+{
+    /// <summary>
+    /// Sessions in display mode, with the test playing the live box on the session's port through
+    /// its own RealiveMessageWorker, as DalvoDexRealive.exe does.
+    /// </summary>
+    [Collection("standin")]
+    public class LiveDisplayTests
+    {
+        private const string jupiterBoard = "http://uni.open2ch.net/livejupiter/";
+        private Standin standin;
+
+        public LiveDisplayTests(Standin standin)
+        {
+            this.standin = standin;
+        }
+
+        [Fact]
+        public void a_displayed_2ch_session_feeds_its_box_posts_from_it_and_moves_on_when_the_thread_ends()
+        {
+            using (TestDir dir = new TestDir())
+            using (Form box = new Form())
+            {
+                OptionInfo optionInfo = new OptionInfo();
+                optionInfo.optionOpen2ch.TimeLineInterval = 300;
+                MainForm form = LiveSessionTests.createMainForm(dir, optionInfo);
+                RealiveMessageWorker boxWorker = null;
+                try
+                {
+                    Cookie2chList.getInstance(Board2chType.open).fileName = dir.file("cookieopen.xml");
+                    string title = "表示実況 " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    long key = DateTimeUtils.getUnixTime(DateTime.Now);
+                    standin.control("/2ch/thread", "{\"board\":\"" + jupiterBoard + "\",\"key\":\"" + key + "\",\"title\":\"" + title + " 1\",\"posts\":[\"一つ目\"]}");
+                    standin.control("/2ch/thread", "{\"board\":\"" + jupiterBoard + "\",\"key\":\"" + (key + 1) + "\",\"title\":\"" + title + " 2\",\"posts\":[\"次スレです\"]}");
+                    Board2chInfo board = new Board2chInfo("なんでも実況(ジュピター)", jupiterBoard, Board2chType.open);
+                    RealiveInfo realiveInfo = new RealiveInfo();
+                    realiveInfo.RealiveName = title;
+                    realiveInfo.liveMedia.media = LiveMediaEnum.live2ch;
+                    realiveInfo.liveMedia.boardType = Board2chType.open;
+                    realiveInfo.liveMedia.boardInfo = board;
+                    realiveInfo.liveMedia.thread = title;
+                    // The linked application is this test's own window.
+                    realiveInfo.appInfo.createLockOnInfo(Process.GetCurrentProcess(), form.Handle);
+                    realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+
+                    form.LiveStart(realiveInfo);
+                    RealiveProcessInfo procInfo = form.realiveProcessList.getRealiveProcessInfo(realiveInfo.realiveHistory);
+                    RealiveHistory boxHistory = null;
+                    List<string> shown = new List<string>();
+                    List<PostCommentResponseMessage> responses = new List<PostCommentResponseMessage>();
+                    long nextKey = key;
+                    IntPtr handle = box.Handle;
+                    boxWorker = new RealiveMessageWorker(box, procInfo.tcpPort);
+                    boxWorker.onRealiveStart += m => boxHistory = m.realiveHistory;
+                    boxWorker.onReceiveComment += m => shown.AddRange(m.articleList.ConvertAll(a => a.contents));
+                    boxWorker.onPostCommentResponse += m => responses.Add(m);
+                    // The user picks the next thread of the board's list (the box's own copy of the
+                    // board) each time the main program asks.
+                    boxWorker.onNextThreadRequest += m => {
+                        NichThreadInfoMessage response = new NichThreadInfoMessage();
+                        response.orderType = RealiveMessageEnum.nextThreadResponse;
+                        response.tcpPort = procInfo.tcpPort;
+                        response.threadInfo = new ThreadInfo(boxHistory.realiveInfo.liveMedia.boardInfo.getThreadList().Find(t => t.datFile == (nextKey++) + ".dat"));
+                        response.sendTcp(form.iniFileInfo.mainTcpPort);
+                    };
+                    boxWorker.doStart();
+                    RealiveStartMessage hello = new RealiveStartMessage();
+                    hello.tcpPort = procInfo.tcpPort;
+                    hello.sendTcp(form.iniFileInfo.mainTcpPort);
+
+                    UiDriver.waitFor(() => shown.Contains("一つ目"), 20);
+                    PostCommentRequestMessage post = new PostCommentRequestMessage();
+                    post.tcpPort = procInfo.tcpPort;
+                    post.title = "";
+                    post.comment = "箱から投稿";
+                    post.command = "";
+                    post.time = DateTimeUtils.getUnixTime(DateTime.Now);
+                    post.sendTcp(form.iniFileInfo.mainTcpPort);
+                    UiDriver.waitFor(() => shown.Contains("箱から投稿"), 20);
+                    standin.control("/2ch/datout", "{\"board\":\"" + jupiterBoard + "\",\"key\":\"" + key + "\"}");
+                    UiDriver.waitFor(() => shown.Contains("次スレです"), 20);
+                    boxHistory.endDate = DateTime.Now;
+                    RealiveEndMessage end = new RealiveEndMessage();
+                    end.historyId = boxHistory.historyId;
+                    end.realiveHistory = boxHistory;
+                    end.sendTcp(form.iniFileInfo.mainTcpPort);
+                    RealiveHistory history = realiveInfo.realiveHistory;
+                    UiDriver.waitFor(() => !history.isRealive, 20);
+
+                    PostCommentResponseMessage posted = Assert.Single(responses);
+                    Assert.True(posted.responseCode == HttpUtils.WRITE_OK, posted.message);
+                    Assert.Equal(new[] { "一つ目", "箱から投稿", "次スレです" }, shown.ToArray());
+                    Assert.False(history.isRealive);
+                    Assert.False(RealiveUtils.isErrorRealive(history));
+                    Assert.Equal(2, history.fileList.Count);
+                    ThreadInfo replay = new ThreadInfo(new ThreadListInfo(board, key + ".dat", "", 0));
+                    Assert.Equal(new[] { "一つ目", "箱から投稿" }, replay.loadFile(history.fileList[0]).ConvertAll(a => a.contents).ToArray());
+                }
+                finally
+                {
+                    if (boxWorker != null) boxWorker.doEnd();
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+    }
+}
