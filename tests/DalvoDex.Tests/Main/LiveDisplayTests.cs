@@ -116,5 +116,67 @@ namespace DalvoDex.Tests.Main
                 }
             }
         }
+        [Fact]
+        public void the_silent_session_list_edits_a_session_end_time_and_ends_it()
+        {
+            using (TestDir dir = new TestDir())
+            using (UiDriver ui = new UiDriver())
+            {
+                OptionInfo optionInfo = new OptionInfo();
+                MainForm form = LiveSessionTests.createMainForm(dir, optionInfo);
+                try
+                {
+                    RealiveInfo realiveInfo = new RealiveInfo();
+                    realiveInfo.RealiveName = "なんJ実況";
+                    realiveInfo.realiveRunMode = RealiveRunMode.silent;
+                    realiveInfo.liveMedia.media = LiveMediaEnum.live2ch;
+                    realiveInfo.liveMedia.boardType = Board2chType.open;
+                    realiveInfo.liveMedia.boardInfo = new Board2chInfo("なんでも実況(ジュピター)", jupiterBoard, Board2chType.open);
+                    realiveInfo.liveMedia.thread = "なんJ実況 サイレント";
+                    realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+                    realiveInfo.scheduleInfo.once.isEndDate = true;
+                    realiveInfo.scheduleInfo.once.autoEndMode = true;
+                    realiveInfo.scheduleInfo.once.endDate = DateTime.Now.AddMinutes(5);
+                    DateTime newEnd = DateTime.Now.AddMinutes(10);
+                    newEnd = newEnd.Date.AddHours(newEnd.Hour).AddMinutes(newEnd.Minute);
+                    string row = null;
+                    form.LiveStart(realiveInfo);
+                    RealiveHistory history = realiveInfo.realiveHistory;
+
+                    ui.then<SilentModeListDlg>(dlg => {
+                        UiDriver.get<ListView>(dlg, "lstRealiveList").Items[0].Selected = true;
+                        UiDriver.click(dlg, "mnuRealiveEdit_Click");
+                    }).then<Form>(dlg => {
+                        // RealiveOptionDlg: both exes compile it, so the test names it only as a Form.
+                        foreach (string font in new[] { "cmbSmallFont", "cmbNormalFont", "cmbLargeFont" })
+                        {
+                            UiDriver.get<ComboBox>(dlg, font).SelectedIndex = 0;
+                        }
+                        UiDriver.get<DateTimePicker>(dlg, "DtpEndDateTime").Value = newEnd.Date;
+                        UiDriver.get<NumericUpDown>(dlg, "upEndHour").Value = newEnd.Hour;
+                        UiDriver.get<NumericUpDown>(dlg, "upEndMinute").Value = newEnd.Minute;
+                        UiDriver.get<Button>(dlg, "btnOk").PerformClick();
+                    }).then<SilentModeListDlg>(dlg => {
+                        row = UiDriver.get<ListView>(dlg, "lstRealiveList").Items[0].SubItems[2].Text;
+                        UiDriver.get<ListView>(dlg, "lstRealiveList").Items[0].Selected = true;
+                        UiDriver.click(dlg, "mnuRealiveEnd_Click");
+                    }).answer(DialogResult.Yes).answer(DialogResult.OK)
+                      .then<SilentModeListDlg>(dlg => dlg.Close());
+                    UiDriver.click(form, "mnuSilentRealive_Click");
+
+                    Assert.Equal(new[] { "選択した実況を終了してもよろしいですか？", "選択した実況を終了しました。" }, ui.messages);
+                    Assert.Equal(newEnd, history.realiveInfo.scheduleInfo.once.endDate);
+                    Assert.Equal(newEnd.ToString("yyyy/MM/dd HH:mm"), row);
+                    Assert.False(history.isRealive);
+                    Assert.Empty(form.realiveProcessList.processList);
+                    Assert.False(RealiveUtils.isErrorRealive(history));
+                }
+                finally
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
     }
 }
