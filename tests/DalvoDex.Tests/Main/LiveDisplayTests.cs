@@ -6,6 +6,7 @@ using DalvoDex.overlay;
 using DalvoDex.overlay.core;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.message;
+using DalvoDex.overlay.NicoLiveAPI;
 using DalvoDex.overlay.utils;
 using Quarivex.lib.lib2ch;
 using Xunit;
@@ -116,6 +117,57 @@ namespace DalvoDex.Tests.Main
                 }
             }
         }
+        [Fact]
+        public void a_displayed_niconico_session_sends_the_channel_chats_to_its_box()
+        {
+            using (TestDir dir = new TestDir())
+            using (Form box = new Form())
+            using (UiDriver ui = new UiDriver())
+            {
+                OptionInfo optionInfo = new OptionInfo();
+                optionInfo.optionNico.loginMailAddress = "viewer@example.jp";
+                optionInfo.optionNico.password = "jk-pass-1";
+                MainForm form = LiveSessionTests.createMainForm(dir, optionInfo);
+                RealiveMessageWorker boxWorker = null;
+                try
+                {
+                    RealiveInfo realiveInfo = new RealiveInfo();
+                    realiveInfo.RealiveName = "Eテレ";
+                    realiveInfo.liveMedia.media = LiveMediaEnum.liveNico;
+                    realiveInfo.liveMedia.channelListInfo = new NicoChannelListInfo();
+                    realiveInfo.liveMedia.channelListInfo.channelId = 2;
+                    realiveInfo.liveMedia.channelListInfo.channelName = "Eテレ";
+                    realiveInfo.liveMedia.channelListInfo.videoId = "jk2";
+                    realiveInfo.appInfo.createLockOnInfo(Process.GetCurrentProcess(), form.Handle);
+                    realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+
+                    form.LiveStart(realiveInfo);
+                    RealiveProcessInfo procInfo = form.realiveProcessList.getRealiveProcessInfo(realiveInfo.realiveHistory);
+                    List<string> shown = new List<string>();
+                    IntPtr handle = box.Handle;
+                    boxWorker = new RealiveMessageWorker(box, procInfo.tcpPort);
+                    boxWorker.onReceiveComment += m => shown.AddRange(m.nicoCommentList.ConvertAll(c => c.comment));
+                    boxWorker.doStart();
+                    RealiveStartMessage hello = new RealiveStartMessage();
+                    hello.tcpPort = procInfo.tcpPort;
+                    hello.sendTcp(form.iniFileInfo.mainTcpPort);
+                    UiDriver.waitFor(() => procInfo.runStatus == RealiveRunStatus.Requested, 20);
+                    standin.control("/nico/chat", "{\"video\":\"jk2\",\"body\":\"Eテレ見てる\"}");
+                    UiDriver.waitFor(() => shown.Contains("Eテレ見てる"), 20);
+
+                    Assert.Contains("Eテレ見てる", shown);
+                }
+                finally
+                {
+                    if (boxWorker != null) boxWorker.doEnd();
+                    // Closing the main window with a session still running asks first.
+                    ui.answer(DialogResult.Yes);
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void the_silent_session_list_edits_a_session_end_time_and_ends_it()
         {
