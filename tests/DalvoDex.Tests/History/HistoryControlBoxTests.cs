@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using DalvoDex.overlay;
+using DalvoDex.overlay.core;
+using DalvoDex.overlay.data;
+using DalvoDex.overlay.message;
+using evrolin.shareware;
+using Quarivex.lib.lib2ch;
+using Xunit;
+
+namespace DalvoDex.Tests.History
+{
+    /// <summary>
+    /// The history box (HistoryControlBox) in this process, started as Program.Main starts it,
+    /// against a main port served here by a RealiveMessageWorker that answers as the main program
+    /// does (gaps/jobs.md §6.4).
+    /// </summary>
+    [Collection("startup")]
+    public class HistoryControlBoxTests : IDisposable
+    {
+        private const string ready = "実況準備ができたら、再生ボタンをクリックしてください。";
+        private readonly DateTime start = new DateTime(2026, 12, 14, 20, 0, 0);
+        private readonly TestDir dir = new TestDir();
+        private readonly Form main = new Form();
+        private readonly RealiveMessageWorker mainWorker;
+        private readonly List<RealiveMessage> received = new List<RealiveMessage>();
+        private readonly HistoryControlBox box;
+        private readonly int boxPort;
+
+        private static int freePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// A one-minute 2ch recording with a post every 2 seconds; ids cycle through id0..id4.
+        /// The options carry the 14-day trial that the main program sets at first start.
+        /// </summary>
+        private RealiveHistory recordedHistory()
+        {
+            RealiveInfo realiveInfo = new RealiveInfo();
+            realiveInfo.RealiveName = "録画実況";
+            realiveInfo.liveMedia.media = LiveMediaEnum.live2ch;
+            realiveInfo.liveMedia.boardType = Board2chType.sc;
+            realiveInfo.liveMedia.boardInfo = new Board2chInfo("番組実況", "http://127.0.0.1/live/", Board2chType.sc);
+            realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+            OptionInfo optionInfo = new OptionInfo();
+            CodeLogic codeLogic = new CodeLogic();
+            optionInfo.trialDate = DateTime.Now.AddDays(14);
+            optionInfo.trialParam = codeLogic.createTrialParam();
+            optionInfo.trialCode = codeLogic.trialCodePublish(optionInfo.trialDate, optionInfo.trialParam);
+            RealiveHistory history = new RealiveHistory(new RealiveHistoryList2(optionInfo), realiveInfo, optionInfo);
+            history.startDate = start;
+            history.endDate = start.AddMinutes(1);
+            StringBuilder dat = new StringBuilder();
+            for (int s = 2; s < 60; s += 2)
+            {
+                dat.Append("名無し<>sage<>2026/12/14(月) " + start.AddSeconds(s).ToString("HH:mm:ss") + ".00 ID:id" + (s / 2 % 5) + "<> c" + s + " <>実況スレ\n");
+            }
+            string file = dir.file("1.dat");
+            File.WriteAllText(file, dat.ToString(), new UTF8Encoding(false));
+            history.fileList.Add(file);
+            return history;
+        }
+
+        /// <summary>
+        /// Starts the box and waits until it has taken the history from the main side and loaded
+        /// its file (OpenForm closes itself when done).
+        /// </summary>
+        public HistoryControlBoxTests()
+        {
+            Startup.setPath(dir.Path);
+            RealiveHistory history = recordedHistory();
+            int mainPort = freePort();
+            boxPort = freePort();
+            IntPtr handle = main.Handle;
+            mainWorker = new RealiveMessageWorker(main, mainPort);
+            mainWorker.onRealiveStart += m =>
+            {
+                RealiveStartMessage reply = new RealiveStartMessage();
+                reply.tcpPort = m.tcpPort;
+                reply.realiveHistory = history;
+                reply.iniFileInfo = new IniFileInfo();
+                reply.iniFileInfo.mainTcpPort = mainPort;
+                reply.appProcessId = Process.GetCurrentProcess().Id;
+                new Thread(() => reply.sendTcp(m.tcpPort)).Start();
+            };
+            mainWorker.onRealiveModify += m => received.Add(m);
+            mainWorker.onRealiveEnd += m =>
+            {
+                received.Add(m);
+                new Thread(() => new RealiveEndMessage { realiveHistory = m.realiveHistory }.sendTcp(boxPort)).Start();
+            };
+            mainWorker.doStart();
+            box = new HistoryControlBox(boxPort, mainPort);
+            box.Show();
+            pumpUntil(() => status() == ready);
+        }
+
+        public void Dispose()
+        {
+            if (!box.IsDisposed)
+            {
+                box.closeControl();
+                pumpUntil(() => box.IsDisposed);
+            }
+            mainWorker.doEnd();
+            main.Dispose();
+            dir.Dispose();
+        }
+
+        private static void pumpUntil(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static void pumpFor(int milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
+            pumpUntil(() => DateTime.Now >= until);
+        }
+
+        private static T field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private string status()
+        {
+            return field<StatusStrip>(box, "statusStrip1").Items[0].Text;
+        }
+
+        private void click(string button)
+        {
+            field<ToolStripButton>(box, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Answers the message boxes that come up while action runs with their first button (Yes
+        /// or OK), and returns their texts.
+        /// </summary>
+        private static List<string> answeringYes(Action action)
+        {
+            List<string> messages = new List<string>();
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null) continue;
+                    messages.Add((string)text.GetValue(f));
+                    field<Button[]>(f, "buttons")[0].PerformClick();
+                    return;
+                }
+            };
+            answer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                answer.Stop();
+            }
+            return messages;
+        }
+
+        [Fact]
+        public void the_box_loads_the_history_main_hands_over_then_plays_pauses_and_seeks()
+        {
+            Assert.Equal(ready, status());
+            Assert.Equal(29, box.historyWorker.commentList.Count);
+
+            click("btnPlay");
+            pumpFor(2500);
+            Assert.InRange(box.currentPosition, 1, 4);
+            Assert.True(box.historyWorker.commentList.Count < 29);
+
+            click("btnLivePause");
+            int paused = box.currentPosition;
+            pumpFor(1500);
+            Assert.Equal(paused, box.currentPosition);
+
+            TrackBar trackBar = field<TrackBar>(box, "playTrackBar");
+            trackBar.Value = 40;
+            typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(trackBar, new object[] { EventArgs.Empty });
+            Assert.Equal("00:00:40", field<Label>(box, "lblCurrentTime").Text);
+            Assert.All(box.historyWorker.commentList, c => Assert.True(c.commentDate >= start.AddSeconds(39)));
+        }
+
+        [Fact]
+        public void an_NG_set_from_the_comment_list_hides_the_comment_and_goes_back_to_main_when_the_box_ends()
+        {
+            click("btnPlay");
+            click("btnCommentBox");
+            CommentListBox list = box.commentListBox;
+            ListView rows = field<ListView>(list, "listComment");
+            pumpUntil(() => rows.Items.Count > 0);
+            RealiveComment first = (RealiveComment)rows.Items[rows.Items.Count - 1].Tag;
+            rows.Items[rows.Items.Count - 1].Selected = true;
+            List<string> messages = answeringYes(() => field<ToolStripMenuItem>(list, "menuNGId").PerformClick());
+
+            Assert.Equal(new[] { "「" + first.userId + "」をNGに追加しますか？" }, messages.ToArray());
+            List<RealiveComment> sameId = box.historyWorker.allCommentList.FindAll(c => c.userId == first.userId);
+            Assert.Equal(6, sameId.Count);
+            Assert.All(sameId, c => Assert.True(c.NGFlag));
+
+            messages = answeringYes(() => click("btnPause"));
+            pumpUntil(() => box.IsDisposed);
+            Assert.Equal(new[] { "実況を中止しますか？" }, messages.ToArray());
+            RealiveEndMessage end = Assert.IsType<RealiveEndMessage>(Assert.Single(received));
+            Assert.Equal(first.userId, Assert.Single(end.realiveHistory.ngList).text);
+            Assert.True(box.IsDisposed);
+        }
+    }
+}
