@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -229,6 +230,98 @@ namespace DalvoDex.Tests.History
             RealiveEndMessage end = Assert.IsType<RealiveEndMessage>(Assert.Single(received));
             Assert.Equal(first.userId, Assert.Single(end.realiveHistory.ngList).text);
             Assert.True(box.IsDisposed);
+        }
+
+        /// <summary>
+        /// Runs action while a timer does what the user does in the first form of type T that
+        /// comes up and is the one meant.
+        /// </summary>
+        private static void answering<T>(Action<T> user, Action action, Func<T, bool> meant = null) where T : Form
+        {
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && (meant == null || meant((T)f)))
+                    {
+                        answer.Stop();
+                        user((T)f);
+                        return;
+                    }
+                }
+            };
+            answer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                answer.Stop();
+            }
+        }
+
+        [Fact]
+        public void editing_the_history_in_the_box_sends_the_edited_history_to_the_main_side()
+        {
+            answering<HistoryOptionDlg>(dlg =>
+            {
+                // The saved fonts are not installed here, so the user picks one.
+                field<ComboBox>(dlg, "cmbSmallFont").SelectedIndex = 0;
+                field<ComboBox>(dlg, "cmbNormalFont").SelectedIndex = 0;
+                field<ComboBox>(dlg, "cmbLargeFont").SelectedIndex = 0;
+                field<NumericUpDown>(dlg, "upCommentSpeed").Value = 150;
+                field<Button>(dlg, "btnOk").PerformClick();
+            }, () => click("btnOption"));
+            pumpUntil(() => received.Count == 1);
+
+            RealiveModifyMessage modify = Assert.IsType<RealiveModifyMessage>(Assert.Single(received));
+            Assert.Equal(box.historyWorker.realiveHistory.historyId, modify.historyId);
+            Assert.Equal(150, modify.realiveHistory.optionInfo.commentSpeed);
+            Assert.Equal(150, box.historyWorker.optionInfo.commentSpeed);
+        }
+
+        [Fact]
+        public void the_graph_opens_within_the_trial_and_saves_an_image()
+        {
+            ToolStripButton graph = field<ToolStripButton>(box, "btnGraph");
+            Assert.True(graph.Enabled);
+            graph.PerformClick();
+            GraphView view = field<GraphView>(box, "graphView");
+            Assert.True(view.Visible);
+
+            List<string> messages = null;
+            answering<Form>(dialog =>
+            {
+                // The save dialog: a file name typed into its name box, then Save.
+                foreach (Control c in all(dialog))
+                {
+                    ComboBox name = c as ComboBox;
+                    if (name != null && name.DropDownStyle == ComboBoxStyle.DropDown) name.Text = dir.file("graph.png");
+                }
+                foreach (Control c in all(dialog))
+                {
+                    if (c is Button && c.Text == "Save") ((Button)c).PerformClick();
+                }
+            }, () => messages = answeringYes(() => field<Button>(view, "btnSaveGraphImage").PerformClick()),
+                f => f.Visible && all(f).Any(c => c is Button && c.Text == "Save"));
+
+            Assert.Equal(new[] { "グラフイメージを保存しました。" }, messages.ToArray());
+            string saved = Assert.Single(Directory.GetFiles(dir.Path, "graph*"));
+            using (System.Drawing.Image image = System.Drawing.Image.FromFile(saved))
+            {
+                Assert.True(image.Width > 0);
+            }
+        }
+
+        private static IEnumerable<Control> all(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in all(c)) yield return child;
+            }
         }
     }
 }
