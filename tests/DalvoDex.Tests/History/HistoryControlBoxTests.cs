@@ -117,6 +117,9 @@ namespace DalvoDex.Tests.History
                 box.closeControl();
                 pumpUntil(() => box.IsDisposed);
             }
+            // The comment list only hides when closed, and would stay among the open forms of the
+            // process (the box's own process ends instead).
+            if (box.commentListBox != null) box.commentListBox.Dispose();
             mainWorker.doEnd();
             main.Dispose();
             dir.Dispose();

@@ -11,6 +11,7 @@ using DalvoDex.overlay;
 using DalvoDex.overlay.core;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.message;
+using DalvoDex.overlay.utils;
 using Quarivex.lib.lib2ch;
 using Xunit;
 
@@ -46,6 +47,7 @@ namespace DalvoDex.Tests.Main
             realiveInfo.liveMedia.thread = "実況スレ";
             realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
             realiveInfo.appInfo.AppPath = appPath;
+            realiveInfo.appInfo.Args = "linked";
             realiveList.makeId(realiveInfo);
             RealiveHistory history = new RealiveHistory(historyList, realiveInfo, historyList.optionInfo);
             history.startDate = new DateTime(2026, 12, 14, 20, 0, 0);
@@ -99,6 +101,37 @@ namespace DalvoDex.Tests.Main
             }
         }
 
+        /// <summary>
+        /// Answers the message boxes that come up while action runs with their first button (Yes
+        /// or OK), and returns their texts.
+        /// </summary>
+        private static List<string> answeringYes(Action action)
+        {
+            List<string> messages = new List<string>();
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null) continue;
+                    messages.Add((string)text.GetValue(f));
+                    ((Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))[0].PerformClick();
+                    return;
+                }
+            };
+            answer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                answer.Stop();
+            }
+            return messages;
+        }
+
         [Fact]
         public void a_history_without_a_linked_application_is_refused_with_its_message()
         {
@@ -111,28 +144,14 @@ namespace DalvoDex.Tests.Main
                 RealiveHistory history = recordedHistory(dir, realiveList, historyList, null);
                 MainForm main = new MainForm(historyList.optionInfo, iniFileInfo, realiveList, historyList, new CommandLineInfo());
                 main.Show();
-                // The user answers Yes to the confirmation and OK to what follows.
-                List<string> messages = new List<string>();
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-                answer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (text == null) continue;
-                        messages.Add((string)text.GetValue(f));
-                        ((Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))[0].PerformClick();
-                        return;
-                    }
-                };
-                answer.Start();
+                List<string> messages;
                 try
                 {
-                    history.menuItem.PerformClick();
+                    // The user answers Yes to the confirmation and OK to what follows.
+                    messages = answeringYes(() => history.menuItem.PerformClick());
                 }
                 finally
                 {
-                    answer.Stop();
                     main.Close();
                 }
                 Assert.Equal(new[] { "録画実況の実況を再生しますか？", "連携アプリケーションの設定を行なってください。" }, messages.ToArray());
@@ -218,6 +237,59 @@ namespace DalvoDex.Tests.Main
                 Assert.Equal(RealiveRunStatus.Ended, procInfo.runStatus);
                 Assert.Empty(main.realiveProcessList.processList);
                 Assert.Equal("abc", Assert.Single(boxCopy(history).ngList).text);
+            }
+        }
+
+        /// <summary>
+        /// The whole replay across processes: the menu starts bin's history box under mono, the
+        /// box takes the history in the handshake and loads it, and its end report (sent when the
+        /// main program ends it, as allEnd does) is answered so the box exits.
+        /// </summary>
+        [Fact]
+        public void the_history_menu_starts_the_box_process_which_loads_the_history_and_ends_through_the_main_program()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                // The program's folder: the built programs beside the data files.
+                string bin = Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
+                foreach (string file in Directory.GetFiles(bin))
+                {
+                    if (!Path.GetFileName(file).StartsWith("DalvoDex.Tests")) File.Copy(file, dir.file(Path.GetFileName(file)));
+                }
+                RealiveList realiveList;
+                RealiveHistoryList2 historyList;
+                IniFileInfo iniFileInfo;
+                prepare(dir, out realiveList, out historyList, out iniFileInfo);
+                RealiveHistory history = recordedHistory(dir, realiveList, historyList, "/usr/bin/xmessage");
+                MainForm main = new MainForm(historyList.optionInfo, iniFileInfo, realiveList, historyList, new CommandLineInfo());
+                main.Show();
+                RealiveProcessInfo procInfo = null;
+                try
+                {
+                    answeringYes(() => history.menuItem.PerformClick());
+                    procInfo = main.realiveProcessList.getRealiveProcessInfo(history);
+                    Assert.True(history.isPlaying);
+                    pumpUntil(() => WinApiUtil.FindWindowEx(IntPtr.Zero, IntPtr.Zero, null, "実況履歴コントロールボックス【実況名：録画実況】") != IntPtr.Zero);
+                    Assert.Equal(RealiveRunStatus.Requested, procInfo.runStatus);
+                    // The box loads the file behind its modal OpenForm.
+                    DateTime loaded = DateTime.Now.AddSeconds(3);
+                    pumpUntil(() => DateTime.Now > loaded);
+
+                    RealiveEndMessage end = new RealiveEndMessage();
+                    end.realiveHistory = history;
+                    new Thread(() => end.sendTcp(procInfo.tcpPort)).Start();
+                    pumpUntil(() => !history.isPlaying && procInfo.process.HasExited);
+
+                    Assert.False(history.isPlaying);
+                    Assert.True(procInfo.process.HasExited);
+                    Assert.Empty(main.realiveProcessList.processList);
+                }
+                finally
+                {
+                    if (procInfo != null && !procInfo.process.HasExited) procInfo.process.Kill();
+                    if (history.realiveInfo.appInfo.lockOnInfo != null) history.realiveInfo.appInfo.lockOnInfo.LockOnProcess.Kill();
+                    main.Close();
+                }
             }
         }
     }
