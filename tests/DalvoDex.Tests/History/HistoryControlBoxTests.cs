@@ -200,8 +200,12 @@ namespace DalvoDex.Tests.History
 
             click("btnLivePause");
             int paused = box.currentPosition;
-            pumpFor(1500);
+            pumpFor(3000);
             Assert.Equal(paused, box.currentPosition);
+            // Play resumes where it paused: the paused time is not replayed.
+            click("btnPlay");
+            pumpFor(1500);
+            Assert.InRange(box.currentPosition, paused, paused + 2);
 
             TrackBar trackBar = field<TrackBar>(box, "playTrackBar");
             trackBar.Value = 40;
