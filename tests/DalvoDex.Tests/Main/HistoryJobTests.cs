@@ -5,98 +5,17 @@ using System.Reflection;
 using System.Windows.Forms;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
-using Quarivex.lib.lib2ch;
 using Xunit;
 
 namespace DalvoDex.Tests.Main
 {
     /// <summary>
     /// The template, history management and history package jobs of the main program, driven
-    /// through its menus and dialogs.
+    /// through its menus and dialogs with UiDriver playing the user.
     /// </summary>
     [Collection("startup")]
     public class HistoryJobTests
     {
-        /// <summary>
-        /// Plays the user's part in the modal windows: a timer hands the newest visible window to
-        /// the next step, which runs through BeginInvoke so that it may open windows of its own.
-        /// </summary>
-        private class User : IDisposable
-        {
-            public List<string> messages = new List<string>();
-            private Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
-            private Timer timer = new Timer();
-
-            public User()
-            {
-                timer.Interval = 100;
-                timer.Tick += (s, e) => tick();
-                timer.Start();
-            }
-
-            public User then<T>(Action<T> action) where T : Form
-            {
-                steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => action((T)f)));
-                return this;
-            }
-
-            /// <summary>A message box: its text is kept and it is answered.</summary>
-            public User answer(DialogResult result)
-            {
-                steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f => {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    messages.Add(text == null ? "" : (string)text.GetValue(f));
-                    f.DialogResult = result;
-                }));
-                return this;
-            }
-
-            public bool done { get { return steps.Count == 0; } }
-
-            /// <summary>
-            /// An unexpected message box is kept and closed, so that the test fails instead of
-            /// hanging.
-            /// </summary>
-            private void tick()
-            {
-                Form top = null;
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Visible && !form.IsDisposed) top = form;
-                }
-                if (top != null && top.GetType().Name == "MessageBoxForm" && (steps.Count == 0 || !steps.Peek().Key(top)))
-                {
-                    FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    messages.Add("unexpected: " + (text == null ? "" : (string)text.GetValue(top)));
-                    top.DialogResult = DialogResult.OK;
-                    return;
-                }
-                if (steps.Count == 0) return;
-                if (top != null && steps.Peek().Key(top))
-                {
-                    Action<Form> action = steps.Dequeue().Value;
-                    top.BeginInvoke(action, top);
-                }
-            }
-
-            public void Dispose()
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-        }
-
-        private static T get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static void click(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>A finished Twitter session, recorded as the program records one.</summary>
         private static RealiveHistory record(RealiveHistoryList2 historyList, OptionInfo option, string name)
         {
@@ -178,25 +97,25 @@ namespace DalvoDex.Tests.Main
         public void a_new_template_is_saved_gets_a_menu_item_and_is_edited_and_deleted_from_it()
         {
             using (TestDir dir = new TestDir())
-            using (User user = new User())
+            using (UiDriver user = new UiDriver())
             {
                 MainForm main = start(dir);
-                ToolStripMenuItem mnuTemplate = get<ToolStripMenuItem>(main, "mnuTemplate");
+                ToolStripMenuItem mnuTemplate = UiDriver.get<ToolStripMenuItem>(main, "mnuTemplate");
                 int before = mnuTemplate.DropDownItems.Count;
                 user.then<TemplateDlg>(dlg => {
-                    get<TextBox>(dlg, "txtTemplateName").Text = "テレビ";
-                    get<TextBox>(dlg, "txtAppPath").Text = "/usr/bin/xterm";
-                    get<Button>(dlg, "btnOk").PerformClick();
+                    UiDriver.get<TextBox>(dlg, "txtTemplateName").Text = "テレビ";
+                    UiDriver.get<TextBox>(dlg, "txtAppPath").Text = "/usr/bin/xterm";
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
                 });
-                click(main, "mnuNewTemplate_Click");
+                UiDriver.click(main, "mnuNewTemplate_Click");
                 Assert.Equal(before + 1, mnuTemplate.DropDownItems.Count);
                 ToolStripItem item = mnuTemplate.DropDownItems[before];
                 Assert.Equal("テレビ", item.Text);
                 Assert.Contains("テレビ", File.ReadAllText(dir.file("overlay_template.xml")));
 
                 user.then<TemplateDlg>(dlg => {
-                    get<TextBox>(dlg, "txtTemplateName").Text = "映画";
-                    get<Button>(dlg, "btnOk").PerformClick();
+                    UiDriver.get<TextBox>(dlg, "txtTemplateName").Text = "映画";
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
                 });
                 item.PerformClick();
                 Assert.Equal("映画", item.Text);
@@ -204,7 +123,7 @@ namespace DalvoDex.Tests.Main
                 Assert.Contains("name=\"映画\"", file);
                 Assert.Contains("filename=\"/usr/bin/xterm\"", file);
 
-                user.then<TemplateDlg>(dlg => get<Button>(dlg, "btnDelete").PerformClick())
+                user.then<TemplateDlg>(dlg => UiDriver.get<Button>(dlg, "btnDelete").PerformClick())
                     .answer(DialogResult.Yes).answer(DialogResult.OK);
                 item.PerformClick();
                 Assert.True(user.done);
@@ -218,27 +137,27 @@ namespace DalvoDex.Tests.Main
         public void history_management_saves_new_renamed_reordered_and_deleted_categories()
         {
             using (TestDir dir = new TestDir())
-            using (User user = new User())
+            using (UiDriver user = new UiDriver())
             {
                 MainForm main = start(dir);
                 user.then<EditHistoryList>(list => {
-                    TreeView tree = get<TreeView>(list, "treeViewCategory");
+                    TreeView tree = UiDriver.get<TreeView>(list, "treeViewCategory");
                     TreeNode root = tree.Nodes[0];
                     select(tree, root);
-                    click(list, "NewFolderMenuItem_Click");
+                    UiDriver.click(list, "NewFolderMenuItem_Click");
                     select(tree, root);
-                    click(list, "NewFolderMenuItem_Click");
+                    UiDriver.click(list, "NewFolderMenuItem_Click");
                     TreeNode second = root.Nodes[1];
                     MethodInfo rename = list.GetType().GetMethod("treeViewCategory_AfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
                     rename.Invoke(list, new object[] { tree, new NodeLabelEditEventArgs(second, "ドラマ") });
                     second.Text = "ドラマ";
                     select(tree, second);
-                    click(list, "upFolderMenuItem_Click");
+                    UiDriver.click(list, "upFolderMenuItem_Click");
                     select(tree, find(root.Nodes, "新しいカテゴリ1"));
-                    click(list, "DeleteFolderMenuItem_Click");
+                    UiDriver.click(list, "DeleteFolderMenuItem_Click");
                 }).answer(DialogResult.Yes).answer(DialogResult.OK)
                   .then<EditHistoryList>(list => list.Close());
-                click(main, "mnuEditHistory_Click");
+                UiDriver.click(main, "mnuEditHistory_Click");
                 Assert.True(user.done);
 
                 RealiveHistoryList2 saved = loadHistoryList();
@@ -252,30 +171,30 @@ namespace DalvoDex.Tests.Main
         public void history_management_copies_cuts_pastes_and_reorders_histories()
         {
             using (TestDir dir = new TestDir())
-            using (User user = new User())
+            using (UiDriver user = new UiDriver())
             {
                 MainForm main = start(dir, "朝の実況", "夜の実況");
                 user.then<EditHistoryList>(list => {
-                    TreeView tree = get<TreeView>(list, "treeViewCategory");
-                    TreeView items = get<TreeView>(list, "treeViewHistory");
+                    TreeView tree = UiDriver.get<TreeView>(list, "treeViewCategory");
+                    TreeView items = UiDriver.get<TreeView>(list, "treeViewHistory");
                     TreeNode root = tree.Nodes[0];
                     select(tree, root);
-                    click(list, "NewFolderMenuItem_Click");
+                    UiDriver.click(list, "NewFolderMenuItem_Click");
                     TreeNode categoryNode = root.Nodes[0];
                     select(items, find(items.Nodes, "朝の実況"));
-                    click(list, "ItemCopyMenuItem_Click");
+                    UiDriver.click(list, "ItemCopyMenuItem_Click");
                     select(tree, categoryNode);
-                    click(list, "ItemPasteMenuItem_Click");
+                    UiDriver.click(list, "ItemPasteMenuItem_Click");
                     select(tree, root);
                     select(items, find(items.Nodes, "夜の実況"));
-                    click(list, "ItemCutMenuItem_Click");
+                    UiDriver.click(list, "ItemCutMenuItem_Click");
                     select(tree, categoryNode);
-                    click(list, "ItemPasteMenuItem_Click");
+                    UiDriver.click(list, "ItemPasteMenuItem_Click");
                     select(items, find(items.Nodes, "夜の実況"));
-                    click(list, "UpItemMenuItem_Click");
+                    UiDriver.click(list, "UpItemMenuItem_Click");
                     list.Close();
                 });
-                click(main, "mnuEditHistory_Click");
+                UiDriver.click(main, "mnuEditHistory_Click");
                 Assert.True(user.done);
 
                 RealiveHistoryList2 saved = loadHistoryList();
@@ -301,31 +220,31 @@ namespace DalvoDex.Tests.Main
         public void editing_a_history_saves_an_NG_entry_added_through_NGBox()
         {
             using (TestDir dir = new TestDir())
-            using (User user = new User())
+            using (UiDriver user = new UiDriver())
             {
                 MainForm main = start(dir, "夜の実況");
                 user.then<EditHistoryList>(list => {
-                    TreeView items = get<TreeView>(list, "treeViewHistory");
+                    TreeView items = UiDriver.get<TreeView>(list, "treeViewHistory");
                     select(items, items.Nodes[0]);
-                    click(list, "ItemEditMenuItem_Click");
+                    UiDriver.click(list, "ItemEditMenuItem_Click");
                     list.Close();
                 }).then<EditHistoryDlg>(dlg => {
-                    get<TextBox>(dlg, "txtRealiveName").Text = "夜の実況(編集)";
-                    click(dlg, "btnNGAdd_Click");
+                    UiDriver.get<TextBox>(dlg, "txtRealiveName").Text = "夜の実況(編集)";
+                    UiDriver.click(dlg, "btnNGAdd_Click");
                 }).then<NGBox>(box => {
-                    get<ComboBox>(box, "cmbNGType").SelectedIndex = 1;
-                    get<TextBox>(box, "txtNGText").Text = "ネタバレ.*";
-                    get<CheckBox>(box, "chkRegExp").Checked = true;
-                    get<Button>(box, "btnOk").PerformClick();
+                    UiDriver.get<ComboBox>(box, "cmbNGType").SelectedIndex = 1;
+                    UiDriver.get<TextBox>(box, "txtNGText").Text = "ネタバレ.*";
+                    UiDriver.get<CheckBox>(box, "chkRegExp").Checked = true;
+                    UiDriver.get<Button>(box, "btnOk").PerformClick();
                 }).then<EditHistoryDlg>(dlg => {
                     foreach (string font in new string[] { "cmbSmallFont", "cmbNormalFont", "cmbLargeFont" })
                     {
-                        ComboBox combo = get<ComboBox>(dlg, font);
+                        ComboBox combo = UiDriver.get<ComboBox>(dlg, font);
                         if (combo.SelectedIndex == -1) combo.SelectedIndex = 0;
                     }
-                    get<Button>(dlg, "btnOk").PerformClick();
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
                 });
-                click(main, "mnuEditHistory_Click");
+                UiDriver.click(main, "mnuEditHistory_Click");
                 Assert.True(user.done);
 
                 RealiveHistory saved = loadHistoryList().historyList[0];
@@ -343,23 +262,23 @@ namespace DalvoDex.Tests.Main
         public void properties_show_the_history()
         {
             using (TestDir dir = new TestDir())
-            using (User user = new User())
+            using (UiDriver user = new UiDriver())
             {
                 MainForm main = start(dir, "夜の実況");
                 List<string> shown = new List<string>();
                 user.then<EditHistoryList>(list => {
-                    TreeView items = get<TreeView>(list, "treeViewHistory");
+                    TreeView items = UiDriver.get<TreeView>(list, "treeViewHistory");
                     select(items, items.Nodes[0]);
-                    click(list, "mnuProperty_Click");
+                    UiDriver.click(list, "mnuProperty_Click");
                     list.Close();
                 }).then<RealivePropertyForm>(form => {
-                    foreach (ListViewItem item in get<ListView>(form, "lstProperty").Items)
+                    foreach (ListViewItem item in UiDriver.get<ListView>(form, "lstProperty").Items)
                     {
                         shown.Add(item.Text + "=" + item.SubItems[1].Text);
                     }
                     form.Close();
                 });
-                click(main, "mnuEditHistory_Click");
+                UiDriver.click(main, "mnuEditHistory_Click");
                 Assert.True(user.done);
                 Assert.Contains("実況名=夜の実況", shown);
                 Assert.Contains("ハッシュタグ=#yoru", shown);
@@ -372,29 +291,29 @@ namespace DalvoDex.Tests.Main
         public void a_created_package_loads_back_as_a_new_history()
         {
             using (TestDir dir = new TestDir())
-            using (User user = new User())
+            using (UiDriver user = new UiDriver())
             {
                 MainForm main = start(dir, "夜の実況");
                 string package = dir.file("yoru.rpk");
                 user.then<EditHistoryList>(list => {
-                    TreeView items = get<TreeView>(list, "treeViewHistory");
+                    TreeView items = UiDriver.get<TreeView>(list, "treeViewHistory");
                     select(items, items.Nodes[0]);
-                    click(list, "ItemMenuCreatePackage_Click");
+                    UiDriver.click(list, "ItemMenuCreatePackage_Click");
                     list.Close();
                 }).then<RealivePackageDlg>(dlg => {
-                    get<TextBox>(dlg, "txtFileName").Text = package;
-                    get<Button>(dlg, "btnOk").PerformClick();
+                    UiDriver.get<TextBox>(dlg, "txtFileName").Text = package;
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
                 }).answer(DialogResult.OK);
-                click(main, "mnuEditHistory_Click");
+                UiDriver.click(main, "mnuEditHistory_Click");
                 Assert.True(user.done);
                 Assert.Equal("実況履歴パッケージを作成しました。", user.messages[0]);
                 Assert.True(File.Exists(package));
 
                 user.then<LoadPackageDlg>(dlg => {
-                    Assert.Equal("夜の実況", get<TextBox>(dlg, "txtRealiveName").Text);
-                    get<TextBox>(dlg, "txtRealiveName").Text = "夜の実況(再)";
-                    get<TextBox>(dlg, "txtAppPath").Text = "/usr/bin/xterm";
-                    get<Button>(dlg, "btnOk").PerformClick();
+                    Assert.Equal("夜の実況", UiDriver.get<TextBox>(dlg, "txtRealiveName").Text);
+                    UiDriver.get<TextBox>(dlg, "txtRealiveName").Text = "夜の実況(再)";
+                    UiDriver.get<TextBox>(dlg, "txtAppPath").Text = "/usr/bin/xterm";
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
                 }).answer(DialogResult.OK);
                 main.loadPackageFile(package);
                 Assert.True(user.done);
