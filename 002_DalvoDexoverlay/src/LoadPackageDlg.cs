@@ -93,7 +93,6 @@ namespace DalvoDex.overlay
 					btnViewOverlay_Click(sender, e);
 				}
 				MessageDlgUtil.ShowErrorMessage(this, message, this.Text);
-				this.DialogResult = DialogResult.None;
 				return;
 			}
 			realiveHistory.realiveInfo.RealiveName = txtRealiveName.Text;

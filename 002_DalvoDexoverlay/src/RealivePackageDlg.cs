@@ -42,7 +42,6 @@ namespace DalvoDex.overlay
 			if (txtFileName.Text.Trim().Length == 0)
 			{
 				MessageDlgUtil.ShowErrorMessage(this, "実況履歴パッケージのファイル名が設定されていません。", Text);
-				DialogResult = DialogResult.None;
 				return;
 			}
 			RecordPackageInfo info = new RecordPackageInfo();
@@ -50,6 +49,7 @@ namespace DalvoDex.overlay
 			info.isCategory = chkCategory.Checked;
 			info.isNGList = chkNGList.Checked;
 			recordPackageInfo = info;
+			DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -87,7 +87,6 @@ namespace DalvoDex.overlay
 					btnViewOverlay_Click(sender, e);
 				}
 				MessageDlgUtil.ShowErrorMessage(this, message, this.Text);
-				this.DialogResult = DialogResult.None;
 				return;
 			}
 			templateInfo.name = txtTemplateName.Text.Trim();

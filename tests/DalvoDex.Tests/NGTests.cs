@@ -106,6 +106,17 @@ namespace DalvoDex.Tests
             Assert.Equal(DialogResult.OK, pressOk(sameEntry, "ネタバレ", false, out errorShown));
             Assert.Equal(DialogResult.None, pressOk(clash, "ネタバレ2", false, out errorShown));
             Assert.True(errorShown);
+
+            // During a session the ids put out by the penalty filter after the dialog opened
+            // (beyond openNgCount) are not in the list, but still count.
+            RealiveHistory history = new RealiveHistory(new RealiveHistoryList(new OptionInfo()), new RealiveInfo(), new OptionInfo());
+            NGInfo penaltyOut = ng(NGInfoType.id, "Spam01", false);
+            penaltyOut.isPenultyOut = true;
+            history.ngList.Add(penaltyOut);
+            NGBox during = new NGBox(history, new ListView(), 0);
+            ((ComboBox)during.Controls.Find("cmbNGType", true)[0]).SelectedIndex = 0;
+            Assert.Equal(DialogResult.None, pressOk(during, "Spam01", false, out errorShown));
+            Assert.True(errorShown);
         }
     }
 }

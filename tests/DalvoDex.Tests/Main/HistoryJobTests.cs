@@ -114,6 +114,16 @@ namespace DalvoDex.Tests.Main
                 Assert.Contains("テレビ", File.ReadAllText(dir.file("overlay_template.xml")));
 
                 user.then<TemplateDlg>(dlg => {
+                    UiDriver.get<TextBox>(dlg, "txtTemplateName").Text = "テレビ";
+                    UiDriver.get<TextBox>(dlg, "txtAppPath").Text = "/usr/bin/xclock";
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
+                }).answer(DialogResult.OK).then<TemplateDlg>(dlg => UiDriver.get<Button>(dlg, "btnCancel").PerformClick());
+                UiDriver.click(main, "mnuNewTemplate_Click");
+                Assert.True(user.done);
+                Assert.Equal("同じ名前のテンプレートが既に存在します。", user.messages[0]);
+                Assert.Equal(before + 1, mnuTemplate.DropDownItems.Count);
+
+                user.then<TemplateDlg>(dlg => {
                     UiDriver.get<TextBox>(dlg, "txtTemplateName").Text = "映画";
                     UiDriver.get<Button>(dlg, "btnOk").PerformClick();
                 });

@@ -77,13 +77,13 @@ namespace DalvoDex.overlay
 
         /// <summary>
         /// OKボタン押下イベント
+        /// OKは全てのチェックを通った時だけ設定するので、チェックに失敗した時はダイアログが開いたままになります。
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
             if (txtNGText.Text.Length == 0)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "NGにする文字列を入力してください。", Text);
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -96,7 +96,6 @@ namespace DalvoDex.overlay
                 catch (ArgumentException)
                 {
                     MessageDlgUtil.ShowErrorMessage(this, "正規表現が正しくありません。", Text);
-                    DialogResult = DialogResult.None;
                     return;
                 }
             }
@@ -109,11 +108,11 @@ namespace DalvoDex.overlay
             if (NGUtils.isNGSet(info, getOtherNGList()))
             {
                 MessageDlgUtil.ShowErrorMessage(this, "既に登録されているNG情報です。", Text);
-                DialogResult = DialogResult.None;
                 return;
             }
 
             ngInfo = info;
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
