@@ -177,8 +177,8 @@ namespace DalvoDex.overlay
 		}
 
 		/// <summary>
-		/// btnOk carries DialogResult.OK, so the form would close on click. Resetting it to None on
-		/// a validation failure keeps the dialog open.
+		/// OK is set only at the end of this handler, so the dialog stays open after a failed
+		/// check.
 		/// </summary>
 		private void BtnOkClick(object sender, EventArgs e) {
 			String message = validate();
@@ -690,7 +690,6 @@ namespace DalvoDex.overlay
 			// 
 			// btnOk
 			// 
-			this.btnOk.DialogResult = DialogResult.OK;
 			this.btnOk.Location = new Point(102, 559);
 			this.btnOk.Name = "btnOk";
 			this.btnOk.Size = new Size(109, 28);

@@ -239,6 +239,9 @@ namespace DalvoDex.Tests.Main
                     UiDriver.click(list, "ItemEditMenuItem_Click");
                     list.Close();
                 }).then<EditHistoryDlg>(dlg => {
+                    UiDriver.get<TextBox>(dlg, "txtRealiveName").Text = "";
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
+                }).answer(DialogResult.OK).then<EditHistoryDlg>(dlg => {
                     UiDriver.get<TextBox>(dlg, "txtRealiveName").Text = "夜の実況(編集)";
                     UiDriver.click(dlg, "btnNGAdd_Click");
                 }).then<NGBox>(box => {
@@ -256,6 +259,7 @@ namespace DalvoDex.Tests.Main
                 });
                 UiDriver.click(main, "mnuEditHistory_Click");
                 Assert.True(user.done);
+                Assert.Equal(new[] { "実況名が設定されていません。" }, user.messages);
 
                 RealiveHistory saved = loadHistoryList().historyList[0];
                 saved.loadFromFile();
