@@ -92,10 +92,9 @@ namespace DalvoDex.overlay
 
                     item.SubItems.Add(realiveInfo.startDate.ToString("yyyy-MM-dd HH:mm"));
                     item.SubItems.Add(realiveInfo.endDate.ToString("yyyy-MM-dd HH:mm"));
-                    // Rows created by the logged-in account are highlighted. This reads
-                    // api.accountInfo without a null check, whereas the context menu handler
-                    // checks it before comparing accounts.
-                    if (realiveInfo.createUser.accountId.Equals(api.accountInfo.accountId))
+                    // Rows created by the logged-in account are highlighted; with nobody logged
+                    // in, none is.
+                    if (api.accountInfo != null && realiveInfo.createUser.accountId.Equals(api.accountInfo.accountId))
                     {
                         item.BackColor = Color.Cyan;
                     }
