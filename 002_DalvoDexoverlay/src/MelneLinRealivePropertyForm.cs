@@ -51,7 +51,7 @@ namespace DalvoDex.overlay
                     addItem("URL", media.realiveUrl);
                     break;
             }
-            addItem("タグ", realiveInfo.tagList == null ? "" : string.Join(" ", realiveInfo.tagList));
+            addItem("タグ", realiveInfo.tagInfoList == null ? "" : string.Join(" ", realiveInfo.tagInfoList.ConvertAll(t => t.tag.tagName)));
             addItem("作成者", realiveInfo.createUser == null ? "" : realiveInfo.createUser.userName);
         }
 

@@ -21,8 +21,13 @@ namespace DalvoDex.Tests.Main
         [Fact]
         public void search_lists_the_found_sessions_and_copy_as_new_makes_a_local_one()
         {
+            string tags = null;
             using (TestDir dir = new TestDir())
-            using (MainStart run = new MainStart(form => { }))
+            using (MainStart run = new MainStart(form =>
+            {
+                tags = MainStart.get<ListView>(form, "lstProperty").Items.Cast<ListViewItem>().First(i => i.Text == "タグ").SubItems[1].Text;
+                form.Close();
+            }))
             {
                 Startup.setPath(dir.Path);
                 new OptionInfo().saveToFile();
@@ -36,11 +41,15 @@ namespace DalvoDex.Tests.Main
                 ListView found = MainStart.get<ListView>(search, "lstSearchresult");
                 string[] names = found.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
                 found.Items[0].Selected = true;
+                MainStart.get<ToolStripMenuItem>(search, "mnuRealiveDefine").PerformClick();
+                // The menu offers a copy only of a session that starts after the countdown; the
+                // seed has none, so the item is clicked without opening the menu.
                 MainStart.get<ToolStripMenuItem>(search, "mnuNewCopyRealive").PerformClick();
                 search.Close();
                 main.Close();
 
                 Assert.Equal(new[] { "年末特番を実況", "サッカー実況" }, names);
+                Assert.Equal("特番 NHK", tags);
                 Assert.Equal(new[] { "実況を作成しました。" }, run.messages);
                 RealiveList saved = new RealiveList();
                 saved.LoadFromFile();
