@@ -130,8 +130,9 @@ namespace DalvoDex.overlay
             // A missing shareCodeAnalyze falls back to the trial date. The warning dialog appears
             // only during the first day after the trial ends, while the status text appears at
             // every start. Six hours after expiry the difference is -0.25 days, so both show.
-            // Three days after, only the status text shows.
-            if (optionInfo.shareCodeAnalyze == null)
+            // Three days after, only the status text shows. A first start left with Cancel has
+            // no trial yet, so nothing has ended.
+            if (optionInfo.shareCodeAnalyze == null && optionInfo.trialCode != null)
 			{
                 TimeSpan diffSpan = optionInfo.trialDate - DateTime.Now;
 				if (diffSpan.TotalMilliseconds < 0)

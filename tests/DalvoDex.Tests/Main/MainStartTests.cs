@@ -138,6 +138,23 @@ namespace DalvoDex.Tests.Main
         }
 
         [Fact]
+        public void a_first_start_left_with_cancel_saves_nothing_and_tells_of_no_ended_trial()
+        {
+            using (TestDir dir = new TestDir())
+            using (MainStart run = new MainStart(form => form.Close()))
+            {
+                Startup.setPath(dir.Path);
+                MainForm main = run.start();
+                string status = MainStart.get<ToolStripStatusLabel>(main, "lblStatus").Text;
+                main.Close();
+
+                Assert.IsType<OptionDlg>(Assert.Single(run.dialogs));
+                Assert.False(File.Exists(dir.file("overlayoption.xml")));
+                Assert.Equal("", status);
+            }
+        }
+
+        [Fact]
         public void a_setting_changed_in_tools_settings_is_shown_again_at_the_next_start()
         {
             using (TestDir dir = new TestDir())
