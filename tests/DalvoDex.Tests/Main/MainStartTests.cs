@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -14,107 +13,9 @@ using Xunit;
 namespace DalvoDex.Tests.Main
 {
     /// <summary>
-    /// Runs the main program as Program.Main does after its single-instance check: Program.StartUp
-    /// reads the data folder, the command line is analysed, MainForm is shown. A timer plays the
-    /// user in the modal windows: each new one goes to answer; a message box has its text kept and
-    /// is closed with OK.
+    /// Start-up and window jobs of the main program, run as Program.Main runs them after its
+    /// single-instance check, with UiDriver playing the user.
     /// </summary>
-    public class MainStart : IDisposable
-    {
-        public List<string> messages = new List<string>();
-        public List<Form> dialogs = new List<Form>();
-        public OptionInfo optionInfo;
-        public IniFileInfo iniFileInfo;
-        public RealiveList realiveList;
-        public RealiveHistoryList2 historyList;
-        private Timer timer = new Timer { Interval = 100 };
-
-        public MainStart(Action<Form> answer)
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (!form.Visible || !form.Modal || dialogs.Contains(form)) continue;
-                    dialogs.Add(form);
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text != null)
-                    {
-                        messages.Add((string)text.GetValue(form));
-                        form.DialogResult = DialogResult.OK;
-                    }
-                    else
-                    {
-                        // After this tick: Mono fires no tick while a handler runs a modal loop.
-                        form.BeginInvoke(new MethodInvoker(() => answer(form)));
-                    }
-                    return;
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>Returns the shown MainForm once its Shown handler has run, or null when StartUp fails.</summary>
-        public MainForm start(params string[] args)
-        {
-            optionInfo = new OptionInfo();
-            iniFileInfo = new IniFileInfo();
-            realiveList = new RealiveList();
-            historyList = new RealiveHistoryList2(optionInfo);
-            MethodInfo startUp = typeof(MainForm).Assembly.GetType("DalvoDex.overlay.Program")
-                .GetMethod("StartUp", BindingFlags.NonPublic | BindingFlags.Static);
-            if (!(bool)startUp.Invoke(null, new object[] { optionInfo, iniFileInfo, realiveList, historyList }))
-            {
-                return null;
-            }
-            CommandLineInfo cmdInfo = CommandLineUtils.analyze(new[] { "DalvoDexoverlay.exe" }.Concat(args).ToArray());
-            MainForm main = new MainForm(optionInfo, iniFileInfo, realiveList, historyList, cmdInfo);
-            bool shown = false;
-            main.Shown += (s, e) => shown = true;
-            main.Show();
-            waitFor(() => shown);
-            return main;
-        }
-
-        public static void waitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        public static T get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        public static ToolStripMenuItem menu(Form form, string top, string item)
-        {
-            ToolStripMenuItem topItem = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == top);
-            return (ToolStripMenuItem)topItem.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == item);
-        }
-
-        /// <summary>The default fonts are not installed here, so OK needs fonts chosen first.</summary>
-        public static void pressOk(OptionDlg dlg, Action<OptionDlg> edit)
-        {
-            foreach (string name in new[] { "cmbSmallFont", "cmbNormalFont", "cmbLargeFont" })
-            {
-                get<ComboBox>(dlg, name).SelectedIndex = 0;
-            }
-            edit(dlg);
-            get<Button>(dlg, "btnOk").PerformClick();
-        }
-
-        public void Dispose()
-        {
-            timer.Stop();
-            timer.Dispose();
-        }
-    }
-
     [Collection("startup")]
     public class MainStartTests
     {
@@ -122,16 +23,17 @@ namespace DalvoDex.Tests.Main
         public void first_start_asks_for_the_settings_then_starts_the_trial_and_opens_the_main_window()
         {
             using (TestDir dir = new TestDir())
-            using (MainStart run = new MainStart(form => MainStart.pressOk((OptionDlg)form, dlg => { })))
+            using (UiDriver ui = new UiDriver())
             {
                 Startup.setPath(dir.Path);
-                MainForm main = run.start();
+                ui.then<OptionDlg>(dlg => pressOk(dlg, 60)).answer(DialogResult.OK);
+                MainForm main = start();
                 string[] menus = main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
                 main.Close();
 
-                Assert.IsType<OptionDlg>(run.dialogs[0]);
+                Assert.True(ui.done);
                 Assert.Equal(new[] { "本ソフトウェアはシェアウェアですが、使用開始から14日間は試用期間としてシェアウェア機能を使用することが可能です。"
-                    + "\n試用期間後も使用したい場合はシェアウェアライセンスを取得してください。" }, run.messages);
+                    + "\n試用期間後も使用したい場合はシェアウェアライセンスを取得してください。" }, ui.messages);
                 Assert.True(File.Exists(dir.file("overlayoption.xml")));
                 Assert.Equal(new[] { "ファイル(&F)", "実況(&R)", "実況履歴(&H)", "テンプレート(&M)", "ツール(&T)", "ヘルプ(&H)" }, menus);
             }
@@ -141,14 +43,15 @@ namespace DalvoDex.Tests.Main
         public void a_first_start_left_with_cancel_saves_nothing_and_tells_of_no_ended_trial()
         {
             using (TestDir dir = new TestDir())
-            using (MainStart run = new MainStart(form => form.Close()))
+            using (UiDriver ui = new UiDriver())
             {
                 Startup.setPath(dir.Path);
-                MainForm main = run.start();
-                string status = MainStart.get<ToolStripStatusLabel>(main, "lblStatus").Text;
+                ui.then<OptionDlg>(dlg => dlg.Close());
+                MainForm main = start();
+                string status = UiDriver.get<ToolStripStatusLabel>(main, "lblStatus").Text;
                 main.Close();
 
-                Assert.IsType<OptionDlg>(Assert.Single(run.dialogs));
+                Assert.True(ui.done);
                 Assert.False(File.Exists(dir.file("overlayoption.xml")));
                 Assert.Equal("", status);
             }
@@ -158,28 +61,23 @@ namespace DalvoDex.Tests.Main
         public void a_setting_changed_in_tools_settings_is_shown_again_at_the_next_start()
         {
             using (TestDir dir = new TestDir())
+            using (UiDriver ui = new UiDriver())
             {
                 Startup.setPath(dir.Path);
                 new OptionInfo().saveToFile();
-                using (MainStart run = new MainStart(form => MainStart.pressOk((OptionDlg)form,
-                    dlg => MainStart.get<NumericUpDown>(dlg, "numCountDown").Value = 120)))
-                {
-                    MainForm main = run.start();
-                    MainStart.menu(main, "ツール(&T)", "設定(&O)").PerformClick();
-                    main.Close();
-                }
+                MainForm main = start();
+                ui.then<OptionDlg>(dlg => pressOk(dlg, 120));
+                menu(main, "ツール(&T)", "設定(&O)").PerformClick();
+                main.Close();
+
+                main = start();
                 decimal shown = 0;
-                using (MainStart run = new MainStart(form =>
-                {
-                    shown = MainStart.get<NumericUpDown>(form, "numCountDown").Value;
-                    form.Close();
-                }))
-                {
-                    MainForm main = run.start();
-                    Assert.Empty(run.dialogs);
-                    MainStart.menu(main, "ツール(&T)", "設定(&O)").PerformClick();
-                    main.Close();
-                }
+                ui.then<OptionDlg>(dlg => { shown = UiDriver.get<NumericUpDown>(dlg, "numCountDown").Value; dlg.Close(); });
+                menu(main, "ツール(&T)", "設定(&O)").PerformClick();
+                main.Close();
+
+                Assert.True(ui.done);
+                Assert.Empty(ui.messages);
                 Assert.Equal(120, shown);
             }
         }
@@ -188,7 +86,7 @@ namespace DalvoDex.Tests.Main
         public void dash_s_starts_the_saved_session_it_names()
         {
             using (TestDir dir = new TestDir())
-            using (MainStart run = new MainStart(form => { }))
+            using (UiDriver ui = new UiDriver())
             {
                 Startup.setPath(dir.Path);
                 new OptionInfo().saveToFile();
@@ -205,12 +103,11 @@ namespace DalvoDex.Tests.Main
                 list.Add(info);
                 list.SaveToFile();
 
-                MainForm main = run.start("-s", info.Id);
-                Assert.Equal(new string[0], run.messages);
+                MainForm main = start("-s", info.Id);
                 main.Close();
 
-                Assert.Empty(run.messages);
-                RealiveHistory history = Assert.Single(run.historyList.historyList);
+                Assert.Empty(ui.messages);
+                RealiveHistory history = Assert.Single(main.historyList.historyList);
                 Assert.Equal(info.Id, history.realiveInfo.Id);
                 RealiveHistoryList2 saved = new RealiveHistoryList2(new OptionInfo());
                 saved.loadFromFile4();
@@ -222,13 +119,14 @@ namespace DalvoDex.Tests.Main
         public void an_unknown_switch_is_shown_as_an_error()
         {
             using (TestDir dir = new TestDir())
-            using (MainStart run = new MainStart(form => { }))
+            using (UiDriver ui = new UiDriver())
             {
                 Startup.setPath(dir.Path);
                 new OptionInfo().saveToFile();
-                MainForm main = run.start("-x");
+                ui.answer(DialogResult.OK);
+                MainForm main = start("-x");
                 main.Close();
-                Assert.Equal(new[] { "不正なコマンドラインです。（引数：-x）" }, run.messages);
+                Assert.Equal(new[] { "不正なコマンドラインです。（引数：-x）" }, ui.messages);
             }
         }
 
@@ -236,22 +134,60 @@ namespace DalvoDex.Tests.Main
         public void closing_the_window_keeps_its_bounds_for_the_next_start()
         {
             using (TestDir dir = new TestDir())
-            using (MainStart run = new MainStart(form => { }))
             {
                 Startup.setPath(dir.Path);
                 new OptionInfo().saveToFile();
-                MainForm main = run.start();
+                MainForm main = start();
                 main.Bounds = new Rectangle(40, 30, 800, 500);
                 main.Close();
 
                 IniFileInfo saved = new IniFileInfo();
                 saved.loadFromFile();
                 Assert.Equal(new[] { 40, 30, 800, 500 }, new[] { saved.left, saved.top, saved.width, saved.height });
-                main = run.start();
+                main = start();
                 Rectangle restored = main.Bounds;
                 main.Close();
                 Assert.Equal(new Rectangle(40, 30, 800, 500), restored);
             }
+        }
+
+        /// <summary>
+        /// Program.Main after its mutex: StartUp reads the data folder, the arguments are analysed
+        /// and MainForm is shown; returns once its Shown handler (the command line) has run.
+        /// </summary>
+        internal static MainForm start(params string[] args)
+        {
+            OptionInfo optionInfo = new OptionInfo();
+            IniFileInfo iniFileInfo = new IniFileInfo();
+            RealiveList realiveList = new RealiveList();
+            RealiveHistoryList2 historyList = new RealiveHistoryList2(optionInfo);
+            MethodInfo startUp = typeof(MainForm).Assembly.GetType("DalvoDex.overlay.Program")
+                .GetMethod("StartUp", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.True((bool)startUp.Invoke(null, new object[] { optionInfo, iniFileInfo, realiveList, historyList }));
+            CommandLineInfo cmdInfo = CommandLineUtils.analyze(new[] { "DalvoDexoverlay.exe" }.Concat(args).ToArray());
+            MainForm main = new MainForm(optionInfo, iniFileInfo, realiveList, historyList, cmdInfo);
+            bool shown = false;
+            main.Shown += (s, e) => shown = true;
+            main.Show();
+            UiDriver.waitFor(() => shown, 15);
+            return main;
+        }
+
+        private static ToolStripMenuItem menu(Form form, string top, string item)
+        {
+            ToolStripMenuItem topItem = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == top);
+            return (ToolStripMenuItem)topItem.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == item);
+        }
+
+        /// <summary>The default fonts are not installed here, so OK needs fonts chosen first.</summary>
+        private static void pressOk(OptionDlg dlg, int countDown)
+        {
+            foreach (string name in new[] { "cmbSmallFont", "cmbNormalFont", "cmbLargeFont" })
+            {
+                UiDriver.get<ComboBox>(dlg, name).SelectedIndex = 0;
+            }
+            UiDriver.get<NumericUpDown>(dlg, "numCountDown").Value = countDown;
+            UiDriver.get<Button>(dlg, "btnOk").PerformClick();
         }
     }
 }
