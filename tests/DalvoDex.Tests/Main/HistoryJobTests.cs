@@ -40,7 +40,7 @@ namespace DalvoDex.Tests.Main
             return history;
         }
 
-        /// <summary>Starts the main window as Program.Main does, on the files in the test folder.</summary>
+        /// <summary>Starts the main window on a test folder holding the given recorded histories.</summary>
         private static MainForm start(TestDir dir, params string[] histories)
         {
             Startup.setPath(dir.Path);
@@ -52,16 +52,7 @@ namespace DalvoDex.Tests.Main
                 record(recorded, saved, name);
             }
             TemplateList.getInstance().templates.Clear();
-
-            RealiveList realiveList = new RealiveList();
-            OptionInfo optionInfo = new OptionInfo();
-            RealiveHistoryList2 historyList = new RealiveHistoryList2(optionInfo);
-            IniFileInfo iniFileInfo = new IniFileInfo();
-            MethodInfo startUp = typeof(MainForm).Assembly.GetType("DalvoDex.overlay.Program").GetMethod("StartUp", BindingFlags.NonPublic | BindingFlags.Static);
-            Assert.True((bool)startUp.Invoke(null, new object[] { optionInfo, iniFileInfo, realiveList, historyList }));
-            MainForm main = new MainForm(optionInfo, iniFileInfo, realiveList, historyList, null);
-            main.Show();
-            return main;
+            return MainStartTests.start();
         }
 
         private static RealiveHistoryList2 loadHistoryList()
