@@ -220,8 +220,7 @@ namespace DalvoDex.overlay
                 MessageDlgUtil.ShowErrorMessage(this,
                 "掲示板を選択してください。",
                 this.Text);
-                // None overrides the OK button's own DialogResult, which keeps the dialog open
-                // until at least one board is checked.
+                // The dialog stays open until at least one board is checked.
                 this.DialogResult = DialogResult.None;
             }
             else
@@ -353,7 +352,6 @@ namespace DalvoDex.overlay
             // 
             // btnOk
             // 
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Enabled = false;
             this.btnOk.Location = new System.Drawing.Point(65, 14);
             this.btnOk.Name = "btnOk";
