@@ -46,7 +46,6 @@ namespace DalvoDex.overlay
             // lstTemplate
             // 
             this.lstTemplate.FormattingEnabled = true;
-            this.lstTemplate.ItemHeight = 12;
             this.lstTemplate.Location = new System.Drawing.Point(14, 32);
             this.lstTemplate.Name = "lstTemplate";
             this.lstTemplate.Size = new System.Drawing.Size(300, 196);
@@ -55,7 +54,6 @@ namespace DalvoDex.overlay
             // 
             // btnOk
             // 
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Location = new System.Drawing.Point(64, 242);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(90, 27);
