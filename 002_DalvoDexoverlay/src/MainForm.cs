@@ -1869,7 +1869,8 @@ namespace DalvoDex.overlay
 			{
 				RealiveProcessInfo otherProc = realiveProcessList.processList[i];
 				ApplicationInfo otApp = otherProc.realiveHistory.realiveInfo.appInfo;
-				if (appInfo.lockOnInfo.LockOnProcess.Id == otApp.lockOnInfo.LockOnProcess.Id)
+				if (otApp.lockOnInfo != null && otApp.lockOnInfo.LockOnProcess != null
+					&& appInfo.lockOnInfo.LockOnProcess.Id == otApp.lockOnInfo.LockOnProcess.Id)
 				{
 					return;
 				}
@@ -1904,7 +1905,8 @@ namespace DalvoDex.overlay
 				RealiveProcessInfo otherProc = this.realiveProcessList.processList[i];
 				if (otherProc == targetProcessInfo) continue;
 				ApplicationInfo otApp = otherProc.realiveHistory.realiveInfo.appInfo;
-				if (appInfo.lockOnInfo.LockOnProcess.Id == otApp.lockOnInfo.LockOnProcess.Id)
+				if (otApp.lockOnInfo != null && otApp.lockOnInfo.LockOnProcess != null
+					&& appInfo.lockOnInfo.LockOnProcess.Id == otApp.lockOnInfo.LockOnProcess.Id)
 				{
 					return;
 				}
