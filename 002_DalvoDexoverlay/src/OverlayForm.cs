@@ -422,7 +422,6 @@ namespace DalvoDex.overlay
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "OverlayForm";
             this.Opacity = 0.5;
-            this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "OverlayForm";
             this.TopMost = true;

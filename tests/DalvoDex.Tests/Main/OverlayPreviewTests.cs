@@ -39,7 +39,9 @@ namespace DalvoDex.Tests.Main
                     appRect = Rectangle.FromLTRB(rect.left, rect.top, rect.right, rect.bottom);
                     // The dialog's mode is 'follow the application': the overlay takes its rectangle.
                     OverlayForm overlay = UiDriver.get<OverlayForm>(dlg, "overlayForm");
-                    shown = overlay.Bounds;
+                    Application.DoEvents();
+                    WinApiUtil.GetWindowRect(overlay.Handle, out rect);
+                    shown = Rectangle.FromLTRB(rect.left, rect.top, rect.right, rect.bottom);
                     // The user drags it 20 right and 10 down; the overlay reports on mouse-up.
                     overlay.Location = new Point(shown.X + 20, shown.Y + 10);
                     dlg.showLockOnInfo();
