@@ -64,8 +64,8 @@ namespace DalvoDex.overlay
 		/// </summary>
 		private void BtnOkClick(object sender, EventArgs e)
 		{
-			// btnOk carries DialogResult.OK, so setting None keeps the dialog open. A saved font
-			// that is not installed here also ends up at -1 and is caught by these checks.
+			// The dialog closes with OK only once these checks pass. A saved font that is not
+			// installed here also ends up at -1 and is caught by them.
 			if (cmbSmallFont.SelectedIndex == -1)
 			{
                 MessageDlgUtil.ShowErrorMessage(this, "小フォントを指定してください。");
@@ -86,6 +86,7 @@ namespace DalvoDex.overlay
                 // Options are written back only when all three fonts are chosen. Cancel writes
                 // nothing.
                 setOptionInfo();
+                DialogResult = DialogResult.OK;
 			}
 		}
 
