@@ -22,10 +22,7 @@ namespace DalvoDex.Tests
             realiveInfo.liveMedia.HashTag = "#test";
             RealiveHistory history = new RealiveHistory(new RealiveHistoryList2(optionInfo), realiveInfo, optionInfo);
 
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Startup.freePort();
 
             using (Form form = new Form())
             {

@@ -17,6 +17,8 @@ using evrolin.shareware;
 using Quarivex.lib.lib2ch;
 using Xunit;
 
+using DalvoDex.Tests.Main;
+
 namespace DalvoDex.Tests.History
 {
     /// <summary>
@@ -36,14 +38,6 @@ namespace DalvoDex.Tests.History
         private readonly HistoryControlBox box;
         private readonly int boxPort;
 
-        private static int freePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         /// <summary>
         /// A one-minute 2ch recording with a post every 2 seconds; ids cycle through id0..id4.
@@ -84,8 +78,8 @@ namespace DalvoDex.Tests.History
         {
             Startup.setPath(dir.Path);
             RealiveHistory history = recordedHistory();
-            int mainPort = freePort();
-            boxPort = freePort();
+            int mainPort = Startup.freePort();
+            boxPort = Startup.freePort();
             IntPtr handle = main.Handle;
             mainWorker = new RealiveMessageWorker(main, mainPort);
             mainWorker.onRealiveStart += m =>
@@ -156,36 +150,6 @@ namespace DalvoDex.Tests.History
             field<ToolStripButton>(box, button).PerformClick();
         }
 
-        /// <summary>
-        /// Answers the message boxes that come up while action runs with their first button (Yes
-        /// or OK), and returns their texts.
-        /// </summary>
-        private static List<string> answeringYes(Action action)
-        {
-            List<string> messages = new List<string>();
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text == null) continue;
-                    messages.Add((string)text.GetValue(f));
-                    field<Button[]>(f, "buttons")[0].PerformClick();
-                    return;
-                }
-            };
-            answer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                answer.Stop();
-            }
-            return messages;
-        }
 
         [Fact]
         public void the_box_loads_the_history_main_hands_over_then_plays_pauses_and_seeks()
@@ -224,14 +188,14 @@ namespace DalvoDex.Tests.History
             pumpUntil(() => rows.Items.Count > 0);
             RealiveComment first = (RealiveComment)rows.Items[rows.Items.Count - 1].Tag;
             rows.Items[rows.Items.Count - 1].Selected = true;
-            List<string> messages = answeringYes(() => field<ToolStripMenuItem>(list, "menuNGId").PerformClick());
+            List<string> messages = UiDriver.answeringYes(() => field<ToolStripMenuItem>(list, "menuNGId").PerformClick());
 
             Assert.Equal(new[] { "「" + first.userId + "」をNGに追加しますか？" }, messages.ToArray());
             List<RealiveComment> sameId = box.historyWorker.allCommentList.FindAll(c => c.userId == first.userId);
             Assert.Equal(6, sameId.Count);
             Assert.All(sameId, c => Assert.True(c.NGFlag));
 
-            messages = answeringYes(() => click("btnPause"));
+            messages = UiDriver.answeringYes(() => click("btnPause"));
             pumpUntil(() => box.IsDisposed);
             Assert.Equal(new[] { "実況を中止しますか？" }, messages.ToArray());
             RealiveEndMessage end = Assert.IsType<RealiveEndMessage>(Assert.Single(received));
@@ -311,7 +275,7 @@ namespace DalvoDex.Tests.History
                 {
                     if (c is Button && c.Text == "Save") ((Button)c).PerformClick();
                 }
-            }, () => messages = answeringYes(() => field<Button>(view, "btnSaveGraphImage").PerformClick()),
+            }, () => messages = UiDriver.answeringYes(() => field<Button>(view, "btnSaveGraphImage").PerformClick()),
                 f => f.Visible && all(f).Any(c => c is Button && c.Text == "Save"));
 
             Assert.Equal(new[] { "グラフイメージを保存しました。" }, messages.ToArray());

@@ -70,10 +70,7 @@ namespace DalvoDex.Tests.Main
         {
             OptionInfo optionInfo = new OptionInfo();
             IniFileInfo iniFileInfo = new IniFileInfo();
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            iniFileInfo.mainTcpPort = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            iniFileInfo.mainTcpPort = Startup.freePort();
             RealiveList realiveList = new RealiveList();
             RealiveHistoryList2 historyList = new RealiveHistoryList2(optionInfo);
             historyList.realiveList = realiveList;

@@ -24,14 +24,6 @@ namespace DalvoDex.Tests.Main
     [Collection("startup")]
     public class HistoryReplayTests
     {
-        private static int freePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         /// <summary>
         /// A recorded 2ch session with one dat file, saved as the recorder leaves it and listed in
@@ -83,8 +75,8 @@ namespace DalvoDex.Tests.Main
             OptionInfo optionInfo = new OptionInfo();
             optionInfo.realive.LiveCommentPath = dir.Path;
             iniFileInfo = new IniFileInfo();
-            iniFileInfo.mainTcpPort = freePort();
-            iniFileInfo.startRealivePort = freePort();
+            iniFileInfo.mainTcpPort = Startup.freePort();
+            iniFileInfo.startRealivePort = Startup.freePort();
             realiveList = new RealiveList();
             historyList = new RealiveHistoryList2(optionInfo);
             historyList.realiveList = realiveList;
@@ -101,36 +93,6 @@ namespace DalvoDex.Tests.Main
             }
         }
 
-        /// <summary>
-        /// Answers the message boxes that come up while action runs with their first button (Yes
-        /// or OK), and returns their texts.
-        /// </summary>
-        private static List<string> answeringYes(Action action)
-        {
-            List<string> messages = new List<string>();
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text == null) continue;
-                    messages.Add((string)text.GetValue(f));
-                    ((Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))[0].PerformClick();
-                    return;
-                }
-            };
-            answer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                answer.Stop();
-            }
-            return messages;
-        }
 
         [Fact]
         public void a_history_without_a_linked_application_is_refused_with_its_message()
@@ -148,7 +110,7 @@ namespace DalvoDex.Tests.Main
                 try
                 {
                     // The user answers Yes to the confirmation and OK to what follows.
-                    messages = answeringYes(() => history.menuItem.PerformClick());
+                    messages = UiDriver.answeringYes(() => history.menuItem.PerformClick());
                 }
                 finally
                 {
@@ -208,7 +170,7 @@ namespace DalvoDex.Tests.Main
                 main.Show();
                 // The box listens on the port the main program gave it.
                 IntPtr handle = box.Handle;
-                int boxPort = freePort();
+                int boxPort = Startup.freePort();
                 RealiveMessageWorker boxWorker = new RealiveMessageWorker(box, boxPort);
                 RealiveEndMessage answer = null;
                 boxWorker.onRealiveEnd += m => answer = m;
@@ -266,7 +228,7 @@ namespace DalvoDex.Tests.Main
                 RealiveProcessInfo procInfo = null;
                 try
                 {
-                    answeringYes(() => history.menuItem.PerformClick());
+                    UiDriver.answeringYes(() => history.menuItem.PerformClick());
                     procInfo = main.realiveProcessList.getRealiveProcessInfo(history);
                     Assert.True(history.isPlaying);
                     pumpUntil(() => WinApiUtil.FindWindowEx(IntPtr.Zero, IntPtr.Zero, null, "実況履歴コントロールボックス【実況名：録画実況】") != IntPtr.Zero);

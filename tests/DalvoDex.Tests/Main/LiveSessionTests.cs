@@ -23,14 +23,6 @@ namespace DalvoDex.Tests.Main
     {
         private const string jupiterBoard = "http://uni.open2ch.net/livejupiter/";
 
-        private static int freePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         internal static MainForm createMainForm(TestDir dir, OptionInfo optionInfo)
         {
@@ -38,8 +30,8 @@ namespace DalvoDex.Tests.Main
             optionInfo.trialDate = DateTime.Now.AddDays(14);
             optionInfo.realive.LiveCommentPath = dir.Path + "\\liveComment";
             IniFileInfo iniFileInfo = new IniFileInfo();
-            iniFileInfo.mainTcpPort = freePort();
-            iniFileInfo.startRealivePort = freePort();
+            iniFileInfo.mainTcpPort = Startup.freePort();
+            iniFileInfo.startRealivePort = Startup.freePort();
             return new MainForm(optionInfo, iniFileInfo, new RealiveList(), new RealiveHistoryList2(optionInfo), new CommandLineInfo());
         }
 

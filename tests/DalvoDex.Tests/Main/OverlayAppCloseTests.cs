@@ -17,14 +17,6 @@ namespace DalvoDex.Tests.Main
     [Collection("standin")]
     public class OverlayAppCloseTests
     {
-        private static int freePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         [Fact]
         public void a_cancelled_preview_closes_its_application_while_a_silent_session_runs()
@@ -37,8 +29,8 @@ namespace DalvoDex.Tests.Main
                 optionInfo.trialDate = DateTime.Now.AddDays(14);
                 optionInfo.realive.LiveCommentPath = dir.Path + "\\liveComment";
                 IniFileInfo iniFileInfo = new IniFileInfo();
-                iniFileInfo.mainTcpPort = freePort();
-                iniFileInfo.startRealivePort = freePort();
+                iniFileInfo.mainTcpPort = Startup.freePort();
+                iniFileInfo.startRealivePort = Startup.freePort();
                 MainForm main = new MainForm(optionInfo, iniFileInfo, new RealiveList(), new RealiveHistoryList2(optionInfo), new CommandLineInfo());
                 // A silent session has no linked application, so its appInfo has no lock-on.
                 RealiveInfo silent = new RealiveInfo();

@@ -55,6 +55,37 @@ namespace DalvoDex.Tests.Main
             return this;
         }
 
+        /// <summary>
+        /// Answers the message boxes that come up while action runs with their first button (Yes
+        /// or OK), and returns their texts.
+        /// </summary>
+        public static List<string> answeringYes(Action action)
+        {
+            List<string> messages = new List<string>();
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null) continue;
+                    messages.Add((string)text.GetValue(f));
+                    ((Button[])f.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))[0].PerformClick();
+                    return;
+                }
+            };
+            answer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                answer.Stop();
+            }
+            return messages;
+        }
+
         /// <summary>Runs the message loop until the condition holds (or the time is up).</summary>
         public static void waitFor(Func<bool> condition, int seconds)
         {

@@ -21,14 +21,6 @@ namespace DalvoDex.Tests.Realive
     [Collection("standin")]
     public class LiveBoxTests
     {
-        private static int freePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
 
         [Fact]
         public void a_twitter_session_box_shows_the_search_result_main_sends_and_posts_what_is_typed()
@@ -47,8 +39,8 @@ namespace DalvoDex.Tests.Realive
                 history.realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
                 history.optionInfo = optionInfo;
                 IniFileInfo iniFileInfo = new IniFileInfo();
-                iniFileInfo.mainTcpPort = freePort();
-                int boxPort = freePort();
+                iniFileInfo.mainTcpPort = Startup.freePort();
+                int boxPort = Startup.freePort();
                 List<PostCommentRequestMessage> posts = new List<PostCommentRequestMessage>();
                 RealiveEndMessage ended = null;
                 IntPtr handle = main.Handle;
