@@ -28,6 +28,11 @@ namespace DalvoDex.Tests
             Assert.Equal("1765680004.dat", RealiveUtils.threadAutoSelect(history, current, list).datFile);
             history.optionInfo.optionOpen2ch.autoThreadSelectMode = AutoThreadSelectMode.oldest;
             Assert.Equal("1765680001.dat", RealiveUtils.threadAutoSelect(history, current, list).datFile);
+
+            // A silent session follows the silent selection mode instead.
+            history.realiveInfo.realiveRunMode = RealiveRunMode.silent;
+            history.optionInfo.optionOpen2ch.silentSelectMode = AutoThreadSelectMode.newest;
+            Assert.Equal("1765680004.dat", RealiveUtils.threadAutoSelect(history, current, list).datFile);
         }
     }
 }

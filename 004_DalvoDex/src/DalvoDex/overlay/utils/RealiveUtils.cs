@@ -324,6 +324,10 @@ namespace DalvoDex.overlay.utils
             ThreadInfo autoInfo = null;
             try
             {
+                // A silent session has nobody to ask, so it follows its own selection mode.
+                Option2ch option2ch = realiveHistory.optionInfo.option2ch(realiveHistory.realiveInfo.liveMedia.boardInfo.boardType);
+                AutoThreadSelectMode selectMode = realiveHistory.realiveInfo.realiveRunMode == RealiveRunMode.silent
+                    ? option2ch.silentSelectMode : option2ch.autoThreadSelectMode;
                 if (threadInfoList.Count == 0) return null;
                 foreach (ThreadListInfo info in threadInfoList)
                 {
@@ -346,7 +350,7 @@ namespace DalvoDex.overlay.utils
                     }
                     // "newest" keeps the larger createDate, "oldest" the smaller one. An unknown
                     // mode keeps the first candidate.
-                    switch (realiveHistory.optionInfo.option2ch(realiveHistory.realiveInfo.liveMedia.boardInfo.boardType).autoThreadSelectMode)
+                    switch (selectMode)
                     {
                         case AutoThreadSelectMode.newest:
                             if (autoListInfo.createDate < info.createDate) autoListInfo = info;
