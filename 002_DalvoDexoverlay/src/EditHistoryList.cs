@@ -757,6 +757,8 @@ namespace DalvoDex.overlay
 							this.historyList.historyList.Remove(targetCategory);
 						}
 					}
+					//バッファーの削除
+					buffer.Terminate = true;
 
 					break;
 			}
@@ -1011,6 +1013,8 @@ namespace DalvoDex.overlay
 							this.historyList.historyList.Remove(historyItem);
 						}
 					}
+					//バッファーの削除
+					buffer.Terminate = true;
 
 					break;
 			}

@@ -1063,10 +1063,10 @@ namespace DalvoDex.overlay
                         switch (realiveHistory.dataType)
                         {
                             case RealiveDataType.category:
-                                this.createHistoryCategoryMenu(realiveHistory);
+                                this.createHistoryCategoryMenu(parent.menuItem, realiveHistory);
                                 break;
                             case RealiveDataType.realive:
-                                this.createHistoryMenu(realiveHistory);
+                                this.createHistoryMenu(parent.menuItem, realiveHistory);
                                 break;
                         }
                     }
@@ -1783,7 +1783,7 @@ namespace DalvoDex.overlay
                 }
                 if (commandLine.startHistoryId != null)
                 {
-                    RealiveHistory h = historyList[commandLine.startHistoryId];
+                    RealiveHistory h = historyList.getHistory(commandLine.startHistoryId);
                     if (h == null)
                     {
                         MessageDlgUtil.ShowErrorMessage(this, "コマンドラインで指定された実況履歴IDは存在しません。(ID:" + commandLine.startHistoryId + ")", form_title);

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DalvoDex.overlay;
@@ -156,10 +157,13 @@ namespace DalvoDex.Tests.Main
         }
 
         [Fact]
-        public void the_end_report_of_a_history_box_marks_the_history_not_playing_and_is_answered()
+        public void the_end_report_of_a_history_box_with_a_used_regex_NG_marks_the_history_not_playing_and_is_answered()
         {
             using (TestDir dir = new TestDir())
             using (Form box = new Form())
+            // Should the report not arrive, closing asks about the playing history; the driver
+            // refuses the question, so the test fails instead of waiting.
+            using (UiDriver ui = new UiDriver())
             {
                 RealiveList realiveList;
                 RealiveHistoryList2 historyList;
@@ -181,7 +185,8 @@ namespace DalvoDex.Tests.Main
                 try
                 {
                     RealiveHistory ended = boxCopy(history);
-                    ended.ngList.Add(new NGInfo { ngType = NGInfoType.id, text = "abc" });
+                    // A regular-expression NG that the replay has used carries its compiled pattern.
+                    ended.ngList.Add(new NGInfo { ngType = NGInfoType.id, text = "^abc$", isRegExp = true, regex = new Regex("^abc$") });
                     RealiveEndMessage message = new RealiveEndMessage();
                     message.historyId = ended.historyId;
                     message.realiveHistory = ended;
@@ -198,7 +203,7 @@ namespace DalvoDex.Tests.Main
                 Assert.False(history.isPlaying);
                 Assert.Equal(RealiveRunStatus.Ended, procInfo.runStatus);
                 Assert.Empty(main.realiveProcessList.processList);
-                Assert.Equal("abc", Assert.Single(boxCopy(history).ngList).text);
+                Assert.Equal("^abc$", Assert.Single(boxCopy(history).ngList).text);
             }
         }
 

@@ -116,6 +116,38 @@ namespace DalvoDex.Tests.Main
         }
 
         [Fact]
+        public void dash_r_finds_a_history_inside_a_category_and_names_an_unknown_id()
+        {
+            using (TestDir dir = new TestDir())
+            using (UiDriver ui = new UiDriver())
+            {
+                Startup.setPath(dir.Path);
+                OptionInfo option = new OptionInfo();
+                option.saveToFile();
+                RealiveHistoryList2 list = new RealiveHistoryList2(option);
+                RealiveInfo info = new RealiveInfo();
+                info.RealiveName = "ドラマの実況";
+                info.liveMedia.media = LiveMediaEnum.twitter;
+                info.liveMedia.HashTag = "#drama";
+                info.scheduleInfo.once = new OnceScheduleInfo();
+                new RealiveList().makeId(info);
+                RealiveHistory history = new RealiveHistory(list, info, option);
+                history.setHistoryFileName(option);
+                history.saveToFile();
+                list.addCategory("ドラマ").childs.Add(history);
+                list.saveToFile();
+                ui.answer(DialogResult.OK).answer(DialogResult.OK);
+
+                // Without a linked application the found history is refused with its own message.
+                start("-r", history.historyId).Close();
+                start("-r", "h-none").Close();
+
+                Assert.Equal(new[] { "連携アプリケーションの設定を行なってください。",
+                    "コマンドラインで指定された実況履歴IDは存在しません。(ID:h-none)" }, ui.messages);
+            }
+        }
+
+        [Fact]
         public void an_unknown_switch_is_shown_as_an_error()
         {
             using (TestDir dir = new TestDir())

@@ -16,6 +16,7 @@ namespace DalvoDex.overlay.data
 
         public Boolean isRegExp { get; set; }
 
+        [field: NonSerialized]
         public Regex regex { get; set; }
 
         public Boolean isPenultyOut { get; set; }
