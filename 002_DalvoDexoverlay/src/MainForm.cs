@@ -761,6 +761,7 @@ namespace DalvoDex.overlay
                                 if (oldCategory.childs.Count == 0)
                                 {
                                     realiveList.remove(oldCategory);
+                                    removeCategoryItem(oldCategory);
                                 }
                             }
                             else
@@ -858,6 +859,7 @@ namespace DalvoDex.overlay
                             if (oldCategory.childs.Count == 0)
                             {
                                 realiveList.remove(oldCategory);
+                                removeCategoryItem(oldCategory);
                             }
                         }
                         else
@@ -1763,6 +1765,12 @@ namespace DalvoDex.overlay
                 if (commandLine.startRealiveId != null)
                 {
                     RealiveInfo realive = realiveList.findRealiveInfo(commandLine.startRealiveId);
+                    // A repeating session's next run is otherwise first computed by the timer's
+                    // first tick, which comes after this.
+                    if (realive != null && realive.scheduleInfo.scheduleMode != RealiveScheduleMode.once && realive.nextRealiveDate == null)
+                    {
+                        realive.nextRealiveDate = DateTimeUtils.getNextDateTime(realive);
+                    }
                     if (realive == null)
                     {
                         if (!this.IsStartRealive(commandLine.startRealiveId))
@@ -1799,7 +1807,7 @@ namespace DalvoDex.overlay
             bool bRet = false;
             foreach (RealiveHistory rh in historyList.historyList)
             {
-                if (rh.realiveInfo.Id.Equals(realiveId))
+                if (rh.realiveInfo != null && rh.realiveInfo.Id.Equals(realiveId))
                 {
                     bRet = true;
                     break;

@@ -36,10 +36,12 @@ namespace DalvoDex.Tests
         }
 
         [Fact]
-        public void getThreadList_reads_titles_and_counts_from_subject_txt()
+        public void getThreadList_reads_titles_and_counts_from_subject_txt_on_every_read()
         {
             Board2chInfo board = new Board2chInfo("番組ch(NHK)", nhkBoard, Board2chType.net);
+            board.getThreadList();
 
+            // A second read of the same board (the thread dialog opened again) gets the list too.
             List<ThreadListInfo> threads = board.getThreadList();
 
             ThreadListInfo news = threads.Find(t => t.datFile == "1765660002.dat");

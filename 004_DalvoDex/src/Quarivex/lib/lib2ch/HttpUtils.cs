@@ -185,12 +185,7 @@ namespace Quarivex.lib.lib2ch
 			hreq.UserAgent = USERAGENT_QUARIVEX;
 			hreq.CookieContainer = this.cc;
 			hreq.AutomaticDecompression = DecompressionMethods.GZip;
-			// The ETag is cached once per instance, so the same HttpUtils must only be reused for
-			// a single URL, or another resource's tag would be sent.
-			if (ETag != null)
-			{
-				hreq.Headers.Add("If-None-Match", ETag);
-			}
+			// No If-None-Match: the thread list is not cached, so a 304 would leave nothing to list.
 			hreq.KeepAlive = false;
 			hreq.Headers.Add("Pragma", "no-cache");
 			hreq.Headers.Add("Cache-Control", "no-cache");
