@@ -138,7 +138,7 @@ namespace DalvoDex.overlay
             // Hit test on every mouse move. A 10-pixel band inside each edge picks a resize mode,
             // a corner combines a side with top or bottom, and anywhere else moves the form. On a
             // 380x320 form, a cursor at (375, 3) is past 370 on X and under 10 on Y, which gives
-            // OperationNE.
+            // RightTopResize.
             this.Cursor = Cursors.SizeAll;
             OperationMode = OperationEnum.Move;
             Point point = ClientPoint();

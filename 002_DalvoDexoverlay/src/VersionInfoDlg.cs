@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DalvoDex.MelneLin.api;
 
 namespace DalvoDex.overlay
 {
@@ -14,7 +15,7 @@ namespace DalvoDex.overlay
         public VersionInfoDlg()
         {
             InitializeComponent();
-            lblVersion.Text = "バージョン " + Application.ProductVersion;
+            lblVersion.Text = "バージョン " + HttpService.dalvodex_overlay_version;
         }
     }
 }

@@ -221,7 +221,7 @@ namespace DalvoDex.overlay
                 numInterval.Value = (decimal)(optionInfo.option2ch(boardType).TimeLineInterval / 1000.0);
                 numRange.Value = (decimal)(optionInfo.option2ch(boardType).TimeLineRange / 1000.0);
                 numNextPos.Value = optionInfo.option2ch(boardType).nextListViewPos;
-                // The combo index order (0 Manual to 4 DelayResponse) must match the Items order
+                // The combo index order (0 none to 4 fewest) must match the Items order
                 // set in InitializeComponent and the reverse switch in setOptionInfo.
                 switch (optionInfo.option2ch(boardType).autoThreadSelectMode)
                 {

@@ -1,6 +1,7 @@
 // Stand-in for the maker's licence library evrolin.shareware (CodeLogic), which can't be had here.
 // The licence check stays in force: codeAnalyze refuses every share code. The trial code is a
-// reversible, tamper-checked encoding of the trial end date and its trial parameter.
+// reversible, tamper-checked encoding of the trial end date and its trial parameter; an end date
+// more than the trial's 14 days ahead is refused.
 using System;
 using System.Security.Cryptography;
 using evrolin.shareware.data;
@@ -43,7 +44,8 @@ namespace evrolin.shareware
         }
 
         /// <summary>
-        /// トライアルコードから終了日時を戻す。コードが改変されているか、パラメータと合わないときは例外
+        /// トライアルコードから終了日時を戻す。コードが改変されているか、パラメータと合わないか、
+        /// 終了日時が今から14日より先のときは例外
         /// </summary>
         public DateTime getTrialDate(string trialCode, int trialParam)
         {
@@ -61,7 +63,13 @@ namespace evrolin.shareware
                     throw new Exception("トライアルコードが不正です。");
                 }
             }
-            return new DateTime(BitConverter.ToInt64(data, 0));
+            DateTime trialDate = new DateTime(BitConverter.ToInt64(data, 0));
+            // The program issues a trial as now + 14 days, so no genuine trial ends later than that.
+            if (trialDate > DateTime.Now.AddDays(14))
+            {
+                throw new Exception("トライアルコードが不正です。");
+            }
+            return trialDate;
         }
 
         private static byte[] checkValue(byte[] data, int trialParam)

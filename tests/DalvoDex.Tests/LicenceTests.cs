@@ -3,6 +3,7 @@ using System.IO;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.exception;
 using DalvoDex.overlay.utils;
+using evrolin.shareware;
 using Xunit;
 
 namespace DalvoDex.Tests
@@ -42,6 +43,23 @@ namespace DalvoDex.Tests
                 File.WriteAllText(file, File.ReadAllText(file).Replace(code, code.Substring(0, 2) + changed + code.Substring(3)));
 
                 Assert.ThrowsAny<Exception>(() => new OptionInfo().loadFromFile());
+            }
+        }
+
+        [Fact]
+        public void a_trial_code_ending_later_than_the_trial_period_is_refused_at_load()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                Startup.setPath(dir.Path);
+                OptionInfo option = new OptionInfo();
+                option.trialParam = new CodeLogic().createTrialParam();
+                option.trialCode = new CodeLogic().trialCodePublish(DateTime.Now.AddYears(1), option.trialParam);
+                option.saveToFile();
+
+                OptionInfo loaded = new OptionInfo();
+                Assert.ThrowsAny<Exception>(() => loaded.loadFromFile());
+                Assert.False(ShareCodeUtils.isShareLevel4(loaded, DateTime.Now));
             }
         }
 

@@ -30,6 +30,18 @@ namespace DalvoDex.Tests
         }
 
         [Fact]
+        public void a_tag_search_returns_only_the_sessions_with_that_tag()
+        {
+            RealiveSearchCondition cond = new RealiveSearchCondition();
+            cond.tag = "スポーツ";
+            cond.count = 10;
+
+            RealiveSearchResult result = new MelneLinApi().realiveService.search(cond);
+
+            Assert.Equal("サッカー実況", Assert.Single(result.resultList).realiveName);
+        }
+
+        [Fact]
         public void deleting_another_users_session_raises_MelneLinException()
         {
             MelneLinApi api = new MelneLinApi();

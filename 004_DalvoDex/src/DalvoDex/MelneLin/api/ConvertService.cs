@@ -1115,6 +1115,7 @@ namespace DalvoDex.MelneLin.api
 			}
 			else if (cond.tag != null)
 			{
+				ret["keyword"] = cond.tag;
 				ret.Add("keywordType", 1);
 			}
 

@@ -13,26 +13,13 @@ namespace DalvoDex.overlay.NicoLiveAPI
         public string threadId { get; set; }
         public string messageServer { get; set; }
         public int messagePort { get; set; }
-        public int httpPort { get; set; }
-        public string channelNo { get; set; }
-        public string channelName { get; set; }
-        public string genreId { get; set; }
-        public bool twitterEnabled { get; set; }
-        public bool vipFollowerDisabled { get; set; }
-        public int twitterVipModeCount { get; set; }
-        public string twitterHashtag { get; set; }
-        public string twitterApiUrl { get; set; }
-        public DateTime baseTime { get; set; }
-        public DateTime openTime { get; set; }
         public DateTime startTime { get; set; }
-        public DateTime endTime { get; set; }
         public string userId { get; set; }
         public bool isPremium { get; set; }
-        public string nickname { get; set; }
 
         public NicoChannelInfo()
         {
-            this.done = !NicoLiveConst.DEFAULT_CHANNELINFO_DONE;
+            this.done = NicoLiveConst.DEFAULT_CHANNELINFO_DONE;
         }
 
         /// <summary>
@@ -55,27 +42,30 @@ namespace DalvoDex.overlay.NicoLiveAPI
                 string value = HttpUtility.UrlDecode(pair.Substring(pos + 1));
                 switch (key)
                 {
-                    case NicoLiveConst.CHANNELINFO_DONE: this.done = value == "true"; break;
-                    case NicoLiveConst.CHANNELINFO_THREAD_ID: this.threadId = value; break;
-                    case NicoLiveConst.CHANNELINFO_MS: this.messageServer = value; break;
-                    case NicoLiveConst.CHANNELINFO_MS_PORT: this.messagePort = int.Parse(value); break;
-                    case NicoLiveConst.CHANNELINFO_HTTP_PORT: this.httpPort = int.Parse(value); break;
-                    case NicoLiveConst.CHANNELINFO_CHANNEL_NO: this.channelNo = value; break;
-                    case NicoLiveConst.CHANNELINFO_CHANNEL_NAME: this.channelName = value; break;
-                    case NicoLiveConst.CHANNELINFO_GENRE_ID: this.genreId = value; break;
-                    case NicoLiveConst.CHANNELINFO_TWITTER_ENABLED: this.twitterEnabled = value == "1"; break;
-                    case NicoLiveConst.CHANNELINFO_VIP_FOLLOWER_DISABLED: this.vipFollowerDisabled = value == "1"; break;
-                    case NicoLiveConst.CHANNELINFO_TWITTER_VIP_MODE_COUNT: this.twitterVipModeCount = int.Parse(value); break;
-                    case NicoLiveConst.CHANNELINFO_TWITTER_HASHTAG: this.twitterHashtag = value; break;
-                    case NicoLiveConst.CHANNELINFO_TWITTER_API_URL: this.twitterApiUrl = value; break;
-                    case NicoLiveConst.CHANNELINFO_BASE_TIME: this.baseTime = NicoLiveUtils.getUnixDateTime(long.Parse(value)); break;
-                    case NicoLiveConst.CHANNELINFO_OPEN_TIME: this.openTime = NicoLiveUtils.getUnixDateTime(long.Parse(value)); break;
-                    case NicoLiveConst.CHANNELINFO_START_TIME: this.startTime = NicoLiveUtils.getUnixDateTime(long.Parse(value)); break;
-                    case NicoLiveConst.CHANNELINFO_END_TIME: this.endTime = NicoLiveUtils.getUnixDateTime(long.Parse(value)); break;
-                    case NicoLiveConst.CHANNELINFO_USER_ID: this.userId = value; break;
-                    case NicoLiveConst.CHANNELINFO_IS_PREMIUM: this.isPremium = value == "1"; break;
-                    case NicoLiveConst.CHANNELINFO_NICKNAME: this.nickname = value; break;
-                    case "error": this.messageServer = null; return;
+                    case NicoLiveConst.CHANNELINFO_DONE:
+                        this.done = value == "true";
+                        break;
+                    case NicoLiveConst.CHANNELINFO_THREAD_ID:
+                        this.threadId = value;
+                        break;
+                    case NicoLiveConst.CHANNELINFO_MS:
+                        this.messageServer = value;
+                        break;
+                    case NicoLiveConst.CHANNELINFO_MS_PORT:
+                        this.messagePort = int.Parse(value);
+                        break;
+                    case NicoLiveConst.CHANNELINFO_START_TIME:
+                        this.startTime = NicoLiveUtils.getUnixDateTime(long.Parse(value));
+                        break;
+                    case NicoLiveConst.CHANNELINFO_USER_ID:
+                        this.userId = value;
+                        break;
+                    case NicoLiveConst.CHANNELINFO_IS_PREMIUM:
+                        this.isPremium = value == "1";
+                        break;
+                    case "error":
+                        this.messageServer = null;
+                        return;
                 }
             }
             if (!this.done)
