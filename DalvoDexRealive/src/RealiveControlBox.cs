@@ -137,11 +137,7 @@ namespace DalvoDex.overlay
             }
             catch (Exception)
             {
-                // The main program records the session as failed and answers with -1.
-                RealiveErrorMessage errMessage = new RealiveErrorMessage();
-                errMessage.errorCode = -10001;
-                errMessage.tcpPort = this.tcpPort;
-                errMessage.sendTcp(this.mainTcpPort);
+                this.errorCloseControl();
                 this.lblStatus.Text = "実況の開始に失敗しました。";
                 return;
             }
@@ -254,10 +250,15 @@ namespace DalvoDex.overlay
         public void onRealiveError(RealiveErrorMessage message)
         {
             if (message.errorCode != -1) return;
-            this.endDisplay();
-            this.bClosed = true;
-            this.closeTimer.Interval = 100;
-            this.closeTimer.Start();
+            if (!bClosed)
+            {
+                this.errorCloseControl();
+            }
+            else
+            {
+                this.closeTimer.Interval = 100;
+                this.closeTimer.Start();
+            }
         }
 
         #endregion
@@ -296,6 +297,19 @@ namespace DalvoDex.overlay
                 this.closeTimer.Interval = 100;
                 this.closeTimer.Start();
             }
+            this.bClosed = true;
+        }
+
+        /// <summary>
+        /// 開始できなかった実況を終了する。メインプログラムは-10001で失敗として記録し、-1で答える
+        /// </summary>
+        private void errorCloseControl()
+        {
+            this.endDisplay();
+            RealiveErrorMessage errMessage = new RealiveErrorMessage();
+            errMessage.errorCode = -10001;
+            errMessage.tcpPort = this.tcpPort;
+            errMessage.sendTcp(this.mainTcpPort);
             this.bClosed = true;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -8,7 +9,9 @@ using DalvoDex.overlay;
 using DalvoDex.overlay.core;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.message;
+using DalvoDex.overlay.utils;
 using DalvoDex.Tests.Main;
+using Quarivex.lib.lib2ch;
 using Quarivex.lib.twitter;
 using Xunit;
 
@@ -84,6 +87,39 @@ namespace DalvoDex.Tests.Realive
                     mainWorker.doEnd();
                     box.Dispose();
                 }
+            }
+        }
+
+        [Fact]
+        public void a_box_whose_application_fails_to_start_has_main_end_the_session_as_failed()
+        {
+            using (TestDir dir = new TestDir())
+            using (UiDriver ui = new UiDriver())
+            {
+                MainForm main = LiveSessionTests.createMainForm(dir, new OptionInfo());
+                main.Show();
+                RealiveInfo realiveInfo = new RealiveInfo();
+                realiveInfo.RealiveName = "なんJ実況";
+                realiveInfo.liveMedia.media = LiveMediaEnum.live2ch;
+                realiveInfo.liveMedia.boardType = Board2chType.open;
+                realiveInfo.liveMedia.boardInfo = new Board2chInfo("なんでも実況(ジュピター)", "http://uni.open2ch.net/livejupiter/", Board2chType.open);
+                realiveInfo.liveMedia.thread = "なんJ実況";
+                realiveInfo.scheduleInfo.once = new OnceScheduleInfo();
+                // A file that is not a program.
+                realiveInfo.appInfo.AppPath = dir.file("memo.txt");
+                File.WriteAllText(realiveInfo.appInfo.AppPath, "memo");
+                ui.answer(DialogResult.OK);
+                main.LiveStart(realiveInfo);
+                RealiveHistory history = realiveInfo.realiveHistory;
+                RealiveControlBox box = new RealiveControlBox(main.realiveProcessList.getRealiveProcessInfo(history).tcpPort, main.iniFileInfo.mainTcpPort);
+                IntPtr handle = box.Handle;
+                UiDriver.waitFor(() => box.IsDisposed, 30);
+                main.Close();
+
+                Assert.Equal(new[] { "連携アプリケーションの起動に失敗しました。アプリケーションの設定を見直してください。" }, ui.messages);
+                Assert.True(box.IsDisposed);
+                Assert.Empty(main.realiveProcessList.processList);
+                Assert.True(RealiveUtils.isErrorRealive(history));
             }
         }
     }
