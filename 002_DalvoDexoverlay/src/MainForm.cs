@@ -509,7 +509,7 @@ namespace DalvoDex.overlay
                     }
                     break;
                 case LiveMediaEnum.twitter:
-                    if (optionInfo.twitter.accessToken == null || optionInfo.twitter.accessTokenSecret == null)
+                    if (String.IsNullOrEmpty(optionInfo.twitter.accessToken) || String.IsNullOrEmpty(optionInfo.twitter.accessTokenSecret))
                     {
                         message = "Twitterのアカウント設定が行われていないため、実況：" + realiveInfo.RealiveName + "を開始できません。";
                     }
@@ -519,7 +519,7 @@ namespace DalvoDex.overlay
                     }
                     break;
                 case LiveMediaEnum.liveNico:
-                    if (optionInfo.optionNico.loginMailAddress == null || optionInfo.optionNico.password == null)
+                    if (String.IsNullOrEmpty(optionInfo.optionNico.loginMailAddress) || String.IsNullOrEmpty(optionInfo.optionNico.password))
                     {
                         message = "ニコニコ動画のアカウント設定が行われていないため、実況：" + realiveInfo.RealiveName + "を開始できません。";
                     }
