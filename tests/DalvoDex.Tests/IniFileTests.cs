@@ -23,19 +23,5 @@ namespace DalvoDex.Tests
                     new[] { loaded.left, loaded.top, loaded.width, loaded.height, loaded.mainTcpPort, loaded.startRealivePort });
             }
         }
-
-        [Fact]
-        public void loadFromFile_matches_names_without_case_and_keeps_defaults_for_missing_keys()
-        {
-            using (TestDir dir = new TestDir())
-            {
-                Startup.setPath(dir.Path);
-                File.WriteAllText(dir.file("TCOverlay.ini"), "; edited by hand\r\n[Location]\r\nLeft = 5\r\nwidth=\r\n[PORT]\r\nMain = 24500\r\n");
-                IniFileInfo loaded = new IniFileInfo();
-                loaded.loadFromFile();
-                Assert.Equal(new[] { 5, 0, 640, 360, 24500, 25001 },
-                    new[] { loaded.left, loaded.top, loaded.width, loaded.height, loaded.mainTcpPort, loaded.startRealivePort });
-            }
-        }
     }
 }

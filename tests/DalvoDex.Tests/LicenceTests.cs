@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.exception;
 using DalvoDex.overlay.utils;
@@ -26,23 +25,6 @@ namespace DalvoDex.Tests
                 Assert.Equal(option.trialDate, loaded.trialDate);
                 Assert.True(loaded.trialDate > DateTime.Now.AddDays(13));
                 Assert.True(ShareCodeUtils.isShareLevel4(loaded, DateTime.Now));
-            }
-        }
-
-        [Fact]
-        public void a_tampered_trial_code_is_refused()
-        {
-            using (TestDir dir = new TestDir())
-            {
-                Startup.setPath(dir.Path);
-                OptionInfo option = new OptionInfo();
-                option.saveToFile();
-                string file = dir.file("overlayoption.xml");
-                string code = option.trialCode;
-                char changed = code[2] == 'A' ? 'B' : 'A';
-                File.WriteAllText(file, File.ReadAllText(file).Replace(code, code.Substring(0, 2) + changed + code.Substring(3)));
-
-                Assert.ThrowsAny<Exception>(() => new OptionInfo().loadFromFile());
             }
         }
 

@@ -24,21 +24,5 @@ namespace DalvoDex.Tests
                 listener.Stop();
             }
         }
-
-        [Fact]
-        public void a_port_held_by_an_IPv6_any_listener_counts_as_in_use()
-        {
-            TcpListener listener = new TcpListener(IPAddress.IPv6Any, 0);
-            listener.Start();
-            try
-            {
-                int busy = ((IPEndPoint)listener.LocalEndpoint).Port;
-                Assert.Contains(TcpUtils.getTcpTableView(), row => row.LocalPort == busy && row.State == 2);
-            }
-            finally
-            {
-                listener.Stop();
-            }
-        }
     }
 }

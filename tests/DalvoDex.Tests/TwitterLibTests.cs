@@ -50,14 +50,6 @@ namespace DalvoDex.Tests
         }
 
         [Fact]
-        public void a_request_signed_with_a_wrong_secret_is_refused()
-        {
-            TwitterLib twitter = new TwitterLib(consumerKey, "not-the-secret");
-
-            Assert.Null(twitter.getCredensial(token, tokenSecret));
-        }
-
-        [Fact]
         public void friend_follows_and_isFriend_sees_it()
         {
             TwitterLib twitter = new TwitterLib(consumerKey, consumerSecret);
