@@ -5,43 +5,18 @@ using System.Windows.Forms;
 using DalvoDex.MelneLin.data;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
-using Quarivex.lib.lib2ch;
 using Xunit;
 
 namespace DalvoDex.Tests.Main
 {
     /// <summary>
-    /// MelneLinSearchForm's "copy as new" and "link" menus hand the session fetched from the service
-    /// to MainForm.createNewRealive; these tests hand it the same RealiveApiInfo directly.
+    /// MelneLinSearchForm's "link" menu hands the session fetched from the service to
+    /// MainForm.createNewRealive; this test hands it the same RealiveApiInfo directly ("copy as new"
+    /// is driven through the form in MelneLinFormTests).
     /// </summary>
     [Collection("startup")]
     public class CreateNewRealiveTests
     {
-        [Fact]
-        public void copy_as_new_stores_a_local_2ch_session_that_the_next_start_reads_back()
-        {
-            using (TestDir dir = new TestDir())
-            {
-                Startup.setPath(dir.Path);
-                DateTime start = DateTime.Now.AddDays(1);
-                RealiveApiInfo api = new RealiveApiInfo { realiveId = "r100", realiveName = "日曜の実況", startDate = start, endDate = start.AddHours(2) };
-                api.media = new RealiveMediaInfo { mediaType = MediaInfoEnum.media2ch, boardType = BoardType.sc, threadName = "実況スレ",
-                    boardInfo = new BoardInfo { boardName = "番組実況", boardUrl = "http://127.0.0.1/live/" } };
-
-                runMainForm(main => main.createNewRealive(api, 0));
-
-                RealiveInfo info = loadRealiveList()[0];
-                Assert.Equal("日曜の実況", info.RealiveName);
-                Assert.Equal(RealiveType.normal, info.realiveType);
-                Assert.Equal(LiveMediaEnum.live2ch, info.liveMedia.media);
-                Assert.Equal(Board2chType.sc, info.liveMedia.boardType);
-                Assert.Equal("http://127.0.0.1/live/", info.liveMedia.boardInfo.boardUrl);
-                Assert.Equal("実況スレ", info.liveMedia.thread);
-                Assert.True(info.scheduleInfo.once.liveDateFlag);
-                Assert.Equal(start.ToString("yyyy/MM/dd HH:mm:ss"), info.scheduleInfo.once.liveDate.ToString("yyyy/MM/dd HH:mm:ss"));
-            }
-        }
-
         [Fact]
         public void a_linked_session_is_found_by_its_melnelin_id_after_a_restart()
         {

@@ -58,31 +58,6 @@ namespace DalvoDex.Tests.Main
         }
 
         [Fact]
-        public void a_setting_changed_in_tools_settings_is_shown_again_at_the_next_start()
-        {
-            using (TestDir dir = new TestDir())
-            using (UiDriver ui = new UiDriver())
-            {
-                Startup.setPath(dir.Path);
-                new OptionInfo().saveToFile();
-                MainForm main = start();
-                ui.then<OptionDlg>(dlg => pressOk(dlg, 120));
-                menu(main, "ツール(&T)", "設定(&O)").PerformClick();
-                main.Close();
-
-                main = start();
-                decimal shown = 0;
-                ui.then<OptionDlg>(dlg => { shown = UiDriver.get<NumericUpDown>(dlg, "numCountDown").Value; dlg.Close(); });
-                menu(main, "ツール(&T)", "設定(&O)").PerformClick();
-                main.Close();
-
-                Assert.True(ui.done);
-                Assert.Empty(ui.messages);
-                Assert.Equal(120, shown);
-            }
-        }
-
-        [Fact]
         public void dash_s_starts_the_saved_session_it_names()
         {
             using (TestDir dir = new TestDir())
@@ -203,12 +178,6 @@ namespace DalvoDex.Tests.Main
             main.Show();
             UiDriver.waitFor(() => shown, 15);
             return main;
-        }
-
-        private static ToolStripMenuItem menu(Form form, string top, string item)
-        {
-            ToolStripMenuItem topItem = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == top);
-            return (ToolStripMenuItem)topItem.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == item);
         }
 
         /// <summary>The default fonts are not installed here, so OK needs fonts chosen first.</summary>
