@@ -121,7 +121,8 @@ namespace DalvoDex.Tests.Main
             {
                 MainForm main = start(dir);
                 // Three hours ahead, so the timer only plans the session and does not start it.
-                int hour = DateTime.Now.AddHours(3).Hour;
+                DateTime later = DateTime.Now.AddHours(3);
+                int hour = later.Hour;
                 ui.then<ScheduleRealiveDlg>(dlg => {
                     UiDriver.get<TextBox>(dlg, "txtRealiveName").Text = "毎日の実況";
                     UiDriver.get<ComboBox>(dlg, "cmbRunMode").SelectedIndex = 0;
@@ -146,9 +147,9 @@ namespace DalvoDex.Tests.Main
                 Assert.Equal(RealiveScheduleMode.daily, info.scheduleInfo.scheduleMode);
                 NextRealiveDateInfo next = info.nextRealiveDate;
                 Assert.False(next.error || next.limitOver);
-                Assert.Equal(DateTimeUtils.getNextDateTime(info).startDate, next.startDate);
-                Assert.Equal(hour, next.startDate.Hour);
-                Assert.True(next.startDate > DateTime.Now);
+                // Daily from today at hour:00 for an hour: the first start still ahead is that hour
+                // of the day three hours from now.
+                Assert.Equal(later.Date.AddHours(hour), next.startDate);
             }
         }
 
