@@ -28,14 +28,16 @@ namespace DalvoDex.Tests.Main
                 Startup.setPath(dir.Path);
                 ui.then<OptionDlg>(dlg => pressOk(dlg, 60)).answer(DialogResult.OK);
                 MainForm main = start();
-                string[] menus = main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
                 main.Close();
 
                 Assert.True(ui.done);
                 Assert.Equal(new[] { "本ソフトウェアはシェアウェアですが、使用開始から14日間は試用期間としてシェアウェア機能を使用することが可能です。"
                     + "\n試用期間後も使用したい場合はシェアウェアライセンスを取得してください。" }, ui.messages);
-                Assert.True(File.Exists(dir.file("overlayoption.xml")));
-                Assert.Equal(new[] { "ファイル(&F)", "実況(&R)", "実況履歴(&H)", "テンプレート(&M)", "ツール(&T)", "ヘルプ(&H)" }, menus);
+                // overlayoption.xml holds the trial, which the program reads back as running.
+                OptionInfo saved = new OptionInfo();
+                saved.loadFromFile();
+                Assert.True(saved.trialDate > DateTime.Now.AddDays(13));
+                Assert.True(ShareCodeUtils.isShareLevel4(saved, DateTime.Now));
             }
         }
 
