@@ -99,7 +99,6 @@ namespace DalvoDex.Tests
             Assert.True(valid.ngInfo.isRegExp);
 
             NGInfo edited = (NGInfo)list.Items[0].Tag;
-            NGBox duplicate = new NGBox(new ListView(), ng(NGInfoType.id, "x", false));
             NGBox sameEntry = new NGBox(list, edited);
             list.Items.Add("comment").Tag = ng(NGInfoType.comment, "ネタバレ2", false);
             NGBox clash = new NGBox(list, edited);
