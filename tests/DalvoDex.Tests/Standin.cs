@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
+using DalvoDex.overlay.utils;
 using Xunit;
 
 namespace DalvoDex.Tests
@@ -26,8 +28,14 @@ namespace DalvoDex.Tests
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             }
             run(root, "bash", "stubs/servers/makeca.sh").WaitForExit();
-            process = run(root, "python3", "stubs/servers/standin.py --port 0");
+            // The seed's MelneLin sessions have all begun; the first is moved to a day from now,
+            // as the search form offers a copy only of a session still to come.
+            string seed = Path.GetTempFileName();
+            File.WriteAllText(seed, Regex.Replace(File.ReadAllText(Path.Combine(root, "stubs/servers/seed.json")),
+                "(\"realiveId\": \"rl-1\"[^}]*?\"start\": )\\d+", "${1}" + DateTimeUtils.getUnixTime(DateTime.Now.AddDays(1))));
+            process = run(root, "python3", "stubs/servers/standin.py --port 0 --seed " + seed);
             string[] ports = process.StandardOutput.ReadLine().Split(' ');
+            File.Delete(seed);
             port = int.Parse(ports[1]);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port + "/");
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + port + "/");

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DalvoDex.MelneLin.api;
@@ -27,8 +28,6 @@ namespace DalvoDex.Tests.Main
                 Startup.setPath(dir.Path);
                 new OptionInfo().saveToFile();
                 MainForm main = MainStartTests.start();
-                // The seed's sessions have started already, so the scheduler would ask about the copy.
-                UiDriver.get<Timer>(main, "countDownTimer").Enabled = false;
                 MelneLinSearchForm search = new MelneLinSearchForm(main);
                 search.Show();
                 UiDriver.get<TextBox>(search, "txtKeyword").Text = "実況";
@@ -42,8 +41,9 @@ namespace DalvoDex.Tests.Main
                     form.Close();
                 }).answer(DialogResult.OK);
                 UiDriver.get<ToolStripMenuItem>(search, "mnuRealiveDefine").PerformClick();
-                // The menu offers a copy only of a session that starts after the countdown; the
-                // seed has none, so the item is clicked without opening the menu.
+                // The row's menu offers a copy only of a session that starts after the countdown,
+                // as the first one does (Standin moves it to tomorrow).
+                UiDriver.get<ContextMenuStrip>(search, "searchResultContextMenu").Show(found, Point.Empty);
                 UiDriver.get<ToolStripMenuItem>(search, "mnuNewCopyRealive").PerformClick();
                 search.Close();
                 main.Close();
