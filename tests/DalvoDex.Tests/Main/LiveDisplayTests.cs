@@ -34,9 +34,8 @@ namespace DalvoDex.Tests.Main
             using (TestDir dir = new TestDir())
             using (Form box = new Form())
             {
-                OptionInfo optionInfo = new OptionInfo();
-                optionInfo.optionOpen2ch.TimeLineInterval = 300;
-                MainForm form = LiveSessionTests.createMainForm(dir, optionInfo);
+                MainForm form = MainStartTests.start(dir);
+                form.optionInfo.optionOpen2ch.TimeLineInterval = 300;
                 RealiveMessageWorker boxWorker = null;
                 try
                 {
@@ -124,10 +123,9 @@ namespace DalvoDex.Tests.Main
             using (Form box = new Form())
             using (UiDriver ui = new UiDriver())
             {
-                OptionInfo optionInfo = new OptionInfo();
-                optionInfo.optionNico.loginMailAddress = "viewer@example.jp";
-                optionInfo.optionNico.password = "jk-pass-1";
-                MainForm form = LiveSessionTests.createMainForm(dir, optionInfo);
+                MainForm form = MainStartTests.start(dir);
+                form.optionInfo.optionNico.loginMailAddress = "viewer@example.jp";
+                form.optionInfo.optionNico.password = "jk-pass-1";
                 RealiveMessageWorker boxWorker = null;
                 try
                 {
@@ -174,8 +172,7 @@ namespace DalvoDex.Tests.Main
             using (TestDir dir = new TestDir())
             using (UiDriver ui = new UiDriver())
             {
-                OptionInfo optionInfo = new OptionInfo();
-                MainForm form = LiveSessionTests.createMainForm(dir, optionInfo);
+                MainForm form = MainStartTests.start(dir);
                 try
                 {
                     RealiveInfo realiveInfo = new RealiveInfo();

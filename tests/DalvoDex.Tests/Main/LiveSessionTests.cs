@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,26 +21,13 @@ namespace DalvoDex.Tests.Main
     {
         private const string jupiterBoard = "http://uni.open2ch.net/livejupiter/";
 
-
-        internal static MainForm createMainForm(TestDir dir, OptionInfo optionInfo)
-        {
-            Startup.setPath(dir.Path);
-            optionInfo.trialDate = DateTime.Now.AddDays(14);
-            optionInfo.realive.LiveCommentPath = dir.Path + "\\liveComment";
-            IniFileInfo iniFileInfo = new IniFileInfo();
-            iniFileInfo.mainTcpPort = Startup.freePort();
-            iniFileInfo.startRealivePort = Startup.freePort();
-            return new MainForm(optionInfo, iniFileInfo, new RealiveList(), new RealiveHistoryList2(optionInfo), new CommandLineInfo());
-        }
-
         [Fact]
         public void a_silent_2ch_session_records_the_thread_into_its_history_and_ends_at_its_end_time()
         {
             using (TestDir dir = new TestDir())
             {
-                OptionInfo optionInfo = new OptionInfo();
-                optionInfo.optionOpen2ch.TimeLineInterval = 500;
-                MainForm form = createMainForm(dir, optionInfo);
+                MainForm form = MainStartTests.start(dir);
+                form.optionInfo.optionOpen2ch.TimeLineInterval = 500;
                 try
                 {
                     RealiveInfo realiveInfo = new RealiveInfo();
@@ -102,14 +87,17 @@ namespace DalvoDex.Tests.Main
         {
             using (TestDir dir = new TestDir())
             {
+                // The main window logs in to Twitter as it is built, with the saved account.
+                Startup.setPath(dir.Path);
                 OptionInfo optionInfo = new OptionInfo();
                 optionInfo.twitter.isMyTwitter = true;
                 optionInfo.twitter.consumerKey = "dalvodex-test-consumer";
                 optionInfo.twitter.consumerSecret = "consumer-secret-for-tests";
                 optionInfo.twitter.accessToken = "2001-access-token";
                 optionInfo.twitter.accessTokenSecret = "access-secret-2001";
-                optionInfo.twitter.TimeLineInterval = 500;
-                MainForm form = createMainForm(dir, optionInfo);
+                optionInfo.saveToFile();
+                MainForm form = MainStartTests.start();
+                form.optionInfo.twitter.TimeLineInterval = 500;
                 try
                 {
                     string suffix = Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -153,10 +141,9 @@ namespace DalvoDex.Tests.Main
         {
             using (TestDir dir = new TestDir())
             {
-                OptionInfo optionInfo = new OptionInfo();
-                optionInfo.optionNico.loginMailAddress = "viewer@example.jp";
-                optionInfo.optionNico.password = "jk-pass-1";
-                MainForm form = createMainForm(dir, optionInfo);
+                MainForm form = MainStartTests.start(dir);
+                form.optionInfo.optionNico.loginMailAddress = "viewer@example.jp";
+                form.optionInfo.optionNico.password = "jk-pass-1";
                 try
                 {
                     RealiveInfo realiveInfo = new RealiveInfo();
@@ -195,8 +182,7 @@ namespace DalvoDex.Tests.Main
         {
             using (TestDir dir = new TestDir())
             {
-                OptionInfo optionInfo = new OptionInfo();
-                MainForm form = createMainForm(dir, optionInfo);
+                MainForm form = MainStartTests.start(dir);
                 try
                 {
                     RealiveInfo realiveInfo = new RealiveInfo();
@@ -204,7 +190,7 @@ namespace DalvoDex.Tests.Main
                     realiveInfo.liveMedia.media = LiveMediaEnum.liveNico;
 
                     Assert.Equal("ニコニコ動画のアカウント設定が行われていないため、実況：NHK 総合を開始できません。",
-                        form.liveValidate(realiveInfo, optionInfo));
+                        form.liveValidate(realiveInfo, form.optionInfo));
                 }
                 finally
                 {

@@ -130,10 +130,8 @@ namespace DalvoDex.Tests.Main
             using (TestDir dir = new TestDir())
             using (UiDriver ui = new UiDriver())
             {
-                Startup.setPath(dir.Path);
-                new OptionInfo().saveToFile();
                 ui.answer(DialogResult.OK);
-                MainForm main = start("-x");
+                MainForm main = start(dir, "-x");
                 main.Close();
                 Assert.Equal(new[] { "不正なコマンドラインです。（引数：-x）" }, ui.messages);
             }
@@ -144,9 +142,7 @@ namespace DalvoDex.Tests.Main
         {
             using (TestDir dir = new TestDir())
             {
-                Startup.setPath(dir.Path);
-                new OptionInfo().saveToFile();
-                MainForm main = start();
+                MainForm main = start(dir);
                 main.Bounds = new Rectangle(40, 30, 800, 500);
                 main.Close();
 
@@ -158,6 +154,17 @@ namespace DalvoDex.Tests.Main
                 main.Close();
                 Assert.Equal(new Rectangle(40, 30, 800, 500), restored);
             }
+        }
+
+        /// <summary>
+        /// The start on a test folder whose option file holds a fresh trial, as the first start's
+        /// OK leaves it.
+        /// </summary>
+        internal static MainForm start(TestDir dir, params string[] args)
+        {
+            Startup.setPath(dir.Path);
+            new OptionInfo().saveToFile();
+            return start(args);
         }
 
         /// <summary>

@@ -25,9 +25,7 @@ namespace DalvoDex.Tests.Main
             using (TestDir dir = new TestDir())
             using (UiDriver ui = new UiDriver())
             {
-                Startup.setPath(dir.Path);
-                new OptionInfo().saveToFile();
-                MainForm main = MainStartTests.start();
+                MainForm main = MainStartTests.start(dir);
                 MelneLinSearchForm search = new MelneLinSearchForm(main);
                 search.Show();
                 UiDriver.get<TextBox>(search, "txtKeyword").Text = "実況";

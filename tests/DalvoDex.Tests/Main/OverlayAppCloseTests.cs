@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
@@ -24,14 +22,7 @@ namespace DalvoDex.Tests.Main
             using (TestDir dir = new TestDir())
             using (UiDriver ui = new UiDriver())
             {
-                Startup.setPath(dir.Path);
-                OptionInfo optionInfo = new OptionInfo();
-                optionInfo.trialDate = DateTime.Now.AddDays(14);
-                optionInfo.realive.LiveCommentPath = dir.Path + "\\liveComment";
-                IniFileInfo iniFileInfo = new IniFileInfo();
-                iniFileInfo.mainTcpPort = Startup.freePort();
-                iniFileInfo.startRealivePort = Startup.freePort();
-                MainForm main = new MainForm(optionInfo, iniFileInfo, new RealiveList(), new RealiveHistoryList2(optionInfo), new CommandLineInfo());
+                MainForm main = MainStartTests.start(dir);
                 // A silent session has no linked application, so its appInfo has no lock-on.
                 RealiveInfo silent = new RealiveInfo();
                 silent.RealiveName = "なんJ実況";

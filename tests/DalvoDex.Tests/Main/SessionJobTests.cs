@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
-using DalvoDex.overlay.utils;
 using Quarivex.lib.lib2ch;
 using Xunit;
 
@@ -222,7 +220,7 @@ namespace DalvoDex.Tests.Main
 
         /// <summary>
         /// Saves the sessions and a trial option file in the data folder, then starts the main
-        /// window as Program.Main does: Program.StartUp loads the files, MainForm is shown.
+        /// window as Program.Main does.
         /// </summary>
         private static MainForm start(TestDir dir, params RealiveInfo[] sessions)
         {
@@ -238,16 +236,7 @@ namespace DalvoDex.Tests.Main
                 }
                 seed.SaveToFile();
             }
-            OptionInfo optionInfo = new OptionInfo();
-            IniFileInfo iniFileInfo = new IniFileInfo();
-            RealiveList realiveList = new RealiveList();
-            RealiveHistoryList2 historyList = new RealiveHistoryList2(optionInfo);
-            MethodInfo startUp = typeof(MainForm).Assembly.GetType("DalvoDex.overlay.Program")
-                .GetMethod("StartUp", BindingFlags.NonPublic | BindingFlags.Static);
-            Assert.True((bool)startUp.Invoke(null, new object[] { optionInfo, iniFileInfo, realiveList, historyList }));
-            MainForm main = new MainForm(optionInfo, iniFileInfo, realiveList, historyList, new CommandLineInfo());
-            main.Show();
-            return main;
+            return MainStartTests.start();
         }
 
         private static string[] listed(MainForm main)

@@ -96,8 +96,7 @@ namespace DalvoDex.Tests.Realive
             using (TestDir dir = new TestDir())
             using (UiDriver ui = new UiDriver())
             {
-                MainForm main = LiveSessionTests.createMainForm(dir, new OptionInfo());
-                main.Show();
+                MainForm main = MainStartTests.start(dir);
                 RealiveInfo realiveInfo = new RealiveInfo();
                 realiveInfo.RealiveName = "なんJ実況";
                 realiveInfo.liveMedia.media = LiveMediaEnum.live2ch;
