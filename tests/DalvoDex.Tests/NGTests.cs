@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.utils;
 using Quarivex.lib.lib2ch;
 using Xunit;
+
+using DalvoDex.Tests.Main;
 
 namespace DalvoDex.Tests
 {
@@ -41,42 +44,26 @@ namespace DalvoDex.Tests
         }
 
         /// <summary>
-        /// Shows the dialog, types into it and presses OK; the error box it raises is closed by a
-        /// timer. Returns the dialog's result (None while it stays open).
+        /// Shows the dialog, types into it and presses OK, answering the error box it raises.
+        /// Returns the dialog's result after OK (None while it stays open).
         /// </summary>
-        private static DialogResult pressOk(NGBox box, string text, bool isRegExp, out bool errorShown)
+        private static DialogResult pressOk(NGBox box, string text, bool isRegExp, out List<string> errors)
         {
-            bool shown = false;
+            List<string> shown = null;
             DialogResult resultAfterOk = DialogResult.None;
-            Timer closer = new Timer();
-            closer.Interval = 200;
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form != box)
-                    {
-                        shown = true;
-                        form.Close();
-                        return;
-                    }
-                }
-            };
             box.Shown += (s, e) =>
             {
                 ((TextBox)box.Controls.Find("txtNGText", true)[0]).Text = text;
                 ((CheckBox)box.Controls.Find("chkRegExp", true)[0]).Checked = isRegExp;
-                closer.Start();
-                ((Button)box.Controls.Find("btnOk", true)[0]).PerformClick();
+                shown = UiDriver.answeringYes(() => ((Button)box.Controls.Find("btnOk", true)[0]).PerformClick());
                 resultAfterOk = box.DialogResult;
-                closer.Stop();
                 if (box.Visible)
                 {
                     box.Close();
                 }
             };
             box.ShowDialog();
-            errorShown = shown;
+            errors = shown;
             return resultAfterOk;
         }
 
@@ -85,16 +72,16 @@ namespace DalvoDex.Tests
         {
             ListView list = new ListView();
             list.Items.Add("comment").Tag = ng(NGInfoType.comment, "ネタバレ", false);
-            bool errorShown;
+            List<string> errors;
 
             NGBox invalid = new NGBox(list);
-            Assert.Equal(DialogResult.None, pressOk(invalid, "(うp", true, out errorShown));
-            Assert.True(errorShown);
+            Assert.Equal(DialogResult.None, pressOk(invalid, "(うp", true, out errors));
+            Assert.Equal(new[] { "正規表現が正しくありません。" }, errors);
             Assert.Null(invalid.ngInfo);
 
             NGBox valid = new NGBox(list);
-            Assert.Equal(DialogResult.OK, pressOk(valid, "(うp)+", true, out errorShown));
-            Assert.False(errorShown);
+            Assert.Equal(DialogResult.OK, pressOk(valid, "(うp)+", true, out errors));
+            Assert.Empty(errors);
             Assert.Equal("(うp)+", valid.ngInfo.text);
             Assert.True(valid.ngInfo.isRegExp);
 
@@ -102,9 +89,9 @@ namespace DalvoDex.Tests
             NGBox sameEntry = new NGBox(list, edited);
             list.Items.Add("comment").Tag = ng(NGInfoType.comment, "ネタバレ2", false);
             NGBox clash = new NGBox(list, edited);
-            Assert.Equal(DialogResult.OK, pressOk(sameEntry, "ネタバレ", false, out errorShown));
-            Assert.Equal(DialogResult.None, pressOk(clash, "ネタバレ2", false, out errorShown));
-            Assert.True(errorShown);
+            Assert.Equal(DialogResult.OK, pressOk(sameEntry, "ネタバレ", false, out errors));
+            Assert.Equal(DialogResult.None, pressOk(clash, "ネタバレ2", false, out errors));
+            Assert.Equal(new[] { "既に登録されているNG情報です。" }, errors);
 
             // During a session the ids put out by the penalty filter after the dialog opened
             // (beyond openNgCount) are not in the list, but still count.
@@ -114,8 +101,8 @@ namespace DalvoDex.Tests
             history.ngList.Add(penaltyOut);
             NGBox during = new NGBox(history, new ListView(), 0);
             ((ComboBox)during.Controls.Find("cmbNGType", true)[0]).SelectedIndex = 0;
-            Assert.Equal(DialogResult.None, pressOk(during, "Spam01", false, out errorShown));
-            Assert.True(errorShown);
+            Assert.Equal(DialogResult.None, pressOk(during, "Spam01", false, out errors));
+            Assert.Equal(new[] { "既に登録されているNG情報です。" }, errors);
         }
     }
 }

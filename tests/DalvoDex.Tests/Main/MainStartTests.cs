@@ -190,7 +190,7 @@ namespace DalvoDex.Tests.Main
         }
 
         /// <summary>The default fonts are not installed here, so OK needs fonts chosen first.</summary>
-        private static void pressOk(OptionDlg dlg, int countDown)
+        internal static void pressOk(OptionDlg dlg, int countDown)
         {
             foreach (string name in new[] { "cmbSmallFont", "cmbNormalFont", "cmbLargeFont" })
             {
