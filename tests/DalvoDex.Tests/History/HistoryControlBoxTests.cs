@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -203,48 +202,22 @@ namespace DalvoDex.Tests.History
             Assert.True(box.IsDisposed);
         }
 
-        /// <summary>
-        /// Runs action while a timer does what the user does in the first form of type T that
-        /// comes up and is the one meant.
-        /// </summary>
-        private static void answering<T>(Action<T> user, Action action, Func<T, bool> meant = null) where T : Form
-        {
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T && (meant == null || meant((T)f)))
-                    {
-                        answer.Stop();
-                        user((T)f);
-                        return;
-                    }
-                }
-            };
-            answer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                answer.Stop();
-            }
-        }
-
         [Fact]
         public void editing_the_history_in_the_box_sends_the_edited_history_to_the_main_side()
         {
-            answering<HistoryOptionDlg>(dlg =>
+            using (UiDriver ui = new UiDriver())
             {
-                // The saved fonts are not installed here, so the user picks one.
-                field<ComboBox>(dlg, "cmbSmallFont").SelectedIndex = 0;
-                field<ComboBox>(dlg, "cmbNormalFont").SelectedIndex = 0;
-                field<ComboBox>(dlg, "cmbLargeFont").SelectedIndex = 0;
-                field<NumericUpDown>(dlg, "upCommentSpeed").Value = 150;
-                field<Button>(dlg, "btnOk").PerformClick();
-            }, () => click("btnOption"));
+                ui.then<HistoryOptionDlg>(dlg =>
+                {
+                    // The saved fonts are not installed here, so the user picks one.
+                    field<ComboBox>(dlg, "cmbSmallFont").SelectedIndex = 0;
+                    field<ComboBox>(dlg, "cmbNormalFont").SelectedIndex = 0;
+                    field<ComboBox>(dlg, "cmbLargeFont").SelectedIndex = 0;
+                    field<NumericUpDown>(dlg, "upCommentSpeed").Value = 150;
+                    field<Button>(dlg, "btnOk").PerformClick();
+                });
+                click("btnOption");
+            }
             pumpUntil(() => received.Count == 1);
 
             RealiveModifyMessage modify = Assert.IsType<RealiveModifyMessage>(Assert.Single(received));
@@ -262,23 +235,24 @@ namespace DalvoDex.Tests.History
             GraphView view = field<GraphView>(box, "graphView");
             Assert.True(view.Visible);
 
-            List<string> messages = null;
-            answering<Form>(dialog =>
+            using (UiDriver ui = new UiDriver())
             {
-                // The save dialog: a file name typed into its name box, then Save.
-                foreach (Control c in all(dialog))
+                ui.then<Form>(dialog =>
                 {
-                    ComboBox name = c as ComboBox;
-                    if (name != null && name.DropDownStyle == ComboBoxStyle.DropDown) name.Text = dir.file("graph.png");
-                }
-                foreach (Control c in all(dialog))
-                {
-                    if (c is Button && c.Text == "Save") ((Button)c).PerformClick();
-                }
-            }, () => messages = UiDriver.answeringYes(() => field<Button>(view, "btnSaveGraphImage").PerformClick()),
-                f => f.Visible && all(f).Any(c => c is Button && c.Text == "Save"));
-
-            Assert.Equal(new[] { "グラフイメージを保存しました。" }, messages.ToArray());
+                    // The save dialog: a file name typed into its name box, then Save.
+                    foreach (Control c in all(dialog))
+                    {
+                        ComboBox name = c as ComboBox;
+                        if (name != null && name.DropDownStyle == ComboBoxStyle.DropDown) name.Text = dir.file("graph.png");
+                    }
+                    foreach (Control c in all(dialog))
+                    {
+                        if (c is Button && c.Text == "Save") ((Button)c).PerformClick();
+                    }
+                }).answer(DialogResult.OK);
+                field<Button>(view, "btnSaveGraphImage").PerformClick();
+                Assert.Equal(new[] { "グラフイメージを保存しました。" }, ui.messages);
+            }
             string saved = Assert.Single(Directory.GetFiles(dir.Path, "graph*"));
             using (System.Drawing.Image image = System.Drawing.Image.FromFile(saved))
             {
