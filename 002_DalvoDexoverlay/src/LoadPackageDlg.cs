@@ -29,6 +29,8 @@ namespace DalvoDex.overlay
 			this.realiveHistory = realiveHistory;
 			this.mainForm = mainForm;
 			this.appInfo = (ApplicationInfo)realiveHistory.realiveInfo.appInfo.basicClone();
+			this.category = null;
+			this.txtCategoryName.Text = ROOT_CATEGORY;
 			// The package's tags name its category path, outermost first. The path is found level
 			// by level among the history categories and made where missing, by convertCategory.
 			RealiveInfo tagCategory = null;
@@ -41,9 +43,6 @@ namespace DalvoDex.overlay
 				this.category = mainForm.historyList.convertCategory(tagCategory);
 				mainForm.createAllHistoryMenu(this.category);
 				this.txtCategoryName.Text = this.category.getCategoryTreeName();
-			} else {
-				this.category = null;
-				this.txtCategoryName.Text = ROOT_CATEGORY;
 			}
 			init();
 		}
