@@ -2135,9 +2135,10 @@ namespace DalvoDex.overlay
 						// If GetApplicationProcess throws, the catch marks the process as an error
 						// and tells it with code -1.
 						TransUtils.GetApplicationProcess(procInfo.realiveHistory.realiveInfo);
-						procInfo.runStatus = RealiveRunStatus.Requested;
 						// The reply goes out 100 ms later from a UI timer, after this handler has
-						// returned, rather than from inside the message handler.
+						// returned, rather than from inside the message handler. The session counts
+						// as requested once it is sent, so the data worker's first message reaches the
+						// process after it.
 						Timer messageTimer = new Timer();
 						messageTimer.Interval = 100;
 						messageTimer.Tick += new EventHandler((object sender, EventArgs args) =>
@@ -2146,6 +2147,7 @@ namespace DalvoDex.overlay
 								RealiveStartMessage res = new RealiveStartMessage(procInfo);
 								res.iniFileInfo = this.iniFileInfo;
 								res.sendTcp(procInfo.tcpPort);
+								procInfo.runStatus = RealiveRunStatus.Requested;
 							});
 						messageTimer.Start();
 					}
