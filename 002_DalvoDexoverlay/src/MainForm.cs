@@ -1788,6 +1788,11 @@ namespace DalvoDex.overlay
                     {
                         this.LiveStart(realive);
                     }
+                    // A repeating session's record of this run is saved, as the timer saves it.
+                    if (realive != null && realive.scheduleInfo.scheduleMode != RealiveScheduleMode.once)
+                    {
+                        realiveList.SaveToFile();
+                    }
                 }
                 if (commandLine.startHistoryId != null)
                 {
@@ -1807,7 +1812,7 @@ namespace DalvoDex.overlay
             bool bRet = false;
             foreach (RealiveHistory rh in historyList.historyList)
             {
-                if (rh.realiveInfo != null && rh.realiveInfo.Id.Equals(realiveId))
+                if (rh.realiveInfo != null && realiveId.Equals(rh.realiveInfo.Id))
                 {
                     bRet = true;
                     break;

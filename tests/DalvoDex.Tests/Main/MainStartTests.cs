@@ -60,7 +60,7 @@ namespace DalvoDex.Tests.Main
         }
 
         [Fact]
-        public void dash_s_starts_the_saved_session_it_names()
+        public void dash_s_starts_the_saved_session_it_names_and_names_an_unknown_id()
         {
             using (TestDir dir = new TestDir())
             using (UiDriver ui = new UiDriver())
@@ -89,6 +89,11 @@ namespace DalvoDex.Tests.Main
                 RealiveHistoryList2 saved = new RealiveHistoryList2(new OptionInfo());
                 saved.loadFromFile4();
                 Assert.Equal(history.historyId, Assert.Single(saved.historyList).historyId);
+
+                // The index read back gives its history an Id only once recordInfo.xml is read.
+                ui.answer(DialogResult.OK);
+                start("-s", "nosuchid").Close();
+                Assert.Equal(new[] { "コマンドラインで指定された実況IDは存在しません。(ID:nosuchid)" }, ui.messages);
             }
         }
 
