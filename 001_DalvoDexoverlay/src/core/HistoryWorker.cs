@@ -362,6 +362,7 @@ namespace DalvoDex.overlay.core
                
                 catch (Exception)
                 {
+                    this.bDelegate = false;
                 }
                 if (this.TerminateFlg) return;
                 Thread.Sleep(history_interval);
