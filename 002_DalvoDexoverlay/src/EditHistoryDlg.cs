@@ -415,6 +415,8 @@ namespace DalvoDex.overlay
 		}
 
 		void btnAddTemplate_Click(object sender, EventArgs e) {
+			this.appInfo.AppPath = this.txtAppPath.Text;
+			this.appInfo.Args = txtArgs.Text;
 			if(this.appInfo.AppPath == null || this.appInfo.AppPath.Trim().Length == 0) {
 				MessageDlgUtil.ShowWarningMessage(this, "アプリケーション名が設定されていません。", alart_title);
 				return;
