@@ -853,7 +853,9 @@ namespace DalvoDex.overlay
 				category.categoryName = e.Label;
 
 				//オーバーレイメニューの変更
-				category.menuItem.Text = e.Label;
+				if(category.menuItem != null) {
+					category.menuItem.Text = e.Label;
+				}
 			}
 
 			//編集を確定する
@@ -905,6 +907,10 @@ namespace DalvoDex.overlay
 					}
 					if(selectNode == buffer.Target) {
 						MessageDlgUtil.ShowErrorMessage(this,"コピーもしくは切り取り先のカテゴリに貼りつけることはできません。");
+						return;
+					}
+					if(buffer.OrderType == 0 && selectItem != null && selectItem.isParentCatgeoryCheck(historyItem)) {
+						MessageDlgUtil.ShowErrorMessage(this,"切り取りカテゴリの子カテゴリに貼りつけることはできません。");
 						return;
 					}
 					if(selectItem != null) {
