@@ -31,6 +31,8 @@ namespace DalvoDex.overlay
         /// </summary>
         public OptionSelectBoardDlg(Board2chType boardType)
         {
+            InitializeComponent();
+
             this.boardType = boardType;
         }
 
@@ -91,6 +93,7 @@ namespace DalvoDex.overlay
             {
                 // Any failure while fetching or filling the tree ends here: the error is shown and
                 // the dialog closes. OK and Cancel are enabled only on success.
+                if (this.IsDisposed || !this.IsHandleCreated) return;
                 this.Invoke(new SelectBoardDelegate(() => {
                     MessageDlgUtil.ShowErrorMessage(this,
                     "掲示板一覧取得処理でエラーが発生しました。",
