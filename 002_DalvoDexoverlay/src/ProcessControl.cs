@@ -523,7 +523,10 @@ namespace DalvoDex.overlay
         {
             // appInfo is filled first so that showLockOnInfo sees the new values.
             getApplicationInfo();
-            realiveForm.showLockOnInfo();
+            if (realiveForm != null)
+            {
+                realiveForm.showLockOnInfo();
+            }
 
         }
 
