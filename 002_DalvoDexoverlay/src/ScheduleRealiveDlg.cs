@@ -995,6 +995,10 @@ namespace DalvoDex.overlay
                 {
                     return "実況時間は最低でも10分間になるように設定してください。";
                 }
+                if ((endTime - startTime).TotalHours > 12)
+                {
+                    return "実況時間は12時間を超えないように設定してください。";
+                }
             }
             else
             {
