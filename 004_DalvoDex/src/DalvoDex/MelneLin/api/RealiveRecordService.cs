@@ -25,7 +25,7 @@ namespace DalvoDex.MelneLin.api
         /// Unused in the shown code; add sends the action names directly.
         /// </summary>
         private static string service_name = "record";
-        private static string tmppath = @"D:\MyDevelop\MyWorkspace\WebProject\MelneLin\tmp\";
+        private static string tmppath = Path.Combine(Path.GetTempPath(), @"MelneLin\tmp\");
         internal AccountInfo accountInfo { get; set; }
         public HttpService httpService { get; set; }
 
