@@ -73,9 +73,10 @@ namespace DalvoDex.MelneLin.data
         [DataMember]
         public int offset { get; set; }
         /// <summary>
-        /// Without [DataMember] this property is not serialized under DataContract, so the
-        /// receiving side always sees 0 whatever the caller set.
+        /// Marked [DataMember] so this property is serialized under DataContract and the
+        /// receiving side sees the count the caller set.
         /// </summary>
+        [DataMember]
         public int count { get; set; }
         /// <summary>検索キーワード</summary>
         [DataMember]
