@@ -258,7 +258,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
                         Match match = regex_pattern.Match(input);
                         if (match.Success)
                         {
-                            string str = match.Groups["Name"].ToString();
+                            string str = match.Groups["Name"].ToString().Trim();
                             string str3 = match.Groups["Value"].ToString();
                             if ("nickname".Equals(str))
                             {
