@@ -35,7 +35,7 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
         public String toXMLString()
         {
 
-            String commandXml = "<command name=\"" + name + "\" value=\"" + value + "\" />";
+            String commandXml = "<command name=\"" + System.Security.SecurityElement.Escape(name) + "\" value=\"" + System.Security.SecurityElement.Escape(value) + "\" />";
 
             return commandXml;
         }
@@ -53,12 +53,12 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
             {
                 name = xml.DocumentElement.Attributes["name"].Value;
                 value = xml.DocumentElement.Attributes["value"].Value;
-                from = xml.DocumentElement.Attributes["from"].Value;
-                to = xml.DocumentElement.Attributes["to"].Value;
+                from = xml.DocumentElement.GetAttribute("from");
+                to = xml.DocumentElement.GetAttribute("to");
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                throw e;
+                throw;
             }
         }
 
