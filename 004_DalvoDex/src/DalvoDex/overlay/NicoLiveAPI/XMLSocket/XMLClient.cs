@@ -16,6 +16,7 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
         public UInt16 threadSleepTimeSpan;
 
         private String recvMsgBuf;
+        private Decoder decoder;
         private TcpClient client;
 
         public Boolean Connected
@@ -181,6 +182,7 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
             {
                 bTerminate = false;
                 recvMsgBuf = "";
+                decoder = encode.GetDecoder();
                 recvBytes = new byte[recvBufferSize];
                 NetworkStream readStream = client.GetStream();
 
@@ -205,7 +207,8 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                 if (i > 0)
                 {
 
-                    String recvedStr = encode.GetString(recvBytes, 0, i);
+                    Char[] recvChars = new Char[decoder.GetCharCount(recvBytes, 0, i)];
+                    String recvedStr = new String(recvChars, 0, decoder.GetChars(recvBytes, 0, i, recvChars, 0));
 
                     recvMsgBuf += recvedStr;
                     String[] msgbuffs = recvMsgBuf.Split(boundary);
@@ -232,12 +235,16 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                 else
                 {
                     Close();
+                    if (onDisconnect != null)
+                        onDisconnect();
                 }
 
             }
             catch (Exception e)
             {
-                
+                Close();
+                if (onDisconnect != null)
+                    onDisconnect();
             }
             
         }
