@@ -23,6 +23,8 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
         private UInt16 poolingInterval = 20;
 
         private String recvMsgBuf;
+        private Dictionary<TcpClient, String> recvMsgBufs = new Dictionary<TcpClient, String>();
+        private Dictionary<TcpClient, Decoder> decoders = new Dictionary<TcpClient, Decoder>();
         private Thread thread;
         private Boolean threadStopper;
         private AutoResetEvent threadResetEvent;
@@ -93,6 +95,9 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                 {
                     client1.Close();
                 }
+                clients.Clear();
+                recvMsgBufs.Clear();
+                decoders.Clear();
 
             }
             catch (Exception e)
@@ -148,7 +153,7 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
             while (!threadStopper)
             {
 
-                if (listener.Pending())
+                if (listener.Pending() && clients.Count < maxClients)
                 {
                     if (clients.Count < maxClients)
                     {
@@ -183,6 +188,8 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                             if (!client.Connected)
                             {
                                 clients.Remove(client);
+                                recvMsgBufs.Remove(client);
+                                decoders.Remove(client);
 
                                 if (onDisconnectClient != null)
                                     onDisconnectClient(client);
@@ -205,8 +212,18 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                             {
                                 recvBytes = new Byte[1024];
                                 recvByteSize = writeStream.Read(recvBytes, 0, recvBytes.Length);
-                                String recvString = encode.GetString(recvBytes, 0, recvByteSize);
-                                recvMsgBuf += recvString;
+                                Decoder decoder;
+                                if (!decoders.TryGetValue(client, out decoder))
+                                {
+                                    decoder = encode.GetDecoder();
+                                    decoders[client] = decoder;
+                                }
+                                Char[] recvChars = new Char[encode.GetMaxCharCount(recvByteSize)];
+                                Int32 recvCharSize = decoder.GetChars(recvBytes, 0, recvByteSize, recvChars, 0);
+                                String recvString = new String(recvChars, 0, recvCharSize);
+                                String clientMsgBuf;
+                                recvMsgBufs.TryGetValue(client, out clientMsgBuf);
+                                recvMsgBuf = clientMsgBuf + recvString;
 
                                 String[] msgbuffs = recvMsgBuf.Split(boundary);
 
@@ -223,6 +240,7 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
 
                                     recvMsgBuf = msgbuffs[msgbuffs.Length - 1];
                                 }
+                                recvMsgBufs[client] = recvMsgBuf;
                             }
                         }
                         catch (Exception e)
