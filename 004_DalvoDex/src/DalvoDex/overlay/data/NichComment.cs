@@ -234,7 +234,7 @@ namespace DalvoDex.overlay.data
 
             HtmlElement elC = doc.CreateElement("div");
             elC.SetAttribute("className", "nich-content");
-            const string regexAnchor2 = @"\<a\s+href=""(?<url>.*)""\s+target=""_blank"">(?<linkLabel>.*)</a>";
+            const string regexAnchor2 = @"\<a\s+href=""(?<url>.*?)""\s+target=""_blank"">(?<linkLabel>.*?)</a>";
             string html = article.contents;
             if (System.Text.RegularExpressions.Regex.IsMatch(html, regexAnchor2))
             {
