@@ -1197,6 +1197,7 @@ namespace DalvoDex.overlay.data
                     return;
                 }
                 reader = new XmlTextReader(stFileName);
+                reader.DtdProcessing = DtdProcessing.Prohibit;
 
                 // The first Read skips the XML declaration that the writer always emits.
                 reader.Read();
@@ -1217,7 +1218,7 @@ namespace DalvoDex.overlay.data
                             value = reader.GetAttribute("version");
                             if (value != null && value.Length > 0)
                             {
-                                pakcageVersion = Decimal.Parse(value);
+                                pakcageVersion = Decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                                 // Newer package formats are refused outright rather than read in
                                 // part.
                                 if (pakcageVersion > this.file_version)
@@ -1926,7 +1927,7 @@ namespace DalvoDex.overlay.data
                             value = reader.GetAttribute("version");
                             if (value != null && value.Length > 0)
                             {
-                                this.fileVersion = Decimal.Parse(value);
+                                this.fileVersion = Decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                                 if (this.fileVersion > this.file_version)
                                 {
                                     throw new TCException("未サポート実況履歴ファイル");
