@@ -118,6 +118,7 @@ namespace DalvoDex.overlay.data
                                     // A historylist without a version attribute is treated as the
                                     // first file format.
                                     FileVersion = file_version_1;
+                                    return;
                                 }
                             }
                             else if (reader.LocalName.Equals("category")) // 履歴カテゴリー
