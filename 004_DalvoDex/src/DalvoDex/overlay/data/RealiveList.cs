@@ -375,7 +375,7 @@ namespace DalvoDex.overlay.data
                                 // ID補間対象登録
                                 idChangeRealiveInfoList.Add(realiveInfo);
                             }
-                            if (isIdDuplicateCheck(stValue) == true)
+                            else if (isIdDuplicateCheck(stValue) == true)
                             {
                                 if (FileVersion >= file_version_2)
                                 {
