@@ -61,9 +61,8 @@ namespace DalvoDex.overlay.data
             tuned.valid         = valid;
             if(once != null)
             {
-                // once is shared by reference with the original, unlike daily and weekly, which
-                // are cloned.
-                tuned.once = once;
+                // once is cloned, like daily and weekly.
+                tuned.once = once.clone();
             }
             if(daily != null)
             {
