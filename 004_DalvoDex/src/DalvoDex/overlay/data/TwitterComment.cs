@@ -39,7 +39,7 @@ namespace DalvoDex.overlay.data
         /// <summary>
         /// #付で始まるハッシュタグ
         /// </summary>
-        private const string HASHPATTERN = @"(?<![0-9a-zA-Z'""#@=:;])#(?<hashtag>\w*)\s*";
+        private const string HASHPATTERN = @"(?<![0-9a-zA-Z'""#@=:;])#(?<hashtag>\w*)";
 
         /// <summary>
         /// @付で始まり、@以外の文字が現れるまで
