@@ -25,8 +25,10 @@ namespace DalvoDex.overlay.utils
                 IPAddress myIP = Dns.GetHostEntry(myHost).AddressList[0];
                 try {
                     listener = new TcpListener(myIP, tcpPort);
-                } catch {
+                    listener.Start();
                     connectFlag = false;
+                } catch {
+                    connectFlag = listener != null;
                 }
             } catch {
                 connectFlag = false;
