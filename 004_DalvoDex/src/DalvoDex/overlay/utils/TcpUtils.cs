@@ -77,7 +77,7 @@ namespace DalvoDex.overlay.utils
                     {
                         mainPort = realivePort + 100;
                     }
-                    else
+                    else if (realivePortFlag)
                     {
                         mainPortFlag = true;
                     }
