@@ -219,12 +219,11 @@ namespace Quarivex.lib.lib2ch
 				return null;
 			}
 			// The first response's ETag is kept from then on and never refreshed, even if later
-			// responses carry a new one. A response without an ETag header passes null to Match,
-			// which throws.
+			// responses carry a new one. A response without an ETag header leaves ETag unset.
 			if (ETag == null)
 			{
 				string tagText = webRes.Headers["ETag"];
-				Match match = regex_etag.Match(tagText);
+				Match match = regex_etag.Match(tagText ?? string.Empty);
 				if (match.Success)
 				{
 					ETag = match.Groups["ETag"].ToString();
@@ -291,7 +290,7 @@ namespace Quarivex.lib.lib2ch
 				if (ETag == null)
 				{
 					string tagText = webRes.Headers["ETag"];
-					Match match = regex_etag.Match(tagText);
+					Match match = regex_etag.Match(tagText ?? string.Empty);
 					if (match.Success)
 					{
 						ETag = match.Groups["ETag"].ToString();
@@ -497,8 +496,8 @@ namespace Quarivex.lib.lib2ch
 				}
 				else
 				{
-					// Only a plain success page reaches this point. It reads the Set-Cookie header
-					// without a null check, so a success reply that sets no cookie throws.
+					// Only a plain success page reaches this point. It reads the Set-Cookie header;
+					// a success reply that sets no cookie updates no cookie values.
 					setSecondResponseCookieInfo(webRes);
 				}
 				return res;
@@ -616,7 +615,7 @@ namespace Quarivex.lib.lib2ch
 
 			string cookieStr = res.Headers[HttpResponseHeader.SetCookie];
 			char[] device = { ';', ',' };
-			string[] cookies = cookieStr.Split(device);
+			string[] cookies = cookieStr == null ? new string[0] : cookieStr.Split(device);
 			foreach (string str in cookies)
 			{
 				match = regex_pattern.Match(str);
