@@ -372,7 +372,7 @@ namespace Quarivex.lib.lib2ch
 		{
 
 			Hashtable hashArguments = new Hashtable();
-			if (bbsName == null)
+			if (bbsName == null || refererUrl == null)
 			{
 				getBbsName();
 			}
