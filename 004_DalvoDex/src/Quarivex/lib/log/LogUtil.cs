@@ -86,10 +86,14 @@ namespace Quarivex.lib.log
                         // Write before remove: if logWrite throws, the entry is still removed, so
                         // one bad entry cannot stall the queue.
                         logWrite(logList[0]);
-                        logList.RemoveAt(0);
                     }
                     catch (Exception)
                     { }
+                    try
+                    {
+                        logList.RemoveAt(0);
+                    }
+                    catch { }
                     if (bTerminated)
                         break;
                 }
