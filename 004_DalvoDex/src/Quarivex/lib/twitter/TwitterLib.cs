@@ -43,7 +43,7 @@ namespace Quarivex.lib.twitter
         private int onceCount = 100;
 
         //OR検索で使用する文字列連結子です。
-        private const string search_or_connect = "+OR+";
+        private const string search_or_connect = " OR ";
 
         /// <summary>
         /// Holds the open stream request so streamClose can abort it.
@@ -349,7 +349,7 @@ namespace Quarivex.lib.twitter
         {
             StringBuilder sb = new StringBuilder();
             // Blank and null words are dropped and the rest trimmed. For example, {"a", " b ",
-            // null, ""} gives "a+OR+b". An empty list gives an empty query.
+            // null, ""} gives "a OR b". An empty list gives an empty query.
             foreach (string word in searchString)
             {
                 if (word != null && word.Trim().Length > 0)
@@ -381,7 +381,7 @@ namespace Quarivex.lib.twitter
             }
             else
             {
-                // The whole query, including any "+OR+" joiners, goes through oAuth's encoder
+                // The whole query, including any " OR " joiners, goes through oAuth's encoder
                 // together.
                 param = this.oAuth.UrlEncode(searchString, Encoding.UTF8);
                 param = string.Format("q={0:s}", param);
