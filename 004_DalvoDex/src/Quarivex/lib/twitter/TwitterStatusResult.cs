@@ -31,7 +31,7 @@ namespace Quarivex.lib.twitter
             retData.RemainCount = this.RemainCount;
             retData.ResetTime = this.ResetTime;
             retData.jsonData = this.jsonData;
-            foreach (TwitterStatus status in this.resultList)
+            foreach (TwitterStatus status in this.resultList ?? new List<TwitterStatus>())
             {
                 TwitterStatus setData = new TwitterStatus();
                 setData = status.clone();
