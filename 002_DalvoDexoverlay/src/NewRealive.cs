@@ -1070,8 +1070,8 @@ namespace DalvoDex.overlay {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void btnAddTemplate_Click(object sender, EventArgs e) {
-            // This checks appInfo.AppPath rather than the text box. That field is copied from the
-            // text box in getAppProcess and btnOk_Click, or comes from a template or saved entry.
+            this.appInfo.AppPath = this.txtAppPath.Text;
+            this.appInfo.Args = this.txtArgs.Text;
             if (this.appInfo.AppPath == null || this.appInfo.AppPath.Trim().Length == 0) {
                 MessageDlgUtil.ShowWarningMessage(this, "アプリケーション名が設定されていません。", alart_title);
                 return;

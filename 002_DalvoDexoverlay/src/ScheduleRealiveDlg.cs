@@ -1163,8 +1163,8 @@ namespace DalvoDex.overlay
 
         private void btnAddTemplate_Click(object sender, EventArgs e)
         {
-            // This checks the path stored in appInfo, which is filled from a template, an edited
-            // session or the last getAppProcess call, not directly from the text box.
+            appInfo.AppPath = txtAppPath.Text;
+            appInfo.Args = txtArgs.Text;
             if (appInfo.AppPath == null || appInfo.AppPath.Trim().Length == 0)
             {
                 MessageDlgUtil.ShowWarningMessage(this, "アプリケーション名が設定されていません。", alart_title);
