@@ -242,7 +242,7 @@ namespace DalvoDex.overlay.data
                             value = reader.GetAttribute("version");
                             if (value != null && value.Length > 0)
                             {
-                                this.fileVersion = Decimal.Parse(value);
+                                this.fileVersion = Decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
                                 // Files newer than 4.0 are refused, so that fields this reader
                                 // does not know about are never read.
                                 if (this.fileVersion > version_0400)

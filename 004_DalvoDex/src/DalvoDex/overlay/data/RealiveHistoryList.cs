@@ -329,7 +329,7 @@ namespace DalvoDex.overlay.data
                             strVersion = reader.GetAttribute("version");
                             if (strVersion != null && strVersion.Length > 0)
                             {
-                                FileVersion = decimal.Parse(strVersion);
+                                FileVersion = decimal.Parse(strVersion, System.Globalization.CultureInfo.InvariantCulture);
                                 // A file written by a newer format version is rejected rather than
                                 // read in part.
                                 if (FileVersion > file_version)

@@ -99,7 +99,7 @@ namespace DalvoDex.overlay.data
                                 sversion = reader.GetAttribute("version");
                                 if (sversion != null && sversion.Length > 0)
                                 {
-                                    FileVersion = decimal.Parse(sversion);
+                                    FileVersion = decimal.Parse(sversion, System.Globalization.CultureInfo.InvariantCulture);
                                     // A version newer than this reader supports is rejected rather
                                     // than partly parsed.
                                     if (FileVersion > file_version)

@@ -322,7 +322,7 @@ namespace DalvoDex.overlay.data
                             stVersion = reader.GetAttribute("version");
                             if (stVersion != null && stVersion.Length > 0)
                             {
-                                FileVersion = decimal.Parse(stVersion);
+                                FileVersion = decimal.Parse(stVersion, System.Globalization.CultureInfo.InvariantCulture);
 
                                 // Files written by a newer format than file_version are refused
                                 // instead of being partly read.

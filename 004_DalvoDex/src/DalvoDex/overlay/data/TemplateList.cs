@@ -147,7 +147,7 @@ namespace DalvoDex.overlay.data
                                 {
                                     // decimal.Parse throws on a version string it cannot parse,
                                     // which ends the load.
-                                    FileVersion = decimal.Parse(stDummyRealive);
+                                    FileVersion = decimal.Parse(stDummyRealive, System.Globalization.CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {

@@ -204,7 +204,7 @@ namespace Quarivex.lib.lib2ch
                             tempStr = xmlTextReader.GetAttribute("version");
                             if (tempStr != null && tempStr.Length > 0)
                             {
-                                FileVersion = Decimal.Parse(tempStr);
+                                FileVersion = Decimal.Parse(tempStr, System.Globalization.CultureInfo.InvariantCulture);
                             }
                             else
                             {
