@@ -19,7 +19,7 @@ namespace Quarivex.lib.lib2ch
 		//ETAGの正規表現
 		private static System.Text.RegularExpressions.Regex regex_etag = new Regex("\"(?<ETag>.*)\".*");
 		//Cookieパラメータの正規表現
-		private static System.Text.RegularExpressions.Regex regex_pattern = new Regex("(?<Name>.*)=(?<Value>.*)");
+		private static System.Text.RegularExpressions.Regex regex_pattern = new Regex("\\s*(?<Name>.*)=(?<Value>.*)");
 		//WriteHiddenパラメータの正規表現
 		private static System.Text.RegularExpressions.Regex regHidden = new Regex("<input type=hidden name=\"(?<name>[a-z^0-9]*)\" value=\"(?<value>[a-z^0-9]*)\">");
 
