@@ -145,8 +145,8 @@ def rate(state, user, path):
 
 def matches(text, q):
     text = text.lower()
-    for term in re.split(r"\+OR\+| OR ", q):
-        words = [w for w in re.split(r"[\s+]+", term.lower()) if w]
+    for term in q.split(" OR "):
+        words = term.lower().split()
         if words and all(w in text for w in words):
             return True
     return False
