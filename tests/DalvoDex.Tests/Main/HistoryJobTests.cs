@@ -135,7 +135,7 @@ namespace DalvoDex.Tests.Main
         }
 
         [Fact]
-        public void history_management_saves_new_renamed_reordered_and_deleted_categories()
+        public void history_management_saves_new_renamed_reordered_and_deleted_categories_and_pastes_none_into_its_own_sub_category()
         {
             using (TestDir dir = new TestDir())
             using (UiDriver user = new UiDriver())
@@ -157,13 +157,26 @@ namespace DalvoDex.Tests.Main
                     select(tree, find(root.Nodes, "新しいカテゴリ1"));
                     UiDriver.click(list, "DeleteFolderMenuItem_Click");
                 }).answer(DialogResult.Yes).answer(DialogResult.OK)
+                  .then<EditHistoryList>(list => {
+                    // A cut category cannot be pasted into its own sub-category.
+                    TreeView tree = UiDriver.get<TreeView>(list, "treeViewCategory");
+                    TreeNode drama = find(tree.Nodes[0].Nodes, "ドラマ");
+                    select(tree, drama);
+                    UiDriver.click(list, "NewFolderMenuItem_Click");
+                    select(tree, drama);
+                    UiDriver.click(list, "CutFolderMenuItem_Click");
+                    select(tree, drama.Nodes[0]);
+                    UiDriver.click(list, "ItemPasteMenuItem_Click");
+                }).answer(DialogResult.OK)
                   .then<EditHistoryList>(list => list.Close());
                 UiDriver.click(main, "mnuEditHistory_Click");
                 Assert.True(user.done);
 
+                Assert.Equal("切り取りカテゴリの子カテゴリに貼りつけることはできません。", user.messages[2]);
                 RealiveHistoryList2 saved = loadHistoryList();
                 Assert.Single(saved.historyList);
                 Assert.Equal("ドラマ", saved.historyList[0].categoryName);
+                Assert.Equal("新しいカテゴリ1", Assert.Single(saved.historyList[0].childs).categoryName);
                 close(main);
             }
         }
