@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.exception;
 using Ionic.Zip;
@@ -43,6 +45,57 @@ namespace DalvoDex.Tests
                 Assert.Equal("/usr/bin/xterm", loaded[0].appInfo.AppPath);
                 Assert.Equal(PositionMode.targetBottomFixed, loaded[0].appInfo.positionMode);
                 Assert.Equal(40, loaded[0].appInfo.diffTop);
+            }
+        }
+
+        [Fact]
+        public void first_format_files_load_an_entry_without_an_id_and_a_history_list_without_a_version()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                Startup.setPath(dir.Path);
+                RealiveList list = new RealiveList();
+                list.Add(twitterSession("朝の実況", "#asa"));
+                list.Add(twitterSession("夜の実況", "#yoru"));
+                list.SaveToFile();
+                string file = Path.Combine(dir.Path, "dalvodex_overlay.xml");
+                string xml = File.ReadAllText(file).Replace("version=\"" + RealiveList.file_version_str + "\"", "version=\"1.0\"");
+                File.WriteAllText(file, xml.Replace("id=\"" + list[1].Id + "\"", ""));
+                File.WriteAllText(Path.Combine(dir.Path, "dalvodex_history.xml"),
+                    "<?xml version=\"1.0\"?><historylist><history id=\"h1\" name=\"朝の実況\" /></historylist>");
+
+                RealiveList loaded = new RealiveList();
+                loaded.LoadFromFile();
+                RealiveHistoryList2 histories = new RealiveHistoryList2(new OptionInfo());
+                histories.loadFromFile4();
+
+                Assert.Equal(list[0].Id, loaded[0].Id);
+                Assert.False(String.IsNullOrEmpty(loaded[1].Id));
+                Assert.Equal(histories.file_version_1, histories.FileVersion);
+            }
+        }
+
+        [Fact]
+        public void files_load_back_under_a_culture_with_a_decimal_comma()
+        {
+            using (TestDir dir = new TestDir())
+            {
+                Startup.setPath(dir.Path);
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    RealiveList list = new RealiveList();
+                    list.Add(twitterSession("朝の実況", "#asa"));
+                    list.SaveToFile();
+                    RealiveList loaded = new RealiveList();
+                    loaded.LoadFromFile();
+                    Assert.Equal(list[0].Id, loaded[0].Id);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
         }
 
