@@ -1,7 +1,11 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using DalvoDex.overlay.data;
 using DalvoDex.overlay.NicoLiveAPI;
+using DalvoDex.overlay.NicoLiveAPI.XMLSocket;
 using Xunit;
 
 namespace DalvoDex.Tests
@@ -56,6 +60,31 @@ namespace DalvoDex.Tests
             {
                 nico.disconnect();
             }
+        }
+
+        [Fact]
+        public void a_chat_split_inside_a_character_arrives_whole_and_a_closed_server_is_reported()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            XMLClient client = new XMLClient();
+            string received = null;
+            bool disconnected = false;
+            client.onReceiveData = message => received = message.data;
+            client.onDisconnect = () => disconnected = true;
+            client.Connect("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+            using (TcpClient peer = server.AcceptTcpClient())
+            {
+                // The client reads 1024 bytes at a time; byte 1024 falls inside the "あ".
+                string chat = "<chat>" + new string('x', 1017) + "あいう</chat>";
+                byte[] bytes = Encoding.UTF8.GetBytes(chat + "\0");
+                peer.GetStream().Write(bytes, 0, bytes.Length);
+                Assert.True(waitFor(() => received != null));
+                Assert.Equal(chat, received);
+            }
+            server.Stop();
+            Assert.True(waitFor(() => disconnected));
+            Assert.False(client.Connected);
         }
 
         [Fact]
