@@ -73,10 +73,8 @@ namespace DalvoDex.overlay.NicoLiveAPI
         public NicoLive(OptionInfo optionInfo)
         {
             this.xmlClient = new XMLClient();
-            XMLClient client1 = this.xmlClient;
-            client1.onReceiveData = (XMLSocketMessageDelegate) Delegate.Combine(client1.onReceiveData, new XMLSocketMessageDelegate(this.onRecvData));
-            XMLClient client2 = this.xmlClient;
-            client2.onDisconnect = (VoidDelegate) Delegate.Combine(client2.onDisconnect, new VoidDelegate(this.onDisConnect));
+            this.xmlClient.onReceiveData += this.onRecvData;
+            this.xmlClient.onDisconnect += this.onDisConnect;
             this.commentList = new List<NicoLiveComment>();
             this.optionInfo = optionInfo;
             this.writeLock = new object();
@@ -110,38 +108,38 @@ namespace DalvoDex.overlay.NicoLiveAPI
             // past the end.
             s = s.Substring("<thread ".Length);
             s = s.Replace("/>", "");
-            string[] strArray = s.Split(new char[] { ' ' });
-            foreach (string str2 in strArray)
+            string[] tokens = s.Split(new char[] { ' ' });
+            foreach (string token in tokens)
             {
-                if ((str2 != null) && (str2.Trim().Length > 0))
+                if ((token != null) && (token.Trim().Length > 0))
                 {
                     // The value group is greedy up to the last quote in the token, which works
                     // because each token holds one attribute.
-                    Match match = regEx_attr.Match(str2);
+                    Match match = regEx_attr.Match(token);
                     if (match.Success)
                     {
-                        string str3 = match.Groups["paramName"].Value;
-                        string str4 = match.Groups["paramValue"].Value;
-                        if ("last_res".Equals(str3))
+                        string name = match.Groups["paramName"].Value;
+                        string value = match.Groups["paramValue"].Value;
+                        if ("last_res".Equals(name))
                         {
                             try
                             {
                                 // A missing or unparsable last_res resets to 0, which makes the
                                 // next post key request use block 0.
-                                this.lastRes = int.Parse(str4);
+                                this.lastRes = int.Parse(value);
                             }
                             catch (Exception)
                             {
                                 this.lastRes = 0;
                             }
                         }
-                        else if ("ticket".Equals(str3))
+                        else if ("ticket".Equals(name))
                         {
-                            this.ticket = str4;
+                            this.ticket = value;
                         }
-                        else if ("thread".Equals(str3))
+                        else if ("thread".Equals(name))
                         {
-                            this.threadId = str4;
+                            this.threadId = value;
                         }
                     }
                 }
@@ -167,7 +165,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
                 }
                 // Asks for the thread with the last 50 comments; the reply's thread tag supplies
                 // ticket and threadId needed later for posting.
-                string message = string.Format("<thread thread=\"{0}\" res_from=\"-{1}\" version=\"20061206\" score=\"1\"/>", (object) channelInfo.threadId, "50");
+                string message = string.Format(send_connect, channelInfo.threadId, res_from);
                 this.xmlClient.Send(message);
             }
         }
@@ -245,24 +243,24 @@ namespace DalvoDex.overlay.NicoLiveAPI
                 }
                 if (this.nickname == null)
                 {
-                    string str4 = res.Headers[HttpResponseHeader.SetCookie];
-                    if (str4 == null)
+                    string cookieHeader = res.Headers[HttpResponseHeader.SetCookie];
+                    if (cookieHeader == null)
                     {
                         return;
                     }
                     // Set-Cookie headers arrive joined, so both ';' and ',' are treated as
                     // separators. For "nickname=abc; path=/" the Value is "abc".
                     char[] separator = new char[] { ';', ',' };
-                    foreach (string input in str4.Split(separator))
+                    foreach (string input in cookieHeader.Split(separator))
                     {
                         Match match = regex_pattern.Match(input);
                         if (match.Success)
                         {
-                            string str = match.Groups["Name"].ToString().Trim();
-                            string str3 = match.Groups["Value"].ToString();
-                            if ("nickname".Equals(str))
+                            string name = match.Groups["Name"].ToString().Trim();
+                            string value = match.Groups["Value"].ToString();
+                            if ("nickname".Equals(name))
                             {
-                                this.nickname = str3;
+                                this.nickname = value;
                                 break;
                             }
                         }
@@ -345,10 +343,8 @@ namespace DalvoDex.overlay.NicoLiveAPI
             this.lastRes = 0;
 
             this.xmlClient = new XMLClient();
-            XMLClient client1 = this.xmlClient;
-            client1.onReceiveData = (XMLSocketMessageDelegate)Delegate.Combine(client1.onReceiveData, new XMLSocketMessageDelegate(this.onRecvData));
-            XMLClient client2 = this.xmlClient;
-            client2.onDisconnect = (VoidDelegate)Delegate.Combine(client2.onDisconnect, new VoidDelegate(this.onDisConnect));
+            this.xmlClient.onReceiveData += this.onRecvData;
+            this.xmlClient.onDisconnect += this.onDisConnect;
 
             this.connect(this.channelInfo);
         }
@@ -411,10 +407,8 @@ namespace DalvoDex.overlay.NicoLiveAPI
         public void writeComment(string command, string comment, bool check184)
         {
             this.writeClient = new XMLClient();
-            XMLClient client1 = this.writeClient;
-            client1.onReceiveData = (XMLSocketMessageDelegate) Delegate.Combine(client1.onReceiveData, new XMLSocketMessageDelegate(this.onWriteRecvData));
-            XMLClient client2 = this.writeClient;
-            client2.onDisconnect = (VoidDelegate) Delegate.Combine(client2.onDisconnect, new VoidDelegate(this.onWriteDisConnect));
+            this.writeClient.onReceiveData += this.onWriteRecvData;
+            this.writeClient.onDisconnect += this.onWriteDisConnect;
 
             string url = URI_CHANNEL + this.selectChannelInfo.videoId;
             string content = this.HttpGet(url, ref this.cookie_login);
@@ -439,20 +433,20 @@ namespace DalvoDex.overlay.NicoLiveAPI
             }
 
             // The post key is per block of 100 comments; lastRes 250 gives block_no 2.
-            int num = this.lastRes / 100;
-            string str = string.Format(PARAM_PostKey, this.threadId, num);
+            int blockNo = this.lastRes / 100;
+            string param = string.Format(PARAM_PostKey, this.threadId, blockNo);
             // The Referer header is set only for this request and cleared right after, so other
             // requests are sent without it.
             this.setHttpHeaderDelegate = new SetHttpHeaderDelegate(this.setPostKeyHeader);
-            string str2 = this.HttpGet(URI_PostKey + "?" + str, ref this.cookie_login);
+            string response = this.HttpGet(URI_PostKey + "?" + param, ref this.cookie_login);
             this.setHttpHeaderDelegate = null;
             // Only the first name=value pair of the reply is read; an "error_code" name means the
             // key was refused.
-            Match match = regEx_param.Match(str2);
+            Match match = regEx_param.Match(response);
             if (match.Success)
             {
-                string str3 = match.Groups["paramName"].ToString();
-                if ("error_code".Equals(str3))
+                string name = match.Groups["paramName"].ToString();
+                if ("error_code".Equals(name))
                 {
                     throw new Exception("PostKeyの取得に失敗しました。");
                 }
@@ -464,10 +458,10 @@ namespace DalvoDex.overlay.NicoLiveAPI
             }
             // vpos is in hundredths of a second since the channel start time: 12.34 s gives 1234.
             TimeSpan span = DateTime.Now - this.channelInfo.startTime;
-            int num2 = (int) (span.TotalSeconds * 100.0);
+            int vpos = (int) (span.TotalSeconds * 100.0);
             // Thread, user and start time come from channelInfo stored by start, while the server
             // comes from the fresh lookup, so start must have run first.
-            string message = string.Format(send_write_xml, new object[] { this.channelInfo.threadId, this.channelInfo.userId, this.ticket, num2, UrlUtils.htmlSanitise(command), this.postKey, this.channelInfo.isPremium ? "1" : "0", UrlUtils.htmlSanitise(comment) });
+            string message = string.Format(send_write_xml, this.channelInfo.threadId, this.channelInfo.userId, this.ticket, vpos, UrlUtils.htmlSanitise(command), this.postKey, this.channelInfo.isPremium ? "1" : "0", UrlUtils.htmlSanitise(comment));
             this.writeClient.Connect(writeChannelInfo.messageServer, writeChannelInfo.messagePort);
             if (!this.writeClient.Connected)
             {

@@ -45,7 +45,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
         {
             Stream stream = null;
             StreamReader reader = null;
-            string str = null;
+            string content = null;
             try
             {
                 HttpWebRequest request = (HttpWebRequest) WebRequest.Create(url);
@@ -73,7 +73,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
                 }
                 stream = res.GetResponseStream();
                 reader = new StreamReader(stream, Encoding.UTF8);
-                str = reader.ReadToEnd();
+                content = reader.ReadToEnd();
             }
             finally
             {
@@ -86,30 +86,30 @@ namespace DalvoDex.overlay.NicoLiveAPI
                     stream.Close();
                 }
             }
-            return str;
+            return content;
         }
 
         /// <summary>
-        /// Values are URL-escaped but keys are not; an empty table leaves str2 empty and indexing
+        /// Values are URL-escaped but keys are not; an empty table leaves postData empty and indexing
         /// its last character throws.
         /// </summary>
         protected string HttpPost(string url, Hashtable vals, ref CookieContainer cc)
         {
             Stream stream = null;
             StreamReader reader = null;
-            string str = null;
-            string str2 = "";
-            foreach (string str3 in vals.Keys)
+            string content = null;
+            string postData = "";
+            foreach (string key in vals.Keys)
             {
-                str2 = str2 + string.Format("{0}={1}&", str3, Uri.EscapeDataString(Convert.ToString(vals[str3])));
+                postData = postData + string.Format("{0}={1}&", key, Uri.EscapeDataString(Convert.ToString(vals[key])));
             }
-            if (str2[str2.Length-1] == '&')
+            if (postData[postData.Length-1] == '&')
             {
-                str2 = str2.Substring(0, str2.Length - 1);
+                postData = postData.Substring(0, postData.Length - 1);
             }
 
             // ASCII is enough since escaping leaves only ASCII characters.
-            byte[] b = Encoding.ASCII.GetBytes(str2);
+            byte[] b = Encoding.ASCII.GetBytes(postData);
             HttpWebRequest req = (HttpWebRequest) WebRequest.Create(url);
 
             req.Method = "POST";
@@ -133,7 +133,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
                 }
                 stream = res.GetResponseStream();
                 reader = new StreamReader(stream, Encoding.UTF8);
-                str = reader.ReadToEnd();
+                content = reader.ReadToEnd();
             }
             finally
             {
@@ -146,7 +146,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
                     stream.Close();
                 }
             }
-            return str;
+            return content;
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
         {
             Stream stream = null;
             StreamReader reader = null;
-            string str = null;
+            string content = null;
             byte[] b = Encoding.ASCII.GetBytes(arg);
             HttpWebRequest req = (HttpWebRequest) WebRequest.Create(url);
             req.Method = "POST";
@@ -175,7 +175,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
             {
                 stream = res.GetResponseStream();
                 reader = new StreamReader(stream, Encoding.UTF8);
-                str = reader.ReadToEnd();
+                content = reader.ReadToEnd();
             }
             finally
             {
@@ -188,7 +188,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
                     stream.Close();
                 }
             }
-            return str;
+            return content;
         }
 
         protected virtual void setHttpHeader(HttpWebRequest req)
