@@ -23,7 +23,7 @@ namespace DalvoDex.Tests.History
     /// <summary>
     /// The history box (HistoryControlBox) in this process, started as Program.Main starts it,
     /// against a main port served here by a RealiveMessageWorker that answers as the main program
-    /// does (gaps/jobs.md §6.4).
+    /// does.
     /// </summary>
     [Collection("startup")]
     public class HistoryControlBoxTests : IDisposable
