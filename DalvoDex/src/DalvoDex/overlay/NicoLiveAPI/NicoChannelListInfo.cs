@@ -24,7 +24,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
         public NicoChannelListInfo clone()
         {
             NicoChannelListInfo info = (NicoChannelListInfo)this.MemberwiseClone();
-            info.threadInfo = (NicoChannelThreadInfo)this.threadInfo.clone();
+            info.threadInfo = this.threadInfo.clone();
             return info;
         }
     }

@@ -27,14 +27,10 @@ namespace DalvoDex.overlay.NicoLiveAPI
         /// </summary>
         public void getChannels()
         {
-            List<NicoChannelListInfo> enumerable = new List<NicoChannelListInfo>();
-            List<NicoRadioChannelListInfo> list2 = new List<NicoRadioChannelListInfo>();
-            List<NicoBsChannelListInfo> list3 = new List<NicoBsChannelListInfo>();
-
             XDocument x = XDocument.Load(nico_getchannels_url);
 
             //en-Queryの利用の方が後々楽。
-            enumerable = (from item in x.Descendants()
+            this.channels = (from item in x.Descendants()
                           where item.Name.LocalName == "channel"
                           select new NicoChannelListInfo
                           {
@@ -47,9 +43,8 @@ namespace DalvoDex.overlay.NicoLiveAPI
                     lastRes = item.Element("thread").Element("last_res").Value,
                     force = item.Element("thread").Element("force").Value
                 }
-                          }).ToList<NicoChannelListInfo>();
-            this.channels = enumerable;
-            list2 = (from item in x.Descendants()
+                          }).ToList();
+            this.radioChannels = (from item in x.Descendants()
                      where item.Name.LocalName == "radio_channel"
                      select new NicoRadioChannelListInfo
                      {
@@ -62,9 +57,8 @@ namespace DalvoDex.overlay.NicoLiveAPI
                     lastRes = item.Element("thread").Element("last_res").Value,
                     force = item.Element("thread").Element("force").Value
                 }
-                     }).ToList<NicoRadioChannelListInfo>();
-            this.radioChannels = list2;
-            list3 = (from item in x.Descendants()
+                     }).ToList();
+            this.bsChannels = (from item in x.Descendants()
                      where item.Name.LocalName == "bs_channel"
                      select new NicoBsChannelListInfo
                      {
@@ -76,8 +70,7 @@ namespace DalvoDex.overlay.NicoLiveAPI
                     lastRes = item.Element("thread").Element("last_res").Value,
                     force = item.Element("thread").Element("force").Value
                 }
-                     }).ToList<NicoBsChannelListInfo>();
-            this.bsChannels = list3;
+                     }).ToList();
         }
     }
 }

@@ -24,9 +24,9 @@ namespace DalvoDex.overlay.NicoLiveAPI
         public bool premium { get; set; }
         private const string xml_chat = "^\\<chat (?<attr>(.*=\".*\")*)\\s*\\>(?<comment>.*)\\</chat\\>$";
         [NonSerialized]
-        private static Regex regExChat = new Regex("^\\<chat (?<attr>(.*=\".*\")*)\\s*\\>(?<comment>.*)\\</chat\\>$");
+        private static Regex regExChat = new Regex(xml_chat);
         [NonSerialized]
-        private static Regex regExAttr = new Regex("(?<paramName>[0-9^a-z_]*)=\"(?<paramValue>[^\"]*)\"");
+        private static Regex regExAttr = new Regex(xml_attr);
         private const string xml_attr = "(?<paramName>[0-9^a-z_]*)=\"(?<paramValue>[^\"]*)\"";
         private const string attr_thread = "thread";
         private const string attr_no = "no";
@@ -46,12 +46,12 @@ namespace DalvoDex.overlay.NicoLiveAPI
             Match match = regExChat.Match(xmldata);
             if (match.Success)
             {
-                string str = match.Groups["attr"].ToString();
+                string attrText = match.Groups["attr"].ToString();
 
                 int intValue;
                 comment = UrlUtils.htmlUnsanitise(match.Groups["comment"].ToString());
 
-                System.Text.RegularExpressions.MatchCollection collection = regExAttr.Matches(str);
+                System.Text.RegularExpressions.MatchCollection collection = regExAttr.Matches(attrText);
 
                 foreach (Match item in collection)
                 {

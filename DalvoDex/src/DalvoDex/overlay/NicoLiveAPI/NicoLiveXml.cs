@@ -16,17 +16,13 @@ namespace DalvoDex.overlay.NicoLiveAPI
         public List<NicoLiveComment> load(String url)
         {
 
-            var wc = new System.Net.WebClient();
-
             XDocument doc;
             using (XmlReader reader = XmlReader.Create(url, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore }))
             {
                 doc = XDocument.Load(reader);
             }
 
-            List<NicoLiveComment> ret = new List<NicoLiveComment>();
-
-            ret = doc.Descendants("chat").Select(item =>
+            return doc.Descendants("chat").Select(item =>
             {
                 NicoLiveComment cmt = new NicoLiveComment();
                 cmt.thread = item.Attribute("thread").Value;
@@ -36,13 +32,11 @@ namespace DalvoDex.overlay.NicoLiveAPI
                 cmt.mail = item.Attribute("mail") != null ? item.Attribute("mail").Value : null;
                 cmt.userId = item.Attribute("user_id").Value;
                 cmt.comment = item.Value;
-                cmt.anonymity = ((item.Attribute("anonymity") != null ? "1".Equals(item.Attribute("anonymity").Value) ? 1 : 0 : 0) == 1);
-                cmt.premium = ((item.Attribute("premium") != null ? "1".Equals(item.Attribute("premium").Value) ? 1 : 0 : 0) == 1);
+                cmt.anonymity = item.Attribute("anonymity") != null && "1".Equals(item.Attribute("anonymity").Value);
+                cmt.premium = item.Attribute("premium") != null && "1".Equals(item.Attribute("premium").Value);
 
                 return cmt;
             }).ToList();
-
-            return ret;
 
         }
 

@@ -81,7 +81,7 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                 connectDone.Reset();
                 IAsyncResult ar = client.BeginConnect(hostname, port, new AsyncCallback(connectCallback), client);
 
-                if (connectDone.WaitOne(5000, false))
+                if (connectDone.WaitOne(timeOutInterval, false))
                 {
                     try
                     {
@@ -167,7 +167,6 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
         {
             if (writeStream != null)
             {
-                Boolean completed = asyncResult.IsCompleted;
                 writeStream.EndWrite(asyncResult);
                 sendDone.Set();
             }

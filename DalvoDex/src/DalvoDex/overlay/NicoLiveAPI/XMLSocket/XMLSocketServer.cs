@@ -91,9 +91,9 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                 thread = null;
                 listener.Stop();
 
-                foreach (TcpClient client1 in clients)
+                foreach (TcpClient client in clients)
                 {
-                    client1.Close();
+                    client.Close();
                 }
                 clients.Clear();
                 recvMsgBufs.Clear();
