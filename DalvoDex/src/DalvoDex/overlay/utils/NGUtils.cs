@@ -479,19 +479,16 @@ namespace DalvoDex.overlay.utils
             {
                 case LiveMediaEnum.live2ch:
                     //チェック
-                    NichComment NichComment = (NichComment)comment;
-                    isNG = ngCheck2ch(NichComment.articleInfo, ngInfo);
+                    isNG = ngCheck2ch(((NichComment)comment).articleInfo, ngInfo);
                     break;
                 case LiveMediaEnum.twitter:
                     //チェック
-                    TwitterComment TwitterComment = (TwitterComment)comment;
-                    isNG = ngCheckTwitter(TwitterComment.status, ngInfo);
+                    isNG = ngCheckTwitter(((TwitterComment)comment).status, ngInfo);
                     break;
                 case LiveMediaEnum.liveNico:
 
                     //チェック
-                    NicoComment NicoComment = (NicoComment)comment;
-                    isNG = ngCheckNicoJk(NicoComment.liveComment, ngInfo);
+                    isNG = ngCheckNicoJk(((NicoComment)comment).liveComment, ngInfo);
                     break;
             }
 

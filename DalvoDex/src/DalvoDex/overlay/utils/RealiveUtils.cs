@@ -159,12 +159,9 @@ namespace DalvoDex.overlay.utils
                 return rcInfo;
             }
 
-            int j = 0;
+            int j;
             int i = 0;
-            string st = null;
-
-            string stFontName = optionInfo.normalFont;
-            float size = (float)optionInfo.normalSize;
+            string st;
 
             rcInfo.commentColor = getFontColor(optionInfo.commentColor);
 

@@ -26,14 +26,14 @@ namespace DalvoDex.overlay.utils
             bool result = false;
             bool mainPortFlag = false;
             bool realivePortFlag = false;
-            List<TcpRow> tows = getTcpTableView();
+            List<TcpRow> rows = getTcpTableView();
             while (!mainPortFlag || !realivePortFlag)
             {
                 bool mpFlag = false;
                 if (mainPortFlag) mpFlag = true;
                 bool rpFlag = false;
                 if (realivePortFlag) rpFlag = true;
-                foreach (TcpRow row in tows) // 効率が悪いが、ポート数は高々数十個なのでオーダーN2でも問題なし
+                foreach (TcpRow row in rows) // 効率が悪いが、ポート数は高々数十個なのでオーダーN2でも問題なし
                 {
                     if (!mainPortFlag && !mpFlag)
                     {
@@ -110,26 +110,25 @@ namespace DalvoDex.overlay.utils
                 if (nResult == 0)
                 {
                     int nEntryNum = Marshal.ReadInt32(pTcpTable);
-                    List<TcpRow> tows = new List<TcpRow>();
+                    List<TcpRow> rows = new List<TcpRow>();
                     for (int nIndex = 0; nIndex <= nEntryNum - 1; nIndex++)
                     {
                         // The table is a 4-byte entry count followed by MIB_TCPROW entries.
                         IntPtr p = new IntPtr(pTcpTable.ToInt64() + 4 + nIndex * Marshal.SizeOf(typeof(WinApiUtil.MIB_TCPROW)));
-                        WinApiUtil.MIB_TCPROW ret = new WinApiUtil.MIB_TCPROW();
-                        ret = (WinApiUtil.MIB_TCPROW)Marshal.PtrToStructure(p, typeof(WinApiUtil.MIB_TCPROW));
-                        TcpRow ctow = new TcpRow();
-                        ctow.LocalAddr = ret.dwLocalAddr;
-                        ctow.LocalPort = getPortNumber(ret.dwLocalPort);
-                        ctow.RemoteAddr = ret.dwRemoteAddr;
-                        ctow.RemotePort = getPortNumber(ret.dwRemotePort);
-                        ctow.State = ret.dwState;
+                        WinApiUtil.MIB_TCPROW nativeRow = (WinApiUtil.MIB_TCPROW)Marshal.PtrToStructure(p, typeof(WinApiUtil.MIB_TCPROW));
+                        TcpRow row = new TcpRow();
+                        row.LocalAddr = nativeRow.dwLocalAddr;
+                        row.LocalPort = getPortNumber(nativeRow.dwLocalPort);
+                        row.RemoteAddr = nativeRow.dwRemoteAddr;
+                        row.RemotePort = getPortNumber(nativeRow.dwRemotePort);
+                        row.State = nativeRow.dwState;
                         // The remote port is zeroed when there is no remote address, as with a
                         // listening socket.
-                        if (ctow.RemoteAddr == 0) ctow.RemotePort = 0;
-						tows.Add(ctow);
+                        if (row.RemoteAddr == 0) row.RemotePort = 0;
+						rows.Add(row);
                     }
 
-                    return tows;
+                    return rows;
                 }
                 return null;
             }

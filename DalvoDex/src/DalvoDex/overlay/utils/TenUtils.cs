@@ -20,7 +20,7 @@ namespace DalvoDex.overlay.utils
         /// </summary>
         private const string regEx_colorPattern = "#(?<colorValue>[a-f_A-F_0-9]{3,6})";
 
-        public static Regex regExColor = new Regex(@"#(?<colorValue>[a-f_A-F_0-9]{3,6})");
+        public static Regex regExColor = new Regex(regEx_colorPattern);
         public static string[] colorArray = new string[]{"white", "red", "pink", "orange", "yellow",
                                         "green", "cyan", "blue", "purple", "black"};
 
@@ -94,8 +94,8 @@ namespace DalvoDex.overlay.utils
 
             char[] c = getChar(sp);//数字取得
             
-            string text = string.Empty;
-            long y = 0L;
+            string digits = string.Empty;
+            long y;
             //----------------------------------------------------
 
 
@@ -103,16 +103,16 @@ namespace DalvoDex.overlay.utils
             {
                 if (n < sp)//最上位の桁
                 {
-                    text = c[n].ToString() + text;
+                    digits = c[n].ToString() + digits;
                     break;
                 }
 
                 y = n % sp;//余りを引く
                 n = n / sp;
                 
-                text = c[y].ToString() + text;
+                digits = c[y].ToString() + digits;
             }
-            return text;
+            return digits;
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace DalvoDex.overlay.utils
             //----<０．変数宣言>------------------------
             s = s.ToLower();//Lowerで統一する
 
-            char[]  n = getChar(sp); //０～ｆの文字列分に取得
+            char[]  digitChars = getChar(sp); //０～ｆの文字列分に取得
                
             long y = 0;
             int w = s.Length;
@@ -152,7 +152,7 @@ namespace DalvoDex.overlay.utils
             {
                 z = w - i - 1;
                 char c = s[i];
-                int b = Array.IndexOf<char>(n, c);
+                int b = Array.IndexOf(digitChars, c);
                 if (b < 0) throw new IndexOutOfRangeException();
                 // Math.Pow is computed in double, which becomes inexact for very long strings
                 // before the result is masked to 32 bits.
@@ -161,8 +161,7 @@ namespace DalvoDex.overlay.utils
 
             uint x = (uint)(y & 0xffffffff);
             
-            byte[] Byte = BitConverter.GetBytes(x);
-            return Byte;
+            return BitConverter.GetBytes(x);
         }
 
         /// <summary>
@@ -262,13 +261,13 @@ namespace DalvoDex.overlay.utils
             int i = 0;
             for (; i < 10 && i < count; i++)
             {
-                c[i] = (char)(48 + i);
+                c[i] = (char)('0' + i);
             }
             if (count > 10)
             {
                 for (int j = 0; j < count - 10; j++)
                 {
-                    c[j + 10] = (char)(97 + j);
+                    c[j + 10] = (char)('a' + j);
                 }
             }
             return c;
