@@ -27,7 +27,7 @@ namespace DalvoDex.overlay.data
 		/// <summary>
 		/// グラフ描画間隔のデフォルト値
 		/// </summary>
-		public const decimal defaultGraphViewInterval = (decimal)5;
+		public const decimal defaultGraphViewInterval = 5m;
 		
 		/// <summary>
 		/// リアルタイム領域のデフォルト値

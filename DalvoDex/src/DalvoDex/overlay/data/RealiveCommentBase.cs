@@ -153,7 +153,7 @@ namespace DalvoDex.overlay.data
 				// コメント描画領域を取得
 				// \nで縦につなげていくのを辞めたので、\nの場合のコメント処理は不要となった
 				// GraphicsクラスでのHandleを一個に絞ることで、フォームが落ちることがなくなった。
-				if (graphicsObj is Graphics == false)
+				if (graphicsObj == null)
 				{
 					graphicsObj = Graphics.FromHwnd(parentControl.Handle);
 				}

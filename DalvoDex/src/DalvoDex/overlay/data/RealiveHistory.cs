@@ -568,8 +568,8 @@ namespace DalvoDex.overlay.data
                         result.fileList.Add(fileName);
                     }
                     result.optionInfo = this.optionInfo.Clone();
-                    // realiveInfo.clone() apparently assigns a fresh Id, so the original Id is
-                    // restored here. This keeps the copy tied to the same session.
+                    // realiveInfo.clone() does not copy Id (the copy's Id is left null), so the
+                    // original Id is copied here. This keeps the copy tied to the same session.
                     result.realiveInfo = this.realiveInfo.clone();
                     result.realiveInfo.Id = this.realiveInfo.Id;
                     // NG entries are cloned one by one, so editing the copy's filters leaves the
@@ -803,7 +803,7 @@ namespace DalvoDex.overlay.data
                         files.Add(f.Name);
                     }
                 }
-                string recordInfoFilename = infoFile + "\\recordInfo.xml";
+                string recordInfoFilename = infoFile + "\\" + history_file;
                 this.createRecordInfoXml(recordInfoFilename, recordPackageInfo, files);
                 ZipFile zip = new ZipFile();
                 zip.CompressionLevel = Ionic.Zlib.CompressionLevel.BestCompression;
@@ -1110,7 +1110,7 @@ namespace DalvoDex.overlay.data
                 // when the archive repeats an entry name.
                 zip.ExtractAll(this.packageExtractaDir, ExtractExistingFileAction.OverwriteSilently);
 
-                string recordInfoXml = this.packageExtractaDir + "\\REC-INF\\recordInfo.xml";
+                string recordInfoXml = this.packageExtractaDir + "\\REC-INF\\" + history_file;
                 if (!File.Exists(recordInfoXml))
                 {
                     throw new TCException("不正な実況履歴パッケージです。");
@@ -3187,12 +3187,12 @@ namespace DalvoDex.overlay.data
             if (this.fileList != null && this.fileList.Count > 0)
             {
                 FileInfo f = new FileInfo(this.fileList[0]);
-                this.historyFileName = f.DirectoryName + "\\recordInfo.xml";
+                this.historyFileName = f.DirectoryName + "\\" + history_file;
             }
             else
             {
                 this.historyFileName = optionInfo.realive.LiveCommentPath + 
-                    "\\" + this.historyId + "\\recordInfo.xml";
+                    "\\" + this.historyId + "\\" + history_file;
             }
         }
 

@@ -56,7 +56,7 @@ namespace DalvoDex.overlay.data
         /// </summary>
         public void loadFromFile4()
         {
-            String spath;
+            String value;
             String sversion;
             RealiveHistory hisElement = null;
             RealiveHistory cateElement = null;
@@ -68,7 +68,7 @@ namespace DalvoDex.overlay.data
             List<RealiveInfo> indexRealiveList = new List<RealiveInfo>();
             try
             {
-                string path = TenUtils.getStartupPath() + "\\dalvodex_history.xml";
+                string path = TenUtils.getStartupPath() + "\\" + history_file;
                 if (!File.Exists(path))
                 {
                     return;
@@ -123,13 +123,13 @@ namespace DalvoDex.overlay.data
                             }
                             else if (reader.LocalName.Equals("category")) // 履歴カテゴリー
                             {
-                                spath = reader.GetAttribute("name");
-                                if (spath == null || spath.Trim().Length == 0)
+                                value = reader.GetAttribute("name");
+                                if (value == null || value.Trim().Length == 0)
                                 {
                                     throw new TCException("name不正");
                                 }
                                 // カテゴリ履歴データを生成
-                                cateElement = new RealiveHistory(spath, this);
+                                cateElement = new RealiveHistory(value, this);
 
                                 // カテゴリリストに要素が存在するなら、親カテゴリにぶら下がるので、セットしておく
                                 if (categoryList.Count > 0)
@@ -148,21 +148,21 @@ namespace DalvoDex.overlay.data
                                 hisElement = new RealiveHistory(this);
 
                                 // id取得
-                                spath = reader.GetAttribute("id");
-                                if (spath == null || spath.Trim().Length == 0)
+                                value = reader.GetAttribute("id");
+                                if (value == null || value.Trim().Length == 0)
                                 {
                                     throw new TCException("id不正");
                                 }
-                                hisElement.historyId = spath;
+                                hisElement.historyId = value;
 
                                 // 実況名取得
-                                spath = reader.GetAttribute("name");
-                                if (spath == null || spath.Trim().Length == 0)
+                                value = reader.GetAttribute("name");
+                                if (value == null || value.Trim().Length == 0)
                                 {
                                     throw new TCException("name不正");
                                 }
                                 hisElement.realiveInfo = new RealiveInfo();
-                                hisElement.realiveInfo.RealiveName = spath;
+                                hisElement.realiveInfo.RealiveName = value;
                                 // カテゴリリストに要素が存在するなら、親カテゴリにぶら下がるので、セットしておく
                                 if (categoryList.Count > 0)
                                 {
@@ -171,21 +171,21 @@ namespace DalvoDex.overlay.data
                                     hisElement.category = categoryList[categoryList.Count - 1];
                                 }
                                 // 実況パス取得
-                                spath = reader.GetAttribute("filename");
-                                if (spath == null || spath.Trim().Length == 0)
+                                value = reader.GetAttribute("filename");
+                                if (value == null || value.Trim().Length == 0)
                                 {
                                     throw new TCException("filename不正");
                                 }
-                                hisElement.historyFileName = spath;
+                                hisElement.historyFileName = value;
 
-                                spath = reader.GetAttribute("type");
-                                if (spath != null)
+                                value = reader.GetAttribute("type");
+                                if (value != null)
                                 {
-                                    if ("normal".Equals(spath))
+                                    if ("normal".Equals(value))
                                     {
                                         hisElement.realiveInfo.realiveType = RealiveType.normal;
                                     }
-                                    else if ("melnelin".Equals(spath))
+                                    else if ("melnelin".Equals(value))
                                     {
                                         hisElement.realiveInfo.realiveType = RealiveType.melnelin;
                                     }
@@ -204,14 +204,14 @@ namespace DalvoDex.overlay.data
                                 if (hisElement.realiveInfo.realiveType == RealiveType.melnelin)
                                 {
                                     // MelneLinIDを取得
-                                    spath = reader.GetAttribute("tcnoteid");
+                                    value = reader.GetAttribute("tcnoteid");
                                     // An empty tcnoteid is accepted; only a missing attribute
                                     // fails the load.
-                                    if (spath == null)
+                                    if (value == null)
                                     {
                                         throw new Exception("実況履歴ファイル不正(Code065)");
                                     }
-                                    hisElement.realiveInfo.melneLinId = spath;
+                                    hisElement.realiveInfo.melneLinId = value;
                                 }
 
                                 // カテゴリリストに要素がなければ、まだカテゴリが決まっていないので、実況履歴にぶら下がる

@@ -83,7 +83,7 @@ namespace DalvoDex.overlay.data
         {
             templates = new List<TemplateInfo>();
             // A file whose root has no version attribute is also treated as 2.0.
-            FileVersion = 2.0M;
+            FileVersion = file_version;
         }
 
         #region メソッド
@@ -97,7 +97,7 @@ namespace DalvoDex.overlay.data
             // Set on an overlay start tag and cleared on its end tag, so a diff element is
             // accepted only inside overlay.
             bool optionFlag = false;        // overlayタグとそれ以外のタグの切り替え用
-            string stDummyRealive;
+            string stVersion;
             TemplateInfo tmpInfo = null;
             #endregion
 
@@ -142,16 +142,16 @@ namespace DalvoDex.overlay.data
 
                             if (reader.LocalName.Equals("templatelist"))
                             {
-                                stDummyRealive = reader.GetAttribute("version");
-                                if(stDummyRealive!=null && stDummyRealive.Length>0)
+                                stVersion = reader.GetAttribute("version");
+                                if(stVersion!=null && stVersion.Length>0)
                                 {
                                     // decimal.Parse throws on a version string it cannot parse,
                                     // which ends the load.
-                                    FileVersion = decimal.Parse(stDummyRealive, System.Globalization.CultureInfo.InvariantCulture);
+                                    FileVersion = decimal.Parse(stVersion, System.Globalization.CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
-                                    FileVersion = 2.0M;
+                                    FileVersion = file_version;
                                 }
                             }
                             else if (reader.LocalName.Equals("template"))
