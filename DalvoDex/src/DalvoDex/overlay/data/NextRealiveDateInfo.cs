@@ -46,12 +46,12 @@ namespace DalvoDex.overlay.data
         public NextRealiveDateInfo clone()
         {
             // Field-by-field copy. All members are values, so the copy is independent.
-            NextRealiveDateInfo tuned = new NextRealiveDateInfo();
-            tuned.startDate = startDate;
-            tuned.endDate = endDate;
-            tuned.error = error;
-            tuned.limitOver = limitOver;
-            return tuned;
+            NextRealiveDateInfo copy = new NextRealiveDateInfo();
+            copy.startDate = startDate;
+            copy.endDate = endDate;
+            copy.error = error;
+            copy.limitOver = limitOver;
+            return copy;
         }
 
     }

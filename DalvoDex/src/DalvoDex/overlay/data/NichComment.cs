@@ -167,18 +167,17 @@ namespace DalvoDex.overlay.data
             while (System.Text.RegularExpressions.Regex.IsMatch(text, regexAnchor2))
             {
                 var m = System.Text.RegularExpressions.Regex.Match(text, regexAnchor2);
-                string env = m.Groups["url"].Value;
-                Uri bu;
+                string href = m.Groups["url"].Value;
+                Uri baseUri;
                 if (article.threadInfo.boardInfo != null)
                 {
-                    bu = new Uri(article.threadInfo.boardInfo.boardUrl);
+                    baseUri = new Uri(article.threadInfo.boardInfo.boardUrl);
                 }
                 else
                 {
-                    bu = new Uri(article.threadInfo.threadUrl);
+                    baseUri = new Uri(article.threadInfo.threadUrl);
                 }
-                var u = new Uri(bu, env);
-                string name = m.Groups["linkLabel"].Value;
+                var u = new Uri(baseUri, href);
                 string n = ">> " + u.AbsoluteUri + " ";
                 text = text.Replace(m.Value, n);
             }
@@ -215,22 +214,22 @@ namespace DalvoDex.overlay.data
             }
             else
             {
-                var dv = elCon.Children[0];
+                var firstChild = elCon.Children[0];
                 var domCon = elCon.DomElement as mshtml.IHTMLDOMNode;
-                var domChild = dv.DomElement as mshtml.IHTMLDOMNode;
+                var domChild = firstChild.DomElement as mshtml.IHTMLDOMNode;
                 var domDiv = elDiv.DomElement as mshtml.IHTMLDOMNode;
                 domCon.insertBefore(domDiv, domChild);
             }
 
-            HtmlElement h1 = doc.CreateElement("div");
-            h1.SetAttribute("className", "nich-header");
+            HtmlElement header = doc.CreateElement("div");
+            header.SetAttribute("className", "nich-header");
             var sp = doc.CreateElement("span");
             sp.InnerHtml = article.no + "&nbsp;" + article.articleName + "&nbsp;投稿日：" + commentDateStr;
             if (article.id != null && article.id.Length > 0)
             {
                 sp.InnerHtml += "&nbsp;ID:" + article.id;
             }
-            h1.AppendChild(sp);
+            header.AppendChild(sp);
 
             HtmlElement elC = doc.CreateElement("div");
             elC.SetAttribute("className", "nich-content");
@@ -242,27 +241,27 @@ namespace DalvoDex.overlay.data
                 for (int i = 0; i < mc.Count; ++i)
                 {
                     var m = mc[i];
-                    string env = m.Groups["url"].Value;
-                    const string environment = @"../test/read.cgi/";
-                    if (env.IndexOf(environment) != -1)
+                    string href = m.Groups["url"].Value;
+                    const string readCgiPath = @"../test/read.cgi/";
+                    if (href.IndexOf(readCgiPath) != -1)
                     {
-                        Uri bu;
+                        Uri baseUri;
                         if (article.threadInfo.boardInfo != null)
                         {
-                            bu = new Uri(article.threadInfo.boardInfo.boardUrl);
+                            baseUri = new Uri(article.threadInfo.boardInfo.boardUrl);
                         }
                         else
                         {
-                            bu = new Uri(article.threadInfo.threadUrl);
+                            baseUri = new Uri(article.threadInfo.threadUrl);
                         }
-                        var u = new Uri(bu, env);
-                        html = html.Replace(env, u.AbsoluteUri);
+                        var u = new Uri(baseUri, href);
+                        html = html.Replace(href, u.AbsoluteUri);
                     }
                 }
             }
             elC.InnerHtml = html;
 
-            elDiv.AppendChild(h1);
+            elDiv.AppendChild(header);
             elDiv.AppendChild(elC);
         }
 

@@ -267,34 +267,33 @@ namespace DalvoDex.overlay.data
 		/// </summary>
 		public void limitReset()
 		{
-			DateTime now = DateTime.Now;
 			// カウントフィルタ
 			for (int i = 0; i < countFilterList.Count; ++i)
 			{
-				PenaltyCountInfo pCountList = (PenaltyCountInfo)countFilterList[i];
+				PenaltyCountInfo countInfo = countFilterList[i];
 
 				// オプションよりに最大発言数までして良い時間差
-				TimeSpan timeSpan = new TimeSpan(0, pCountList.penaltyOut.limitCount, 0);
+				TimeSpan timeSpan = new TimeSpan(0, countInfo.penaltyOut.limitCount, 0);
 
 				// 現在日付よりオプションより前の日付をの取得
 				DateTime checkDateTime = DateTime.Now - timeSpan;
 
-				for (int j = 0; j < pCountList.commentList.Count; ++j)
+				for (int j = 0; j < countInfo.commentList.Count; ++j)
 				{// コメント単位
-					RealiveComment RealiveComment = (RealiveComment)pCountList.commentList[j];
+					RealiveComment comment = countInfo.commentList[j];
 
-					if (RealiveComment.commentDate < checkDateTime)
+					if (comment.commentDate < checkDateTime)
 					{// 発言時間が時間差よりも以前なら
 						// Remove shifts the later items down, so j is stepped back to avoid
 						// skipping one.
-						pCountList.commentList.Remove(RealiveComment);
+						countInfo.commentList.Remove(comment);
 						j--;
 					}
 				}
 
-				if (pCountList.commentList.Count == 0)
+				if (countInfo.commentList.Count == 0)
 				{// ペナルティ対象者が
-					countFilterList.Remove(pCountList);
+					countFilterList.Remove(countInfo);
 					// Stepped back for the same reason after the entry is removed from the list.
 					i--;
 				}
@@ -311,7 +310,7 @@ namespace DalvoDex.overlay.data
 
 				for (int j = 0; j < pCommentList.commentList.Count; ++j)
 				{
-					RealiveComment commentInfo = (RealiveComment)pCommentList.commentList[j];
+					RealiveComment commentInfo = pCommentList.commentList[j];
 
 					if (commentInfo.commentDate < checkDateTime)
 					{
@@ -331,24 +330,24 @@ namespace DalvoDex.overlay.data
 			// ほぼ同じ
 			for (int i = 0; i < commandFilterList.Count; ++i)
 			{
-				PenaltyCommandInfo pCommentList = commandFilterList[i];
-				TimeSpan timeSpan = new TimeSpan(0, pCommentList.penaltyOut.limitCount, 0);
+				PenaltyCommandInfo commandInfo = commandFilterList[i];
+				TimeSpan timeSpan = new TimeSpan(0, commandInfo.penaltyOut.limitCount, 0);
 
 				DateTime checkDateTime = DateTime.Now - timeSpan;
 
-				for (int j = 0; j < pCommentList.commentList.Count; ++j)
+				for (int j = 0; j < commandInfo.commentList.Count; ++j)
 				{
-					RealiveComment commentInfo = (RealiveComment)pCommentList.commentList[j];
+					RealiveComment commentInfo = commandInfo.commentList[j];
 
 					if (commentInfo.commentDate < checkDateTime)
 					{
-						pCommentList.commentList.Remove(commentInfo);
+						commandInfo.commentList.Remove(commentInfo);
 						j--;
 					}
 				}
-				if (pCommentList.commentList.Count == 0)
+				if (commandInfo.commentList.Count == 0)
 				{// もう追加する必要ないときは
-					commandFilterList.Remove(pCommentList);
+					commandFilterList.Remove(commandInfo);
 					i--;
 				}
 			}

@@ -145,37 +145,37 @@ namespace DalvoDex.overlay.data
         {
             // category and realiveHistory are shared references, not copies. Category children are
             // deep-cloned recursively, while recordHistoryList and Id are not copied.
-            RealiveInfo tunedRealiveInfo = new RealiveInfo();
-            tunedRealiveInfo.dataType = this.dataType;
-            tunedRealiveInfo.category = this.category;
-            tunedRealiveInfo.realiveHistory = this.realiveHistory;
+            RealiveInfo copy = new RealiveInfo();
+            copy.dataType = this.dataType;
+            copy.category = this.category;
+            copy.realiveHistory = this.realiveHistory;
 
             switch (dataType)
             {
                 case RealiveDataType.category:
-                    tunedRealiveInfo.categoryName = this.categoryName;
-                    tunedRealiveInfo.childs = new List<RealiveInfo>();
+                    copy.categoryName = this.categoryName;
+                    copy.childs = new List<RealiveInfo>();
                     foreach (RealiveInfo ri in this.childs)
                     {
-                        RealiveInfo tuned = ri.clone();
-                        tunedRealiveInfo.childs.Add(tuned);
+                        RealiveInfo childCopy = ri.clone();
+                        copy.childs.Add(childCopy);
                     }
                     break;
                 case RealiveDataType.realive:
-                    tunedRealiveInfo.appInfo = this.appInfo.basicClone();
-                    tunedRealiveInfo.scheduleInfo = this.scheduleInfo.clone();
-                    tunedRealiveInfo.RealiveName = this.RealiveName;
-                    tunedRealiveInfo.liveMedia = this.liveMedia.clone();
-                    tunedRealiveInfo.realiveType = this.realiveType;
-                    tunedRealiveInfo.melneLinId = this.melneLinId;
-                    tunedRealiveInfo.realiveRunMode = this.realiveRunMode;
+                    copy.appInfo = this.appInfo.basicClone();
+                    copy.scheduleInfo = this.scheduleInfo.clone();
+                    copy.RealiveName = this.RealiveName;
+                    copy.liveMedia = this.liveMedia.clone();
+                    copy.realiveType = this.realiveType;
+                    copy.melneLinId = this.melneLinId;
+                    copy.realiveRunMode = this.realiveRunMode;
                     if (this.nextRealiveDate != null)
                     {
-                        tunedRealiveInfo.nextRealiveDate = this.nextRealiveDate.clone();
+                        copy.nextRealiveDate = this.nextRealiveDate.clone();
                     }
                     break;
             }
-            return tunedRealiveInfo;
+            return copy;
         }
 
         /// <summary>

@@ -1268,8 +1268,8 @@ namespace DalvoDex.overlay.data
                             // 07:00 gives 23 h and is rejected. Equal times give 24 h and are
                             // rejected.
                             DateTime endTime = realiveInfo.scheduleInfo.daily.endTime.AddDays(1);
-                            TimeSpan sa = endTime - realiveInfo.scheduleInfo.daily.startTime;
-                            if (sa.TotalHours > 12)
+                            TimeSpan span = endTime - realiveInfo.scheduleInfo.daily.startTime;
+                            if (span.TotalHours > 12)
                             {
                                 throw new Exception("実況ファイル不正(Code4014)");
                             }
@@ -1967,36 +1967,36 @@ namespace DalvoDex.overlay.data
         /// <returns>実況情報($null$の場合は対象なし)</returns>
         public RealiveInfo getMelneLinLinkRealiveInfo(string melneLinId)
         {
-            RealiveInfo realiveInfo1 = null;
-            foreach (RealiveInfo realiveInfo2 in realiveList)
+            RealiveInfo found = null;
+            foreach (RealiveInfo item in realiveList)
             {
-                switch (realiveInfo2.dataType)
+                switch (item.dataType)
                 {
                     case RealiveDataType.category:
                         {
-                            realiveInfo1 = realiveInfo2.getMelneLinLinkRealiveInfo(melneLinId);
+                            found = item.getMelneLinLinkRealiveInfo(melneLinId);
                         }
                         break;
                     case RealiveDataType.realive:
                         {
-                            if (realiveInfo2.realiveType == RealiveType.melnelin)
+                            if (item.realiveType == RealiveType.melnelin)
                             {
-                                if (realiveInfo2.melneLinId.Equals(melneLinId) == true)
+                                if (item.melneLinId.Equals(melneLinId) == true)
                                 {
-                                    realiveInfo1 = realiveInfo2;
+                                    found = item;
                                 }
                             }
                         }
                         break;
                 }
 
-                if (realiveInfo1 != null)
+                if (found != null)
                 {
                     break;
                 }
             }
 
-            return realiveInfo1;
+            return found;
         }
 
         /// <summary>２ちゃんねるの対象が存在しているかの確認を行う</summary>
@@ -2039,32 +2039,32 @@ namespace DalvoDex.overlay.data
         /// <returns>指定ＩＤの実況情報（存在しない場合は$null$）</returns>
         public RealiveInfo findRealiveInfo(string realiveId)
         {
-            RealiveInfo realiveInfo1 = null;
-            foreach (RealiveInfo realiveInfo2 in realiveList)
+            RealiveInfo found = null;
+            foreach (RealiveInfo item in realiveList)
             {
-                switch (realiveInfo2.dataType)
+                switch (item.dataType)
                 {
                     case RealiveDataType.category:
                         {
-                            realiveInfo1 = realiveInfo2.findRealiveInfo(realiveId);
+                            found = item.findRealiveInfo(realiveId);
                         }
                         break;
                     case RealiveDataType.realive:
                         {
-                            if (realiveInfo2.Id.Equals(realiveId))
+                            if (item.Id.Equals(realiveId))
                             {
-                                realiveInfo1 = realiveInfo2;
+                                found = item;
                             }
                         }
                         break;
                 }
 
-                if (realiveInfo1 != null)
+                if (found != null)
                 {
                     break;
                 }
             }
-            return realiveInfo1;
+            return found;
         }
     }
 }

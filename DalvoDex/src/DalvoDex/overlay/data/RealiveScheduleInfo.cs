@@ -56,23 +56,23 @@ namespace DalvoDex.overlay.data
         /// <returns></returns>
         public RealiveScheduleInfo clone()
         {
-            RealiveScheduleInfo tuned = new RealiveScheduleInfo();
-            tuned.scheduleMode  = scheduleMode;
-            tuned.valid         = valid;
+            RealiveScheduleInfo copy = new RealiveScheduleInfo();
+            copy.scheduleMode  = scheduleMode;
+            copy.valid         = valid;
             if(once != null)
             {
                 // once is cloned, like daily and weekly.
-                tuned.once = once.clone();
+                copy.once = once.clone();
             }
             if(daily != null)
             {
-                tuned.daily = daily.clone();
+                copy.daily = daily.clone();
             }
             if (weekly != null)
             {
-                tuned.weekly = weekly.clone();
+                copy.weekly = weekly.clone();
             }
-            return tuned;
+            return copy;
         }
     }
 
@@ -206,13 +206,13 @@ namespace DalvoDex.overlay.data
         /// <returns></returns>
         public DailyScheduleInfo clone()
         {
-            DailyScheduleInfo tuned = new DailyScheduleInfo();
-            tuned.startDate = startDate;
-            tuned.endDate = endDate;
-            tuned.startTime = startTime;
-            tuned.endTime = endTime;
-            tuned.interval = interval;
-            return tuned;
+            DailyScheduleInfo copy = new DailyScheduleInfo();
+            copy.startDate = startDate;
+            copy.endDate = endDate;
+            copy.startTime = startTime;
+            copy.endTime = endTime;
+            copy.interval = interval;
+            return copy;
         }
     }
 
@@ -310,21 +310,21 @@ namespace DalvoDex.overlay.data
         /// <returns></returns>
         public WeeklyScheduleInfo clone()
         {
-            WeeklyScheduleInfo tuned = new WeeklyScheduleInfo();
-            tuned.startDate = startDate;
-            tuned.startTime = startTime;
-            tuned.endDate = endDate;
-            tuned.endTime = endTime;
-            tuned.interval = interval;
+            WeeklyScheduleInfo copy = new WeeklyScheduleInfo();
+            copy.startDate = startDate;
+            copy.startTime = startTime;
+            copy.endDate = endDate;
+            copy.endTime = endTime;
+            copy.interval = interval;
 
-            tuned.monday = monday;
-            tuned.tuesday = tuesday;
-            tuned.wednesday = wednesday;
-            tuned.thursday = thursday;
-            tuned.friday = friday;
-            tuned.saturday = saturday;
-            tuned.sunday = sunday;
-            return tuned;
+            copy.monday = monday;
+            copy.tuesday = tuesday;
+            copy.wednesday = wednesday;
+            copy.thursday = thursday;
+            copy.friday = friday;
+            copy.saturday = saturday;
+            copy.sunday = sunday;
+            return copy;
         }
     }
 }

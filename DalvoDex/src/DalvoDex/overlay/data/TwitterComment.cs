@@ -203,9 +203,9 @@ namespace DalvoDex.overlay.data
                 HtmlElement topResElement = elemBody.Children[0];
 
                 IHTMLDOMNode body = elemBody.DomElement as IHTMLDOMNode;
-                IHTMLDOMNode tresset1 = topResElement.DomElement as IHTMLDOMNode;
-                IHTMLDOMNode tresset2 = elemDiv.DomElement as IHTMLDOMNode;
-                body.insertBefore(tresset2, tresset1);
+                IHTMLDOMNode topNode = topResElement.DomElement as IHTMLDOMNode;
+                IHTMLDOMNode newNode = elemDiv.DomElement as IHTMLDOMNode;
+                body.insertBefore(newNode, topNode);
             }
             HtmlElement elemHeader = doc.CreateElement("div");
             elemHeader.SetAttribute("className", "tweet-header");
