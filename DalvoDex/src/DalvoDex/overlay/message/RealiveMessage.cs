@@ -52,13 +52,13 @@ namespace DalvoDex.overlay.message
                 RemotingConfiguration.RegisterWellKnownServiceType(
                     typeof(IpcRemoteObject), ipcService, WellKnownObjectMode.SingleCall);
                 //クライアントに渡すオブジェクト作成
-                IpcRemoteObject obj = new IpcRemoteObject();
-                obj.realiveMessage = this;
+                IpcRemoteObject remoteObject = new IpcRemoteObject();
+                remoteObject.realiveMessage = this;
                 //クライアントからリモートコールされるメソッドを作成する
-                RemotingServices.Marshal(obj, ipcService, typeof(IpcRemoteObject));
+                RemotingServices.Marshal(remoteObject, ipcService, typeof(IpcRemoteObject));
 
                 DateTime start = DateTime.Now;
-                while (obj.Counter == 0)
+                while (remoteObject.Counter == 0)
                 {
                     System.Threading.Thread.Sleep(100);
                     Application.DoEvents();
