@@ -17,11 +17,11 @@ namespace Quarivex.lib.lib2ch
 		public delegate void HttpDelegate();
 
 		//ETAGの正規表現
-		private static System.Text.RegularExpressions.Regex regex_etag = new Regex("\"(?<ETag>.*)\".*");
+		private static System.Text.RegularExpressions.Regex regex_etag = new Regex(ETAG_PATTERN);
 		//Cookieパラメータの正規表現
 		private static System.Text.RegularExpressions.Regex regex_pattern = new Regex("\\s*(?<Name>.*)=(?<Value>.*)");
 		//WriteHiddenパラメータの正規表現
-		private static System.Text.RegularExpressions.Regex regHidden = new Regex("<input type=hidden name=\"(?<name>[a-z^0-9]*)\" value=\"(?<value>[a-z^0-9]*)\">");
+		private static System.Text.RegularExpressions.Regex regHidden = new Regex(PARAM_HIDDEN_PATTERN);
 
 		//エージェント名
 		private const string USERAGENT_QUARIVEX = "Monazilla/1.00(Quarivex/1.00)";
@@ -127,29 +127,29 @@ namespace Quarivex.lib.lib2ch
 		{
 			Stream stream = null;
 			StreamReader sr = null;
-			string str = null;
+			string body = null;
 			try
 			{
 
 				// Each call builds its own request; only the cookie container is shared, so
 				// cookies set by the menu or board host carry over to later requests on this
 				// instance.
-				HttpWebRequest hreq = (HttpWebRequest)WebRequest.Create(url);
-				hreq.UserAgent = USERAGENT_QUARIVEX;
-				hreq.CookieContainer = this.cc;
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+				request.UserAgent = USERAGENT_QUARIVEX;
+				request.CookieContainer = this.cc;
 
-				hreq.AutomaticDecompression = DecompressionMethods.GZip;
+				request.AutomaticDecompression = DecompressionMethods.GZip;
 
-				hreq.KeepAlive = false;
-				hreq.Headers.Add("Pragma","no-cache");
-				hreq.Headers.Add("Cache-Control","no-cache");
+				request.KeepAlive = false;
+				request.Headers.Add("Pragma","no-cache");
+				request.Headers.Add("Cache-Control","no-cache");
 			
 				// Any WebException, a 404 or 304 included, is not caught here and reaches the
 				// caller; the finally block only closes what was opened.
-				HttpWebResponse hres = (HttpWebResponse)hreq.GetResponse();
-				stream = hres.GetResponseStream();
+				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+				stream = response.GetResponseStream();
 				sr = new StreamReader(stream, docEncode);
-				str = sr.ReadToEnd();
+				body = sr.ReadToEnd();
 			}
 			finally
 			{
@@ -170,7 +170,7 @@ namespace Quarivex.lib.lib2ch
 				{
 				}
 			}
-			return str;
+			return body;
 		}
 
 		/// <summary>
@@ -181,17 +181,17 @@ namespace Quarivex.lib.lib2ch
 		public string HttpGetThreadList(string url)
 		{
 			HttpWebResponse webRes = null;
-			HttpWebRequest hreq = (HttpWebRequest)WebRequest.Create(url);
-			hreq.UserAgent = USERAGENT_QUARIVEX;
-			hreq.CookieContainer = this.cc;
-			hreq.AutomaticDecompression = DecompressionMethods.GZip;
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+			request.UserAgent = USERAGENT_QUARIVEX;
+			request.CookieContainer = this.cc;
+			request.AutomaticDecompression = DecompressionMethods.GZip;
 			// No If-None-Match: the thread list is not cached, so a 304 would leave nothing to list.
-			hreq.KeepAlive = false;
-			hreq.Headers.Add("Pragma", "no-cache");
-			hreq.Headers.Add("Cache-Control", "no-cache");
+			request.KeepAlive = false;
+			request.Headers.Add("Pragma", "no-cache");
+			request.Headers.Add("Cache-Control", "no-cache");
 			try
 			{
-				webRes = (HttpWebResponse)hreq.GetResponse();
+				webRes = (HttpWebResponse)request.GetResponse();
 			}
 			catch (WebException e)
 			{
@@ -231,10 +231,10 @@ namespace Quarivex.lib.lib2ch
 			}
 			Stream resStream = webRes.GetResponseStream();
 			StreamReader sr = new StreamReader(resStream, docEncode);
-			string str = sr.ReadToEnd();
+			string body = sr.ReadToEnd();
 			sr.Close();
 			resStream.Close();
-			return str;
+			return body;
 		}
 
 		/// <summary>
@@ -246,32 +246,32 @@ namespace Quarivex.lib.lib2ch
 		{
 			HttpWebResponse webRes = null;
 			StreamReader sr = null;
-			HttpWebRequest hreq = (HttpWebRequest)WebRequest.Create(url);
-			hreq.UserAgent = USERAGENT_QUARIVEX;
-			hreq.CookieContainer = this.cc;
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+			request.UserAgent = USERAGENT_QUARIVEX;
+			request.CookieContainer = this.cc;
 			
 			if (ETag != null)
 			{
-				hreq.Headers.Add("If-None-Match", ETag);
+				request.Headers.Add("If-None-Match", ETag);
 			}
 			// range is the byte offset already read, so later calls ask only for bytes from that
 			// offset onward. Zero means a full download.
 			if (range > 0)
 			{
-				hreq.AddRange(this.range);
+				request.AddRange(this.range);
 			}
 			if (LastModified != null)
 			{
 				// Last-Modified is stored as the raw header text and parsed back here; a value
 				// DateTime.Parse cannot read throws before the request is sent.
-				hreq.IfModifiedSince = DateTime.Parse(LastModified);
+				request.IfModifiedSince = DateTime.Parse(LastModified);
 			}
-			hreq.KeepAlive = false;
-			hreq.Headers.Add("Pragma", "no-cache");
-			hreq.Headers.Add("Cache-Control", "no-cache");
+			request.KeepAlive = false;
+			request.Headers.Add("Pragma", "no-cache");
+			request.Headers.Add("Cache-Control", "no-cache");
 			try
 			{
-				webRes = (HttpWebResponse)hreq.GetResponse();
+				webRes = (HttpWebResponse)request.GetResponse();
 				statusCode = webRes.StatusCode;
 				// A 203 reply or a gzip body is taken as the thread having gone to the archive,
 				// and datOut is raised.
@@ -313,12 +313,12 @@ namespace Quarivex.lib.lib2ch
 				}
 
 				sr = new StreamReader(webRes.GetResponseStream(), docEncode);
-				string str = sr.ReadToEnd();
+				string body = sr.ReadToEnd();
 				// Trim removes the overlap byte and the trailing newline; the caller then splits
 				// on '\n'.
-				str = str.Trim();
+				body = body.Trim();
 
-				return str;
+				return body;
 			}
 			catch (WebException e)
 			{

@@ -59,10 +59,9 @@ namespace Quarivex.lib.lib2ch
 			Board2chInfo boardInfo = null;
 			// Menu lines are read in order: a category line starts a new group, and board links
 			// after it join that group. Groups with no matching boards are dropped.
-			string[] array = html.Split('\n');
-			foreach (string str in array)
+			foreach (string line in html.Split('\n'))
 			{
-				Match match = regex_category.Match(str);
+				Match match = regex_category.Match(line);
 				if (match.Success)
 				{
 					//新しいカテゴリー
@@ -74,27 +73,27 @@ namespace Quarivex.lib.lib2ch
 				}
 				else
 				{
-					match = regex_uri.Match(str);
+					match = regex_uri.Match(line);
 					if (match.Success)
 					{
 						string url = match.Groups["url"].ToString();
 						string boardText = match.Groups["boardText"].ToString();
-						String tmp = null;
+						String hostPattern = null;
 						switch (boardType)
 						{
 							case Board2chType.net:
-								tmp = Lib2chConstants.URI_PATTERN_2CH_NET;
+								hostPattern = Lib2chConstants.URI_PATTERN_2CH_NET;
 								break;
 							case Board2chType.sc:
-								tmp = Lib2chConstants.URI_PATTERN_2CH_SC;
+								hostPattern = Lib2chConstants.URI_PATTERN_2CH_SC;
 								break;
 							case Board2chType.open:
-								tmp = Lib2chConstants.URI_PATTERN_OPEN2CH;
+								hostPattern = Lib2chConstants.URI_PATTERN_OPEN2CH;
 								break;
 						}
 						// The check needs the host pattern after position 0. Links to other
 						// networks, or links before the first category, are skipped.
-						if (url != null && url.IndexOf(tmp) > 0)
+						if (url != null && url.IndexOf(hostPattern) > 0)
 						{
 							if (boardInfo != null)
 							{

@@ -372,9 +372,6 @@ namespace DalvoDex.overlay.utils
                     DailyScheduleInfo daily = realiveInfo.scheduleInfo.daily;
                     DateTime dtDailyStartDate = daily.startDate;
                     DateTime dtDailyEndDate = daily.endDate;
-                    DateTime dtDailyStartTime = daily.startTime;
-                    DateTime dtDailyEndTime = daily.endTime;
-                    int nInterval = daily.interval;
 
                     //期間チェック
                     DateTime dtCurrentDate = DateTime.Now;

@@ -142,10 +142,9 @@ namespace Quarivex.lib.lib2ch
 			List<ArticleInfo> retArray = new List<ArticleInfo>();
 			if (responseText != null && responseText.Length > 0)
 			{
-				string[] array = responseText.Split('\n');
-				foreach (string str in array)
+				foreach (string line in responseText.Split('\n'))
 				{
-					Match match = regex_contents.Match(str);
+					Match match = regex_contents.Match(line);
 					if (match.Success)
 					{
 						ArticleInfo article = new ArticleInfo(this);
@@ -172,7 +171,7 @@ namespace Quarivex.lib.lib2ch
 					}
 					else
 					{
-						if (str.IndexOf(THREAD_END) != -1)
+						if (line.IndexOf(THREAD_END) != -1)
 						{
 							datOut = true;
 						}
@@ -184,7 +183,7 @@ namespace Quarivex.lib.lib2ch
 							}
 							// Lines that are not posts are collected but not returned; they are
 							// not used after the loop.
-							messageText += str;
+							messageText += line;
 						}
 					}
 				}
@@ -207,7 +206,7 @@ namespace Quarivex.lib.lib2ch
 				if (boardType == Board2chType.sc)
 				{
 					DateTime pass = DateTime.Now;
-					if (((TimeSpan)(pass - beforeHitTime)).TotalSeconds >= hitIntervalAverage)
+					if ((pass - beforeHitTime).TotalSeconds >= hitIntervalAverage)
 					{
 						datOut = true;
 					}
