@@ -17,7 +17,7 @@ namespace Quarivex.lib.twitter
     /// </summary>
     public class TwitterLib
     {
-        private const string EXP = "https://api.twitter.com/1.1/statuses/update.json";
+        private const string UPDATE_STATUS_URL = "https://api.twitter.com/1.1/statuses/update.json";
         public const string CREDENTIALS_URL = "https://api.twitter.com/1.1/account/verify_credentials.json";
         public const string FRIEND_URL = "https://api.twitter.com/1.1/friendships/create.json";
         public const string FRIEND_LOOKUP = "https://api.twitter.com/1.1/friendships/lookup.json";
@@ -85,7 +85,7 @@ namespace Quarivex.lib.twitter
         public void UpdateStatusOAuth(string status, string AccessToken, string AccessTokenSecret)
         {
             // The status text is form-encoded by PostDataOAuth, so pass it raw.
-            this.PostDataOAuth(TwitterLib.EXP, status , AccessToken , AccessTokenSecret );
+            this.PostDataOAuth(TwitterLib.UPDATE_STATUS_URL, status , AccessToken , AccessTokenSecret );
         }
  
         public string GetOAuthToken()
@@ -128,7 +128,7 @@ namespace Quarivex.lib.twitter
             // The text is encoded before the "status=" prefix is added, so '&' or '=' in the
             // message cannot split the form body.
             string tmpMes = HttpUtility.UrlEncode(mes);
-            tmpMes = string.Format("status={0:s}" ,tmpMes);
+            tmpMes = string.Format("status={0}" ,tmpMes);
             res = oAuth.OAuthWebRequest(OAuthTwitter.Method.POST, url, tmpMes);
             return res;
         }
@@ -377,14 +377,14 @@ namespace Quarivex.lib.twitter
             // return only newer posts.
             if (sinceId > 0)
             {
-                param = string.Format("q={0:s}&since_id={1}", this.oAuth.UrlEncode(searchString, Encoding.UTF8), sinceId.ToString());
+                param = string.Format("q={0}&since_id={1}", this.oAuth.UrlEncode(searchString, Encoding.UTF8), sinceId.ToString());
             }
             else
             {
                 // The whole query, including any " OR " joiners, goes through oAuth's encoder
                 // together.
                 param = this.oAuth.UrlEncode(searchString, Encoding.UTF8);
-                param = string.Format("q={0:s}", param);
+                param = string.Format("q={0}", param);
             }
             return this.getTwitterJsonList(TwitterLib.SEARCH_TIMELINE_URL, param, AccessToken, AccessTokenSecret);
         }
