@@ -696,7 +696,7 @@ namespace DalvoDex.overlay
 		{
 			// The row index is taken before the dialog, because moving the session can change the
 			// tree selection and rebuild the list.
-			int index2 = lstRealive.SelectedIndex;
+			int selectedIndex = lstRealive.SelectedIndex;
 			realiveInfo.isEdited = true;
 			RealiveInfo oldCategory = realiveInfo.category;
 			realiveInfo.clone();
@@ -726,7 +726,7 @@ namespace DalvoDex.overlay
 					}
 
                     //リストと、treeViewを更新
-					removeItem(realiveInfo, ref index2);
+					removeItem(realiveInfo, ref selectedIndex);
                     //-------------------------------
 					// 実況ファイルを保存
                     //-------------------------------
@@ -747,12 +747,8 @@ namespace DalvoDex.overlay
 					RealiveInfo newCategory = null;
 					if(newDialog.category != null)
 					{
-						if (newDialog.category != null)
-						{
-							newCategory = realiveList.convertCategory(newDialog.category);
-						}
-						// The object casts make this a reference comparison.
-						if((object)newCategory != (object)oldCategory)
+						newCategory = realiveList.convertCategory(newDialog.category);
+						if(newCategory != oldCategory)
 						{
                             //今まで所属していたカテゴリから削除
                             if (oldCategory != null)
@@ -805,7 +801,7 @@ namespace DalvoDex.overlay
                     }
                     else
                     {
-                        lstRealive.Items[index2] = realiveInfo.RealiveName;
+                        lstRealive.Items[selectedIndex] = realiveInfo.RealiveName;
                     }
 					realiveList.SaveToFile();
 					MessageDlgUtil.ShowInfoMessage(this, "実況を変更しました。");
@@ -826,7 +822,7 @@ namespace DalvoDex.overlay
 				MessageDlgUtil.ShowErrorMessage(this, "本機能を使用するには、シェアウェアLv4のライセンスの取得を行う必要があります。", this.Text);
 				return;
 			}
-			int index2 = lstRealive.SelectedIndex;
+			int selectedIndex = lstRealive.SelectedIndex;
             if(realiveProcessList.getRealiveProcessInfo(realiveInfo) != null)
             {
                 MessageDlgUtil.ShowErrorMessage(this, "実況中の繰返し実況の編集はできません。");
@@ -901,7 +897,7 @@ namespace DalvoDex.overlay
                 }
                 else
                 {
-                    lstRealive.Items[index2] = realiveInfo.RealiveName;
+                    lstRealive.Items[selectedIndex] = realiveInfo.RealiveName;
                 }
 
                 realiveInfo.nextRealiveDate = null;
