@@ -110,7 +110,7 @@ namespace DalvoDex.overlay
 			this.realiveHistory = realiveHistory;
 			this.mainForm = mainForm;
 			// Must be set before init(), because init reaches initAppInfo, which reads appInfo.
-			this.appInfo = (ApplicationInfo)realiveHistory.realiveInfo.appInfo.basicClone();
+			this.appInfo = realiveHistory.realiveInfo.appInfo.basicClone();
 			init();
 		}
 
@@ -139,19 +139,19 @@ namespace DalvoDex.overlay
 			// unselected.
 			switch (appInfo.positionMode) {
 			case PositionMode.targetLeftTopRightBottom:
-				cmbPositionMode.SelectedIndex = 0;
+				cmbPositionMode.SelectedIndex = cmb_index_appfixed;
 				break;
 			case PositionMode.targetBothLeftTop:
-				cmbPositionMode.SelectedIndex = 1;
+				cmbPositionMode.SelectedIndex = cmb_index_bothlefttop;
 				break;
 			case PositionMode.targetBothRightBottom:
-				cmbPositionMode.SelectedIndex = 2;
+				cmbPositionMode.SelectedIndex = cmb_index_bothrightbottom;
 				break;
 			case PositionMode.targetTopFixed:
-				cmbPositionMode.SelectedIndex = 3;
+				cmbPositionMode.SelectedIndex = cmb_index_topfixed;
 				break;
 			case PositionMode.targetBottomFixed:
-				cmbPositionMode.SelectedIndex = 4;
+				cmbPositionMode.SelectedIndex = cmb_index_bottomfixed;
 				break;
 			}
 		}
@@ -247,7 +247,7 @@ namespace DalvoDex.overlay
 			//AA設定の反映
 			chkExceptAACond.Checked = this.realiveHistory.optionInfo.realive.NotVisibleAAFlag;
 			txtAAChars.Text = this.realiveHistory.optionInfo.realive.AAChars;
-			this.numAACharCount.Value = (decimal)this.realiveHistory.optionInfo.realive.LeastAACharCount;
+			this.numAACharCount.Value = this.realiveHistory.optionInfo.realive.LeastAACharCount;
 			
 			//NG情報設定の反映
 			lstNGList.Items.Clear();
@@ -326,8 +326,7 @@ namespace DalvoDex.overlay
 			
 			//NG情報設定の反映
 			List<NGInfo> ngInfoList = new List<NGInfo>();
-			foreach(object obj in lstNGList.Items) {
-				ListViewItem item = (ListViewItem)obj;
+			foreach(ListViewItem item in lstNGList.Items) {
 				NGInfo ngInfo = (NGInfo)item.Tag;
 				ngInfoList.Add(ngInfo);
 			}
@@ -393,7 +392,7 @@ namespace DalvoDex.overlay
 				overlayForm.Show();
 			}
 			if(appInfo.lockOnInfo != null) {
-				WinApiUtil.WinApiRect rect = new WinApiUtil.WinApiRect();
+				WinApiUtil.WinApiRect rect;
 				// A zero return means the locked-on window's rectangle could not be read. The
 				// method then returns before the label is updated or the view button is enabled.
 				int ret = WinApiUtil.GetWindowRect(appInfo.lockOnInfo.Handle, out rect);
@@ -491,19 +490,19 @@ namespace DalvoDex.overlay
 		/// </summary>
 		void cmbPositionMode_SelectedIndexChanged(object sender, EventArgs e) {
 			switch (this.cmbPositionMode.SelectedIndex) {
-			case 0:
+			case cmb_index_appfixed:
 				this.appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
 				break;
-			case 1:
+			case cmb_index_bothlefttop:
 				this.appInfo.positionMode = PositionMode.targetBothLeftTop;
 				break;
-			case 2:
+			case cmb_index_bothrightbottom:
 				this.appInfo.positionMode = PositionMode.targetBothRightBottom;
 				break;
-			case 3:
+			case cmb_index_topfixed:
 				this.appInfo.positionMode = PositionMode.targetTopFixed;
 				break;
-			case 4:
+			case cmb_index_bottomfixed:
 				this.appInfo.positionMode = PositionMode.targetBottomFixed;
 				break;
 			}

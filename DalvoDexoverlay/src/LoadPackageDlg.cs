@@ -28,7 +28,7 @@ namespace DalvoDex.overlay
 			InitializeComponent();
 			this.realiveHistory = realiveHistory;
 			this.mainForm = mainForm;
-			this.appInfo = (ApplicationInfo)realiveHistory.realiveInfo.appInfo.basicClone();
+			this.appInfo = realiveHistory.realiveInfo.appInfo.basicClone();
 			this.category = null;
 			this.txtCategoryName.Text = ROOT_CATEGORY;
 			// The package's tags name its category path, outermost first. The path is found level
@@ -188,7 +188,7 @@ namespace DalvoDex.overlay
 				overlayForm.Show();
 			}
 			if(appInfo.lockOnInfo != null) {
-				WinApiUtil.WinApiRect rect = new WinApiUtil.WinApiRect();
+				WinApiUtil.WinApiRect rect;
 				int ret = WinApiUtil.GetWindowRect(appInfo.lockOnInfo.Handle, out rect);
 				if(ret == 0) { //ウィンドウサイズが取れない
 					return;

@@ -97,7 +97,7 @@ namespace DalvoDex.overlay {
             this.txtCategoryName.Text = ROOT_CATEGORY;
             // This works on the result of basicClone, so edits in this dialog are not written into
             // the template's appInfo.
-            this.appInfo = (ApplicationInfo)templateInfo.appInfo.basicClone();
+            this.appInfo = templateInfo.appInfo.basicClone();
             this.scheduleInfo = new RealiveScheduleInfo();
 
             this.txtRealiveName.Text = "";
@@ -142,7 +142,7 @@ namespace DalvoDex.overlay {
             // The dialog edits the objects returned by basicClone and clone and assigns them back
             // to realiveInfo only in btnOk_Click, so a cancel leaves the saved appInfo and
             // schedule as they were.
-            this.appInfo = (ApplicationInfo)realiveInfo.appInfo.basicClone();
+            this.appInfo = realiveInfo.appInfo.basicClone();
             this.scheduleInfo = realiveInfo.scheduleInfo.clone();
 
             this.txtRealiveName.Text = realiveInfo.RealiveName;
@@ -234,8 +234,8 @@ namespace DalvoDex.overlay {
             //日付
             if (this.scheduleInfo.once != null && this.scheduleInfo.once.liveDateFlag) {
                 this.DtpRealiveDateTime.Value = this.scheduleInfo.once.liveDate;
-                this.upHour.Value = (decimal)this.scheduleInfo.once.liveDate.Hour;
-                this.upMinute.Value = (decimal)this.scheduleInfo.once.liveDate.Minute;
+                this.upHour.Value = this.scheduleInfo.once.liveDate.Hour;
+                this.upMinute.Value = this.scheduleInfo.once.liveDate.Minute;
             }
             else {
                 // The default start is ten minutes ahead; seconds are dropped later, e.g. now
@@ -245,15 +245,15 @@ namespace DalvoDex.overlay {
                 // Setting this value fires DtpRealiveDateTime_ValueChanged, which may move the end
                 // picker. The end fields are overwritten just below in any case.
                 this.DtpRealiveDateTime.Value = now;
-                this.upHour.Value = (decimal)now.Hour;
-                this.upMinute.Value = (decimal)now.Minute;
+                this.upHour.Value = now.Hour;
+                this.upMinute.Value = now.Minute;
             }
 
             //終了日付
             if (this.scheduleInfo.once != null && this.scheduleInfo.once.isEndDate) {
                 this.DtpEndDateTime.Value = this.scheduleInfo.once.endDate;
-                this.upEndHour.Value = (decimal)this.scheduleInfo.once.endDate.Hour;
-                this.upEndMinute.Value = (decimal)this.scheduleInfo.once.endDate.Minute;
+                this.upEndHour.Value = this.scheduleInfo.once.endDate.Hour;
+                this.upEndMinute.Value = this.scheduleInfo.once.endDate.Minute;
             }
             else {
                 // The default end is 30 minutes after the start picker, e.g. 14:05 gives 14:35,
@@ -261,8 +261,8 @@ namespace DalvoDex.overlay {
                 // midnight, so a 23:50 start ends at 00:20 on the next day.
                 DateTime toEnd = DtpRealiveDateTime.Value.AddMinutes(30);
                 this.DtpEndDateTime.Value = toEnd;
-                this.upEndHour.Value = (decimal)toEnd.Hour;
-                this.upEndMinute.Value = (decimal)toEnd.Minute;
+                this.upEndHour.Value = toEnd.Hour;
+                this.upEndMinute.Value = toEnd.Minute;
             }
 
             // 自動運転情報

@@ -320,13 +320,13 @@ namespace DalvoDex.overlay
             {
                 stBuild.Remove(0, stBuild.Length);
             }
-            WinApiUtil.WinApiRect pPaRect = new WinApiUtil.WinApiRect();
-            WinApiUtil.GetWindowRect(handle, out pPaRect);
+            WinApiUtil.WinApiRect windowRect;
+            WinApiUtil.GetWindowRect(handle, out windowRect);
 
-            stBuild.Append("X:").Append(pPaRect.left).Append(",");
-            stBuild.Append("Y:").Append(pPaRect.top).Append(",");
-            stBuild.Append("Width:").Append(pPaRect.right - pPaRect.left).Append(",");
-            stBuild.Append("Height:").Append(pPaRect.bottom - pPaRect.top);
+            stBuild.Append("X:").Append(windowRect.left).Append(",");
+            stBuild.Append("Y:").Append(windowRect.top).Append(",");
+            stBuild.Append("Width:").Append(windowRect.right - windowRect.left).Append(",");
+            stBuild.Append("Height:").Append(windowRect.bottom - windowRect.top);
 
 
 
@@ -341,30 +341,30 @@ namespace DalvoDex.overlay
                     // Each edge keeps its own offset from the matching edge of the target, so the
                     // overlay resizes with the window. Example: a target at 100,100–900,700 with
                     // diffs 10,20,-10,-5 gives an overlay at 110,120 sized 780x575.
-                    newLoc.X = appInfo.diffLeft + pPaRect.left;
-                    newLoc.Y = appInfo.diffTop + pPaRect.top;
+                    newLoc.X = appInfo.diffLeft + windowRect.left;
+                    newLoc.Y = appInfo.diffTop + windowRect.top;
                     this.overlayForm.DesktopLocation = newLoc;
                     //オーバーレイサイズをセット
-                    this.overlayForm.Width = (appInfo.diffRight + pPaRect.right) - (appInfo.diffLeft + pPaRect.left);
-                    this.overlayForm.Height = (appInfo.diffBottom + pPaRect.bottom) - (appInfo.diffTop + pPaRect.top);
+                    this.overlayForm.Width = (appInfo.diffRight + windowRect.right) - (appInfo.diffLeft + windowRect.left);
+                    this.overlayForm.Height = (appInfo.diffBottom + windowRect.bottom) - (appInfo.diffTop + windowRect.top);
                     break;
 
                 //左上基準
                 case PositionMode.targetBothLeftTop:
                     //オーバーレイ座標をセット
-                    this.overlayForm.Width = (appInfo.diffRight + pPaRect.left) - (appInfo.diffLeft + pPaRect.left);
-                    this.overlayForm.Height = (appInfo.diffBottom + pPaRect.top) - (appInfo.diffTop + pPaRect.top);
-                    this.overlayForm.Left = appInfo.diffLeft + pPaRect.left;
-                    this.overlayForm.Top = appInfo.diffTop + pPaRect.top;
+                    this.overlayForm.Width = (appInfo.diffRight + windowRect.left) - (appInfo.diffLeft + windowRect.left);
+                    this.overlayForm.Height = (appInfo.diffBottom + windowRect.top) - (appInfo.diffTop + windowRect.top);
+                    this.overlayForm.Left = appInfo.diffLeft + windowRect.left;
+                    this.overlayForm.Top = appInfo.diffTop + windowRect.top;
                     break;
 
                 //右下基準
                 case PositionMode.targetBothRightBottom:
                     //オーバーレイ座標をセット
-                    this.overlayForm.Width = (appInfo.diffRight + pPaRect.right) - (appInfo.diffLeft + pPaRect.right);
-                    this.overlayForm.Height = (appInfo.diffBottom + pPaRect.bottom) - (appInfo.diffTop + pPaRect.bottom);
-                    this.overlayForm.Left = appInfo.diffLeft + pPaRect.right;
-                    this.overlayForm.Top = appInfo.diffTop + pPaRect.bottom;
+                    this.overlayForm.Width = (appInfo.diffRight + windowRect.right) - (appInfo.diffLeft + windowRect.right);
+                    this.overlayForm.Height = (appInfo.diffBottom + windowRect.bottom) - (appInfo.diffTop + windowRect.bottom);
+                    this.overlayForm.Left = appInfo.diffLeft + windowRect.right;
+                    this.overlayForm.Top = appInfo.diffTop + windowRect.bottom;
                     break;
 
                 default:
@@ -408,16 +408,16 @@ namespace DalvoDex.overlay
                     lockOnInfo.ThreadId = threadId;
                     lockOnInfo.LockOnProcess = this.proc;
 
-                    WinApiUtil.WinApiRect pPaRect = new WinApiUtil.WinApiRect();
-                    WinApiUtil.GetWindowRect(this.handle, out pPaRect);
+                    WinApiUtil.WinApiRect windowRect;
+                    WinApiUtil.GetWindowRect(this.handle, out windowRect);
 
 
                     // Snaps the overlay over the whole picked window, from where the user adjusts
                     // it before pressing OK.
-                    overlayForm.Left = pPaRect.left;
-                    overlayForm.Top = pPaRect.top;
-                    overlayForm.Width = (pPaRect.right - pPaRect.left);
-                    overlayForm.Height = (pPaRect.bottom - pPaRect.top);
+                    overlayForm.Left = windowRect.left;
+                    overlayForm.Top = windowRect.top;
+                    overlayForm.Width = (windowRect.right - windowRect.left);
+                    overlayForm.Height = (windowRect.bottom - windowRect.top);
                 }
                 btnOk.Enabled = true;
                 btnCancel.Enabled = true;
@@ -446,13 +446,13 @@ namespace DalvoDex.overlay
         {
 
             //マウス左ボタンがダウンしたとき
-            if ((int)e.Message == WM_LBUTTONDOWN)
+            if (e.Message == WM_LBUTTONDOWN)
             {
                 // A button-up is acted on only after a button-down has been seen.
                 this.mouseDown = true;
             }
             //マウスがダウンしていて、左ボタンがアップした時
-            else if (mouseDown && ((int)e.Message == WM_LBUTTONUP))
+            else if (mouseDown && (e.Message == WM_LBUTTONUP))
             {
 
                 //マウスポインタ位置のウィンドウを取得
@@ -501,13 +501,13 @@ namespace DalvoDex.overlay
                     {
                         stBuild.Remove(0, stBuild.Length);
                     }
-                    WinApiUtil.WinApiRect pPaRect = new WinApiUtil.WinApiRect();
-                    WinApiUtil.GetWindowRect(this.handle, out pPaRect);
+                    WinApiUtil.WinApiRect windowRect;
+                    WinApiUtil.GetWindowRect(this.handle, out windowRect);
 
-                    stBuild.Append("X:").Append(pPaRect.left).Append(",");
-                    stBuild.Append("Y:").Append(pPaRect.top).Append(",");
-                    stBuild.Append("Width:").Append(pPaRect.right - pPaRect.left).Append(",");
-                    stBuild.Append("Height:").Append(pPaRect.bottom - pPaRect.top);
+                    stBuild.Append("X:").Append(windowRect.left).Append(",");
+                    stBuild.Append("Y:").Append(windowRect.top).Append(",");
+                    stBuild.Append("Width:").Append(windowRect.right - windowRect.left).Append(",");
+                    stBuild.Append("Height:").Append(windowRect.bottom - windowRect.top);
 
                 }
             }
@@ -541,34 +541,34 @@ namespace DalvoDex.overlay
             appInfo.lockOnInfo = lockOnInfo;
             if (null != lockOnInfo)
             {
-                WinApiUtil.WinApiRect pPaRect = new WinApiUtil.WinApiRect();
+                WinApiUtil.WinApiRect windowRect;
                 // this.handle is the window picked in this dialog or the one set by
                 // setOverlayPosition.
-                WinApiUtil.GetWindowRect(this.handle, out pPaRect);
+                WinApiUtil.GetWindowRect(this.handle, out windowRect);
 
                 if (radioRect.Checked == true)
                 {
                     appInfo.positionMode = PositionMode.targetLeftTopRightBottom;
-                    appInfo.diffLeft = overlayForm.Left - pPaRect.left;
-                    appInfo.diffTop = overlayForm.Top - pPaRect.top;
-                    appInfo.diffRight = overlayForm.Right - pPaRect.right;
-                    appInfo.diffBottom = overlayForm.Bottom - pPaRect.bottom;
+                    appInfo.diffLeft = overlayForm.Left - windowRect.left;
+                    appInfo.diffTop = overlayForm.Top - windowRect.top;
+                    appInfo.diffRight = overlayForm.Right - windowRect.right;
+                    appInfo.diffBottom = overlayForm.Bottom - windowRect.bottom;
                 }
                 else if (radioBothLeftTop.Checked)
                 {
                     appInfo.positionMode = PositionMode.targetBothLeftTop;
-                    appInfo.diffLeft = overlayForm.Left - pPaRect.left;
-                    appInfo.diffTop = overlayForm.Top - pPaRect.top;
-                    appInfo.diffRight = overlayForm.Right - pPaRect.left;
-                    appInfo.diffBottom = overlayForm.Bottom - pPaRect.top;
+                    appInfo.diffLeft = overlayForm.Left - windowRect.left;
+                    appInfo.diffTop = overlayForm.Top - windowRect.top;
+                    appInfo.diffRight = overlayForm.Right - windowRect.left;
+                    appInfo.diffBottom = overlayForm.Bottom - windowRect.top;
                 }
                 else if (radioRightBottom.Checked)
                 {
                     appInfo.positionMode = PositionMode.targetBothRightBottom;
-                    appInfo.diffLeft = overlayForm.Left - pPaRect.right;
-                    appInfo.diffTop = overlayForm.Top - pPaRect.bottom;
-                    appInfo.diffRight = overlayForm.Right - pPaRect.right;
-                    appInfo.diffBottom = overlayForm.Bottom - pPaRect.bottom;
+                    appInfo.diffLeft = overlayForm.Left - windowRect.right;
+                    appInfo.diffTop = overlayForm.Top - windowRect.bottom;
+                    appInfo.diffRight = overlayForm.Right - windowRect.right;
+                    appInfo.diffBottom = overlayForm.Bottom - windowRect.bottom;
 
                 }
                 appInfo.lockOnInfo = lockOnInfo;

@@ -22,7 +22,7 @@ namespace DalvoDex.overlay
 			InitializeComponent();
 			this.mainForm = mainForm;
 			this.templateInfo = templateInfo;
-			this.appInfo = (ApplicationInfo)templateInfo.appInfo.basicClone();
+			this.appInfo = templateInfo.appInfo.basicClone();
 			// 登録前の新規テンプレートは削除できない
 			btnDelete.Enabled = TemplateList.getInstance().templates.Contains(templateInfo);
 			init();
@@ -159,7 +159,7 @@ namespace DalvoDex.overlay
 				overlayForm.Show();
 			}
 			if(appInfo.lockOnInfo != null) {
-				WinApiUtil.WinApiRect rect = new WinApiUtil.WinApiRect();
+				WinApiUtil.WinApiRect rect;
 				int ret = WinApiUtil.GetWindowRect(appInfo.lockOnInfo.Handle, out rect);
 				if(ret == 0) { //ウィンドウサイズが取れない
 					return;
