@@ -117,7 +117,7 @@ namespace DalvoDex.overlay
                 {
                     nCount = 0;
                 }
-                DataPoint dp = new DataPoint(changeToOADate((double)i), (double)nCount);
+                DataPoint dp = new DataPoint(changeToOADate(i), nCount);
                 s.Points.Add(dp);
                 if (maxData < nCount)
                 {
@@ -129,7 +129,7 @@ namespace DalvoDex.overlay
             // Example: a 90-second broadcast gives points 0..90 plus a zero at 91, and the axis is
             // set for 91 seconds.
             maxSec++;
-            DataPoint zeroDp = new DataPoint(changeToOADate((double)maxSec), 0);
+            DataPoint zeroDp = new DataPoint(changeToOADate(maxSec), 0);
             s.Points.Add(zeroDp);
 
             setXAxis(xAxis, maxSec);
@@ -182,7 +182,7 @@ namespace DalvoDex.overlay
         public int getMaxSize(int maxSec)
         {
             int maxDivData = maxSec;
-            double sec = (double)maxSec;
+            double sec = maxSec;
             int bunkatu = 60;
             if ((sec / 1800) > 4)
             {
@@ -334,7 +334,6 @@ namespace DalvoDex.overlay
                     int putNo = result.PointIndex;  //データポイントのインデックス（putNo）を取る
                     if (putNo >= 0)
                     {
-                        DataPoint clickedPoint = result.Series.Points[putNo];
                         // The point index equals the second offset because init adds exactly one
                         // point per second starting at 0, so the index is passed to the control
                         // box as a playback position in seconds. On the running-total or playline

@@ -133,7 +133,7 @@ namespace DalvoDex.overlay.core
             bool bComment = false;
             bool bView = false;
 
-            while (((!bComment) || !(bView)))
+            while (!bComment || !bView)
             {
                 // While bDelegate is set, a worker is inside a Control.Invoke call that needs the
                 // UI thread. Liveness is not checked then, and the loop keeps pumping messages
@@ -210,7 +210,7 @@ namespace DalvoDex.overlay.core
             bool bComment = false;
             bool bView = false;
 
-            while (((!bComment) || !(bView)))
+            while (!bComment || !bView)
             {
                 if (this.bDelegate == false)
                 {
@@ -449,10 +449,8 @@ namespace DalvoDex.overlay.core
 
                         break;
                     case LiveMediaEnum.liveNico:
-                        List<NicoLiveComment> commentList = new List<NicoLiveComment>();
-                        NicoLiveXml nhLoader = new NicoLiveXml();
-                        commentList = nhLoader.load(fileName);
-                        foreach (DalvoDex.overlay.NicoLiveAPI.NicoLiveComment comObj in commentList)
+                        List<NicoLiveComment> nicoComments = new NicoLiveXml().load(fileName);
+                        foreach (DalvoDex.overlay.NicoLiveAPI.NicoLiveComment comObj in nicoComments)
                         {
                             if (this.startTime < comObj.date)
                             {
@@ -794,10 +792,8 @@ namespace DalvoDex.overlay.core
         public override void ResizeCommentPosition()
         {
             int left = 0;
-            int top;
             // Used after the overlay is resized. Lane and stacking state are rebuilt from the
             // comments still on screen, and nothing new is started.
-            int height = this.transForm.Height;
             int width, viewWidth;
             double nobiritu, hanbetu, interval, zure;
 
@@ -943,7 +939,7 @@ namespace DalvoDex.overlay.core
                             width = 640 + comment.Width * 2;
                             zure = width / 8 * (double)this.optionInfo.commentSpeed / 100f;
                             hanbetu = (int)(width * interval / 8 * (double)this.optionInfo.commentSpeed / 100);
-                            left = viewWidth - (int)hanbetu;
+                            left = viewWidth - hanbetu;
                             // A comment returns to the screen if it is at most 0.5 s in the future
                             // and some part of it would still be on screen. One further in the
                             // future goes back to commentList. Otherwise it stays in afterList.
@@ -1305,13 +1301,13 @@ namespace DalvoDex.overlay.core
             if (realiveHistory.category != null) keywordList.Add(realiveHistory.category.categoryName);
             // Keywords are the broadcast name, the category if any, the text of up to the first 10
             // comments not yet shown, and then the media-specific terms.
-            int num = 10;
+            int keywordCommentCount = 10;
             if (this.commentList.Count < 10)
             {
-                num = this.commentList.Count;
+                keywordCommentCount = this.commentList.Count;
             }
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < keywordCommentCount; i++)
             {
                 RealiveComment rcom = this.commentList[i];
                 keywordList.Add(rcom.comment);
@@ -1436,7 +1432,6 @@ namespace DalvoDex.overlay.core
 
 
 
-            DateTime delDT = System.DateTime.Now.AddMinutes(999);
 
             for (int i = 0; i < this.commentList.Count; i++)
             {
