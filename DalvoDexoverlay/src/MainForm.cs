@@ -842,10 +842,7 @@ namespace DalvoDex.overlay
                 RealiveInfo newCategory = null;
 				if(editDlg.category != null)
 				{
-                    if (editDlg.category != null)
-                    {
-                        newCategory = realiveList.convertCategory(editDlg.category);
-                    }
+                    newCategory = realiveList.convertCategory(editDlg.category);
 					if(newCategory != oldCategory)
 					{
                         //今まで所属していたカテゴリから削除
