@@ -206,7 +206,7 @@ namespace DalvoDex.overlay.NicoLiveAPI.XMLSocket
                 if (i > 0)
                 {
 
-                    Char[] recvChars = new Char[decoder.GetCharCount(recvBytes, 0, i)];
+                    Char[] recvChars = new Char[encode.GetMaxCharCount(i)];
                     String recvedStr = new String(recvChars, 0, decoder.GetChars(recvBytes, 0, i, recvChars, 0));
 
                     recvMsgBuf += recvedStr;
