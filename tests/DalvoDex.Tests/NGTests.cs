@@ -43,6 +43,30 @@ namespace DalvoDex.Tests
             Assert.True(NGUtils.isNGId("AbCd1234", history));
         }
 
+        [Fact]
+        public void the_penalty_reset_forgets_the_comments_older_than_the_interval_in_seconds()
+        {
+            RealiveHistory history = new RealiveHistory(new RealiveHistoryList(new OptionInfo()), new RealiveInfo(), new OptionInfo());
+            PenaltyOutList penalty = new PenaltyOutList(history);
+            // 5 comments within 10 seconds put a user out.
+            PenaltyOut rule = new PenaltyOut { limitCount = 5, limitInterval = 10 };
+            Func<int, RealiveComment> comment = secondsAgo =>
+            {
+                ArticleInfo articleInfo = article("AbCd1234", "うp");
+                articleInfo.dateStr = DateTime.Now.AddSeconds(-secondsAgo).ToString("yyyy/MM/dd(ddd) HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                return new NichComment(articleInfo, history.optionInfo, null);
+            };
+            penalty.countFilterList.Add(new PenaltyCountInfo { id = "AbCd1234", penaltyOut = rule, commentList = { comment(30), comment(0) } });
+            penalty.commentFilterList.Add(new PenaltyCommentInfo { id = "AbCd1234", penaltyOut = rule, commentList = { comment(30) } });
+            penalty.commandFilterList.Add(new PenaltyCommandInfo { id = "AbCd1234", penaltyOut = rule, commentList = { comment(30) } });
+
+            penalty.limitReset();
+
+            Assert.Single(penalty.countFilterList[0].commentList);
+            Assert.Empty(penalty.commentFilterList);
+            Assert.Empty(penalty.commandFilterList);
+        }
+
         /// <summary>
         /// Shows the dialog, types into it and presses OK, answering the error box it raises.
         /// Returns the dialog's result after OK (None while it stays open).

@@ -273,7 +273,7 @@ namespace DalvoDex.overlay.data
 				PenaltyCountInfo countInfo = countFilterList[i];
 
 				// オプションよりに最大発言数までして良い時間差
-				TimeSpan timeSpan = new TimeSpan(0, countInfo.penaltyOut.limitCount, 0);
+				TimeSpan timeSpan = new TimeSpan(0, 0, countInfo.penaltyOut.limitInterval);
 
 				// 現在日付よりオプションより前の日付をの取得
 				DateTime checkDateTime = DateTime.Now - timeSpan;
@@ -304,7 +304,7 @@ namespace DalvoDex.overlay.data
 			for (int i = 0; i < commentFilterList.Count; ++i)
 			{
 				PenaltyCommentInfo pCommentList = commentFilterList[i];
-				TimeSpan timeSpan = new TimeSpan(0, pCommentList.penaltyOut.limitCount, 0);
+				TimeSpan timeSpan = new TimeSpan(0, 0, pCommentList.penaltyOut.limitInterval);
 
 				DateTime checkDateTime = DateTime.Now - timeSpan;
 
@@ -331,7 +331,7 @@ namespace DalvoDex.overlay.data
 			for (int i = 0; i < commandFilterList.Count; ++i)
 			{
 				PenaltyCommandInfo commandInfo = commandFilterList[i];
-				TimeSpan timeSpan = new TimeSpan(0, commandInfo.penaltyOut.limitCount, 0);
+				TimeSpan timeSpan = new TimeSpan(0, 0, commandInfo.penaltyOut.limitInterval);
 
 				DateTime checkDateTime = DateTime.Now - timeSpan;
 
