@@ -21,6 +21,13 @@ namespace DalvoDex.Tests
                 loaded.loadFromFile();
                 Assert.Equal(new[] { 12, -34, 800, 450, 24101, 25101 },
                     new[] { loaded.left, loaded.top, loaded.width, loaded.height, loaded.mainTcpPort, loaded.startRealivePort });
+
+                // A backup left by an interrupted save makes the next save fail, and the current
+                // file stays as it was.
+                File.WriteAllText(dir.file("TCOverlay.ini.old"), "[port]\r\nmain=1\r\n");
+                ini.mainTcpPort = 24202;
+                Assert.Throws<System.Exception>(() => ini.saveToFile());
+                Assert.Contains("main=24101", File.ReadAllText(dir.file("TCOverlay.ini")));
             }
         }
     }

@@ -701,10 +701,10 @@ namespace DalvoDex.overlay.utils
                 //上書き前ファイルを退避
                 if (File.Exists(stFileName))
                 {
-                    isOldFile = true;
                     // File.Move throws if a ".old" file is still there from an earlier run, and
-                    // that ends up as the save-failed exception.
+                    // that ends up as the save-failed exception with the current file untouched.
                     File.Move(stFileName, stOldFile);
+                    isOldFile = true;
                 }
 
                 //保存
