@@ -35,7 +35,7 @@ namespace DalvoDex.Tests
         }
 
         [Fact]
-        public void logs_in_receives_the_chats_and_writes_one()
+        public void logs_in_receives_the_chats_writes_one_and_reconnects_after_a_drop()
         {
             NicoLive nico = nicoLive("jk-pass-1");
             Assert.True(nico.login());
@@ -55,6 +55,11 @@ namespace DalvoDex.Tests
                 NicoLiveComment mine = nico.commentList.Find(c => c.comment == "テスト <実況>");
                 Assert.Equal("184", mine.mail);
                 Assert.True(mine.anonymity);
+
+                // The client calls onDisConnect when the server drops the socket.
+                nico.onDisConnect();
+                nico.reconnect();
+                Assert.True(nico.isTcpConnect);
             }
             finally
             {

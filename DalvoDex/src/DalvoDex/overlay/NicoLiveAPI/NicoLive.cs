@@ -332,7 +332,8 @@ namespace DalvoDex.overlay.NicoLiveAPI
             {
                 throw new Exception("メッセージサーバの接続に失敗しました。");
             }
-            this.connect(this.channelInfo);
+            if (this.xmlClient == null) this.restartConnect();
+            else this.connect(this.channelInfo);
         }
 
         /// <summary>
