@@ -719,8 +719,8 @@ namespace DalvoDex.overlay {
             this.getScheduleInfo();
             this.realiveInfo.scheduleInfo = this.scheduleInfo;
 
-            // 実況種別
-            realiveInfo.realiveType = RealiveType.normal;
+            // 実況種別 (an edited TCNote entry keeps its type)
+            if (realiveInfo.realiveType != RealiveType.melnelin) realiveInfo.realiveType = RealiveType.normal;
 
             // 実行モードの取得
             switch (cmbRunMode.SelectedIndex) {

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using DalvoDex.MelneLin.data;
 using DalvoDex.overlay;
 using DalvoDex.overlay.data;
@@ -15,9 +16,10 @@ namespace DalvoDex.Tests.Main
     public class CreateNewRealiveTests
     {
         [Fact]
-        public void a_linked_session_is_found_by_its_melnelin_id_after_a_restart()
+        public void a_linked_session_is_found_by_its_melnelin_id_after_an_edit_and_a_restart()
         {
             using (TestDir dir = new TestDir())
+            using (UiDriver ui = new UiDriver())
             {
                 MainForm main = MainStartTests.start(dir);
                 DateTime start = DateTime.Now.AddDays(1);
@@ -25,7 +27,15 @@ namespace DalvoDex.Tests.Main
                 api.media = new RealiveMediaInfo { mediaType = MediaInfoEnum.mediaTwitter, hashTag = "#jikkyo" };
 
                 UiDriver.answeringYes(() => main.createNewRealive(api, 1));
+                UiDriver.get<ListBox>(main, "lstRealive").SelectedIndex = 0;
+                ui.then<NewRealive>(dlg => {
+                    UiDriver.get<TextBox>(dlg, "txtAppPath").Text = "/usr/bin/xclock";
+                    UiDriver.get<Button>(dlg, "btnOk").PerformClick();
+                }).answer(DialogResult.OK);
+                UiDriver.click(main, "mnuEditRealive_Click");
                 main.Close();
+
+                Assert.Equal(new[] { "実況を変更しました。" }, ui.messages);
 
                 RealiveList loaded = new RealiveList();
                 loaded.LoadFromFile();
