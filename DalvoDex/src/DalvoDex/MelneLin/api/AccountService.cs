@@ -276,14 +276,14 @@ namespace DalvoDex.MelneLin.api
         }
 
         /// <summary>
-        /// Admin request to suspend an account. Only the account ID goes into the request, and
-        /// limitDate is never added to it.
+        /// Admin request to suspend an account until limitDate.
         /// </summary>
         public void invalidUser(String accountId, DateTime limitDate)
         {
             Dictionary<String, Object> param = new Dictionary<String, Object>();
 
             param.Add("accountId", accountId);
+            param.Add("limitDate", new ConvertService().convertToJsonObject(limitDate));
 
             String serviceStr = httpService.createJson("invalidUser", param);
 
